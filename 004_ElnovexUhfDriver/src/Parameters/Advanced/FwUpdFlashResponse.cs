@@ -1,0 +1,24 @@
+using System.Xml.Serialization;
+using Elnovex.Uhf.Driver.Serialization;
+
+namespace Elnovex.Uhf.Driver.Parameters.Advanced
+{
+  /// <summary>
+  /// Class that represent a ReaderModuleResponse FwUpdFlashResponse message. 
+  /// </summary>
+  internal class FwUpdFlashResponse : ReaderModuleResponse
+  {
+    /// <summary>
+    /// Gets the com id of the message.
+    /// </summary>
+    /// <value>The com id of the messages.</value>
+    public override int CommandId { get { return (int)ReaderModuleMessage.FwUpdFlashResponse; } }
+    /// <summary>
+    /// Gets or sets the response result.
+    /// </summary>
+    /// <value>The response result.</value>
+    [EnumSerialization]
+    [IntSerialization(SerializedBytesCount = 1)]
+    public ResultFlagEnum Result { get; set; }
+  }
+}

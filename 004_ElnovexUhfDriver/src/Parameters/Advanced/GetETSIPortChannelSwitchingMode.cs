@@ -1,0 +1,23 @@
+using System.Xml.Serialization;
+using Elnovex.Uhf.Driver.Parameters.Advanced;
+using Elnovex.Uhf.Driver.Serialization;
+
+namespace Elnovex.Uhf.Driver.Parameters.Advanced
+{
+  /// <summary>
+  /// Class that represent a ReaderModuleRequest GetETSIPortChannelSwitchingMode message. 
+  /// </summary>
+  internal class GetETSIPortChannelSwitchingMode : ReaderModuleRequest
+  {
+    /// <summary>
+    /// Gets the name of the message.
+    /// </summary>
+    /// <value>The name of the message.</value>
+    public override string Name { get { return "GetETSIPortChannelSwitchingMode"; } }
+    /// <summary>
+    /// Gets the com id of the message.
+    /// </summary>
+    /// <value>The com id of the messages.</value>
+    public override int CommandId { get { return (int)ReaderModuleMessage.GetETSIPortChannelSwitchingMode; } }
+  }
+}

@@ -1,0 +1,24 @@
+using System.Xml.Serialization;
+using Elnovex.Uhf.Driver.Parameters.Advanced;
+using Elnovex.Uhf.Driver.Serialization;
+
+namespace Elnovex.Uhf.Driver.Parameters.Advanced
+{
+  /// <summary>
+  /// Class that represent a ReaderModuleRequest GetLicenseKey message. 
+  /// </summary>
+  internal class GetLicenseKey : ReaderModuleRequest
+  {
+    /// <summary>
+    /// Gets the name of the message.
+    /// </summary>
+    /// <value>The name of the message.</value>
+    public override string Name { get { return "GetLicenseKey"; } }
+
+    /// <summary>
+    /// Gets the com id of the message.
+    /// </summary>
+    /// <value>The com id of the messages.</value>
+    public override int CommandId { get { return (int)ReaderModuleMessage.GetLicenseKey; } }
+  }
+}

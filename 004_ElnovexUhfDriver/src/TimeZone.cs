@@ -1,0 +1,2 @@
+using Elnovex.Uhf.Driver.Parameters.Normal;
+using System.Text;

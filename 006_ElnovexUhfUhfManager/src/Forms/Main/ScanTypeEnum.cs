@@ -1,0 +1,10 @@
+namespace Elnovex.Uhf.UhfManager.Forms.Main
+{
+    /// <summary>
+    /// Single, repeated or asynchronous scanning.
+    /// </summary>
+    public enum ScanTypeEnum
+    {
+        Single, Repeated, Asynchronous
+    }
+}

@@ -1,0 +1,11 @@
+namespace SyriLin.Controls.Enumerations
+{
+    /// <summary>
+    /// Gate or assembly-line layout.
+    /// </summary>
+    public enum Layout
+    {
+        Gate,
+        AssemblyLine
+    }
+}

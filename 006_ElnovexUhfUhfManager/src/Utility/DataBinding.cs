@@ -1,0 +1,63 @@
+using System;
+using System.Windows.Forms;
+using System.Linq.Expressions;
+
+namespace Elnovex.Uhf.UhfManager.Utility
+{
+    public static class DataBinding
+    {
+        /// <summary>
+        /// Binds a control property to a data source property, both named by lambda expressions, so
+        /// renaming a property breaks neither side at run time.
+        /// </summary>
+        public static void AddBinding<T1, T2>(Control control,
+                                              Expression<Func<T1>> controllerProperty,
+                                              Object dataSource,
+                                              Expression<Func<T2>> dataSourceProperty,
+                                              DataSourceUpdateMode updateMode)
+        {
+            DataBinding.AddBinding(control, controllerProperty, dataSource, dataSourceProperty, updateMode, null, null, null);
+        }
+
+        public static void AddBinding<T1, T2>(Control control,
+                                              Expression<Func<T1>> controllerProperty, 
+                                              Object dataSource, 
+                                              Expression<Func<T2>> dataSourceProperty, 
+                                              DataSourceUpdateMode updateMode, 
+                                              Object nullValue)
+        {
+            DataBinding.AddBinding(control, controllerProperty, dataSource, dataSourceProperty, updateMode, nullValue, null, null);
+        }
+
+        public static void AddBinding<T1, T2>(Control control, 
+                                              Expression<Func<T1>> controllerProperty, 
+                                              Object dataSource, 
+                                              Expression<Func<T2>> dataSourceProperty, 
+                                              DataSourceUpdateMode updateMode, 
+                                              Object nullValue,
+                                              ConvertEventHandler format, 
+                                              ConvertEventHandler parse)
+        {
+            // Formatting is turned on only when a format or parse handler is given; otherwise the
+            // binding copies values unchanged.
+            Boolean formatParse = (format != null || parse != null);
+            // Only the property names are taken from the expressions; the objects they refer to
+            // are ignored, so the control and data source must be passed explicitly.
+            Binding binding = new Binding(ReflectionHelper.PropertyOf(controllerProperty).Name, dataSource, ReflectionHelper.PropertyOf(dataSourceProperty).Name, formatParse, updateMode, nullValue);
+            
+            if (format != null)
+            {
+                binding.Format += format;
+            }
+
+            if (parse != null)
+            {
+                binding.Parse += parse;
+            }
+
+            // Adding a second binding for the same control property throws from the WinForms
+            // binding collection.
+            control.DataBindings.Add(binding);
+        }
+    }
+}
