@@ -5,8 +5,6 @@ using System.Diagnostics;
 using System.Net;
 using System.Threading;
 
-using Elnovex.IOL;
-using Elnovex.IOL.Communication;
 using System.Runtime.InteropServices;
 using System.Text;
 
