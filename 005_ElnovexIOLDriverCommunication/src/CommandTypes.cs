@@ -187,4 +187,23 @@ namespace Elnovex.IOL_Driver.Communication
         CMD_TUNNEL = 0x00C3,                // Tunnelling command of directly mapped data transmissions from/to IO-Link Devices
     }
 
+    /// <summary>
+    /// Service codes of the master's replies (byte 3 of a received frame); each reply carries the
+    /// code of its confirmation in ENum_CommandTypes.
+    /// </summary>
+    public enum MTCP_DiagnosticResponseService_Tp : byte
+    {
+        CMD_RESPONSE_STD = ENum_CommandTypes.CMD_SETCOMMAND,
+        EVT_SENSOR_A_EVENT_INDICATION = ENum_CommandTypes.CMD_ALEVENTIND,
+        CMD_RESPONSE_AL_ReadError = ENum_CommandTypes.CMD_ALREADERR,
+        CMD_RESPONSE_AL_WriteError = ENum_CommandTypes.CMD_ALWRITEERR,
+        CMD_RESPONSE_AL_Write = ENum_CommandTypes.CMD_ALWRITECON,
+        CMD_RESPONSE_AL_Read = ENum_CommandTypes.CMD_ALREADCON,
+        CONF_RESPONSE_ReadPDvalue = ENum_CommandTypes.CMD_READPROCESSDATA,
+        CONF_RESPONSE_WritePDvalue = ENum_CommandTypes.CMD_WRITEPROCESSDATA,
+        CMD_RESPONSE_PortMode = ENum_CommandTypes.CMD_GETMODE,
+        CMD_RESPONSE_PortConfig = ENum_CommandTypes.CMD_GETPORTCONFIG,
+        CMD_RESPONSE_MasterInfo = ENum_CommandTypes.CMD_GETMASTERINFO,
+        CMD_RESPONSE_DeviceDiscovery = ENum_CommandTypes.CMD_DEVICEDISCOVERYREQCON
+    }
 }

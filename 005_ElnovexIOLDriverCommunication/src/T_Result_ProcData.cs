@@ -44,7 +44,7 @@ namespace Elnovex.IOL_Driver.Communication
 
             // Only the zero value of the valid flag counts as valid; any other value marks the
             // result as an error.
-            if (conf_obj.PDValid_en == default(ENum_PDValid))
+            if (conf_obj.PDValid_en == default(ENum_EVNT_PDValid))
             {
                 _isErr = false;
             }

@@ -40,7 +40,8 @@ namespace Elnovex.IOL_Driver.Communication
         GR = 0x04,
         HD = 0x10,
         KA = 0x20,
-        TI = 0x40
+        TI = 0x40,
+        RP = 0x80
     }
 
     /// <summary>

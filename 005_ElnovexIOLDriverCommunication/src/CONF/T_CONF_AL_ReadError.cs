@@ -68,7 +68,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             // Every result that is not one of the listed OK_ values counts as an error, including
             // undefined values. A new OK_ code has to be added here and in T_CONF_AL_WriteError as
             // well.
-            if((_result_en != E_ResultCode.OK_NORMAL) && (_result_en != E_ResultCode.OK_APPID) && (_result_en != E_ResultCode.OK_CAM_INFO) && (_result_en != E_ResultCode.OK_DATETIME) && (_result_en != E_ResultCode.OK_RESULTS) && (_result_en != E_ResultCode.OK_VERSION))
+            if((_result_en != E_ResultCode.OK) && (_result_en != E_ResultCode.OK_APPID) && (_result_en != E_ResultCode.OK_CAM_INFO) && (_result_en != E_ResultCode.OK_DATETIME) && (_result_en != E_ResultCode.OK_RESULTS) && (_result_en != E_ResultCode.OK_VERSION))
             {
                 _isErr = true;
             }

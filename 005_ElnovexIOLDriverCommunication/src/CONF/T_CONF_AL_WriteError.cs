@@ -67,7 +67,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             _result_en = (E_ResultCode)_receivedBytes[5];
             // Every result other than the listed OK_ values sets IsErr. This list must stay in
             // step with the one in T_CONF_AL_ReadError.
-            if((_result_en != E_ResultCode.OK_NORMAL) && (_result_en != E_ResultCode.OK_APPID) && (_result_en != E_ResultCode.OK_CAM_INFO) && (_result_en != E_ResultCode.OK_DATETIME) && (_result_en != E_ResultCode.OK_RESULTS) && (_result_en != E_ResultCode.OK_VERSION))
+            if((_result_en != E_ResultCode.OK) && (_result_en != E_ResultCode.OK_APPID) && (_result_en != E_ResultCode.OK_CAM_INFO) && (_result_en != E_ResultCode.OK_DATETIME) && (_result_en != E_ResultCode.OK_RESULTS) && (_result_en != E_ResultCode.OK_VERSION))
             {
                 _isErr = true;
             }

@@ -63,7 +63,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             {
                 _result_b = value;
                 _result_en = (ENum_Result_Service)_result_b;
-                if (_result_en == ENum_Result_Service.E_OK) _isErr = false;
+                if (_result_en == ENum_Result_Service.SUCCESS) _isErr = false;
                 else _isErr = true;
             }
         }
@@ -107,7 +107,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             }
         }
 
-        private ENum_PortMode _portMode_en = ENum_PortMode.undefined;
+        private ENum_PortMode _portMode_en = ENum_PortMode.SM_MODE_NC;
         public ENum_PortMode PortMode_en
         {
             get { return _portMode_en; }
@@ -130,7 +130,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             }
         }
 
-        private ENum_ComMode _comMode_en = ENum_ComMode.undefined;
+        private ENum_ComMode _comMode_en = ENum_ComMode.KBaud_0048;
         public ENum_ComMode ComMode_en
         {
             get { return _comMode_en; }
@@ -147,7 +147,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             }
         }
 
-        private ENum_SensorState _sensorState_en = ENum_SensorState.undefined;
+        private ENum_SensorState _sensorState_en = ENum_SensorState.no_device_connected;
         public ENum_SensorState SensorState_en
         {
             get { return _sensorState_en; }

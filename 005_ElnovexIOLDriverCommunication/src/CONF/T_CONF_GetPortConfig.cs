@@ -51,7 +51,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             {
                 _result_b = value;
                 _result_en = (ENum_Result_Service)_result_b;
-                if (_result_en == ENum_Result_Service.E_OK) _isErr = false;
+                if (_result_en == ENum_Result_Service.SUCCESS) _isErr = false;
                 else _isErr = true;
             }
         }

@@ -64,12 +64,12 @@ namespace Elnovex.IOL_Driver.Communication.CONF
         public byte PDValid
         {
             get { return _pDValid; }
-            // Any status other than PI_STATUS_OK sets IsErr. Nothing here resets it.
+            // Any status other than PI_STATUS_VALID sets IsErr. Nothing here resets it.
             private set
             {
                 _pDValid = value;
                 _PDValid_en = (ENum_EVNT_PDValid)_pDValid;
-                if (_PDValid_en != ENum_EVNT_PDValid.PI_STATUS_OK) _isErr = true;
+                if (_PDValid_en != ENum_EVNT_PDValid.PI_STATUS_VALID) _isErr = true;
             }
         }
 
@@ -197,7 +197,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             else
             {
                 szRet += ",| Payload Data Length: " + Payload_Length.ToString();
-                szRet += ",| Payload Data Bytes:| " + IO.Constants.FormatWith_LineBreak(Payload_Bytes);
+                szRet += ",| Payload Data Bytes:| " + Constants.FormatWith_LineBreak(Payload_Bytes);
                 szRet += ",| PDValid: " + PDValid_en.ToString();
             }
 

@@ -44,7 +44,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             {
                 _pDValid = value;
                 _PDValid_en = (ENum_EVNT_PDValid)_pDValid;
-                if (_PDValid_en != ENum_EVNT_PDValid.PI_STATUS_OK) _isErr = true;
+                if (_PDValid_en != ENum_EVNT_PDValid.PI_STATUS_VALID) _isErr = true;
             }
         }
 

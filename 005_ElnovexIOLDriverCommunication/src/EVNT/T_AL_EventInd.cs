@@ -112,14 +112,14 @@ namespace Elnovex.IOL_Driver.Communication.EVNT
 
                 // Any event code other than "no event available" marks the packet as an error. The
                 // flag is only ever set, never cleared.
-                if (_eventCode_en != ENum_EVNT_Code.EVNT_CODE_NO_EVENT_AVAILABLE)
+                if (_eventCode_en != ENum_EVNT_Code.No_malfunction)
                 {
                     _isErr = true;
                 }
             }
         }
 
-        private ENum_EVNT_Code _eventCode_en = ENum_EVNT_Code.EVNT_CODE_NO_EVENT_AVAILABLE;
+        private ENum_EVNT_Code _eventCode_en = ENum_EVNT_Code.No_malfunction;
         public ENum_EVNT_Code EventCode_en { get { return _eventCode_en; } }
         #endregion
 
