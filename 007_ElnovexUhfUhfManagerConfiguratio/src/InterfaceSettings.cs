@@ -105,7 +105,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration {
         ///</summary>
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
         [System.ComponentModel.Description("The MessageTerminatorType.")]
-        [ConfigurationProperty(MessageTerminatorTypePropertyName, IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=Elnovex.Uhf.Driver.Parameters.Normal.MessageTerminatorTypeEnum.NewLine_Both)]
+        [ConfigurationProperty(MessageTerminatorTypePropertyName, IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=Elnovex.Uhf.Driver.Parameters.Normal.MessageTerminatorTypeEnum.LFCR)]
         public virtual Elnovex.Uhf.Driver.Parameters.Normal.MessageTerminatorTypeEnum MessageTerminatorType {
             get {
                 return ((Elnovex.Uhf.Driver.Parameters.Normal.MessageTerminatorTypeEnum)(this[MessageTerminatorTypePropertyName]));

@@ -689,7 +689,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
         /// </summary>
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
         [Description(@"The AdvancedParameterSetType.")]
-        [ConfigurationProperty(AdvancedParameterSetTypePropertyName, IsRequired = false, IsKey = false, IsDefaultCollection = false, DefaultValue = Driver.Parameters.Normal.AdvancedParameterSetTypeEnum.Park)]
+        [ConfigurationProperty(AdvancedParameterSetTypePropertyName, IsRequired = false, IsKey = false, IsDefaultCollection = false, DefaultValue = Driver.Parameters.Normal.AdvancedParameterSetTypeEnum.None)]
         public virtual Driver.Parameters.Normal.AdvancedParameterSetTypeEnum AdvancedParameterSetType
         {
             get

@@ -79,7 +79,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration {
         ///</summary>
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
         [System.ComponentModel.Description("The EpcType.")]
-        [ConfigurationProperty(EpcTypePropertyName, IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=Elnovex.Uhf.Driver.Parameters.Normal.EpcTypeEnum.GID_96)]
+        [ConfigurationProperty(EpcTypePropertyName, IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=Elnovex.Uhf.Driver.Parameters.Normal.EpcTypeEnum.Epc96)]
         public virtual Elnovex.Uhf.Driver.Parameters.Normal.EpcTypeEnum EpcType {
             get {
                 return ((Elnovex.Uhf.Driver.Parameters.Normal.EpcTypeEnum)(this[EpcTypePropertyName]));
