@@ -244,10 +244,10 @@ namespace Be.Windows.Forms
                 case Keys.End: Select(Math.Min(Length, position - position % bpl + bpl - 1), 0); break;
                 case Keys.Delete: if (!ReadOnly) DeleteSelection(true); break;
                 case Keys.Back: if (!ReadOnly && (selectionLength > 0 || position > 0)) { if (selectionLength == 0) Select(position - 1, 1); DeleteSelection(true); } break;
-                case Keys.C: if (e.Control) Copy(); break;
-                case Keys.X: if (e.Control) Cut(); break;
-                case Keys.V: if (e.Control) Paste(); break;
-                case Keys.A: if (e.Control) Select(0, Length); break;
+                case Keys.C when e.Control: Copy(); break;
+                case Keys.X when e.Control: Cut(); break;
+                case Keys.V when e.Control: Paste(); break;
+                case Keys.A when e.Control: Select(0, Length); break;
                 default: return;
             }
             e.Handled = true;
