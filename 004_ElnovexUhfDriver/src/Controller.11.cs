@@ -1,6 +1,4 @@
 using Elnovex.Uhf.Driver.Communication;
-using Elnovex.Uhf.Driver.Parameters.Diagnostics;
-using Elnovex.Uhf.Driver.Parameters.FactoryOnly;
 using Elnovex.Uhf.Driver.Parameters.Normal;
 using Classless.Hasher;
 using System;
@@ -699,7 +697,7 @@ namespace Elnovex.Uhf.Driver
 
             switch (epcType)
             {
-                case EpcTypeEnum.Epc64:
+                case EpcTypeEnum.Epc96:
                     // Both EPC types accept 1 to 62 bytes. Any other EPC type is traced and
                     // rejected before anything is sent.
                     Guard.ArrayArgumentLengthIsInRange(epc, 1, 62, "tagId.IdData");
@@ -775,7 +773,7 @@ namespace Elnovex.Uhf.Driver
 
             switch (epcType)
             {
-                case EpcTypeEnum.Epc64:
+                case EpcTypeEnum.Epc96:
                     Guard.ArrayArgumentLengthIsInRange(epc, 1, 62, "tagId.IdData");
                     break;
                 case EpcTypeEnum.Epc496:

@@ -2,8 +2,6 @@ using System;
 using System.IO.Ports;
 using Elnovex.Uhf.Driver.Parameters.Advanced;
 using Elnovex.Uhf.Driver.Parameters.Normal;
-using Hasher;
-using Elnovex.Uhf.IOL.Driver;
 using System.Windows.Forms;
 using System.Globalization;
 

@@ -28,7 +28,7 @@ namespace Elnovex.Uhf.Driver
                 throw new InvalidOperationException(Resources.InvalidFirmware);
             }
 
-            this.ThrowExceptionIfNecessary(response.Result);
+            ThrowExceptionIfNecessary(response.Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "FwUpdFlash", ""});
         }
 

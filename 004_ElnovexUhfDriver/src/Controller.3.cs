@@ -14,7 +14,7 @@ namespace Elnovex.Uhf.Driver
         public void ResetSystem()
         {
             Tracer.TraceMessDateTime(TraceEventType.Start, new string[] {"Controller", "ResetSystem", ""});
-            this.ThrowExceptionIfNecessary(
+            ThrowExceptionIfNecessary(
                 ((ResetSystemResponse)this.SendAndUnwrapResponse(new ResetSystem(), true)).Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "ResetSystem", ""});
         }

@@ -101,7 +101,7 @@ namespace Elnovex.Uhf.Driver
                 // only path that sends them.
                 Guard.ArgumentIsInRange(querySel, 0, 3, "querySel");
                 Guard.EnumArgumentIsDefined(queryTarget, "queryTarget");
-                this.ThrowExceptionIfNecessary(
+                ThrowExceptionIfNecessary(
                 ((SetSelSessionAndTargetResponse)
                  this.SendAndUnwrapResponse(new SetSelSessionAndTarget(querySel, querySession, (int)queryTarget), true))
                     .Result);
@@ -156,7 +156,7 @@ namespace Elnovex.Uhf.Driver
             Tracer.TraceMessDateTime(TraceEventType.Start, new string[] {"Controller", "SetMaxAirCommErrors", ""});
             var response = (SetMaxAirCommErrorsResponse)this.SendAndUnwrapResponse(
                 new SetMaxAirCommErrors(maxAirCommErrors), true);
-            this.ThrowExceptionIfNecessary(response.Result);
+            ThrowExceptionIfNecessary(response.Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "SetMaxAirCommErrors", ""});
         }
 
@@ -176,7 +176,7 @@ namespace Elnovex.Uhf.Driver
                 throw new InvalidOperationException();
             }
 
-            this.ThrowExceptionIfNecessary(response.Result);
+            ThrowExceptionIfNecessary(response.Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "SetAntenna", ""});
         }
 
@@ -203,7 +203,7 @@ namespace Elnovex.Uhf.Driver
                 throw new ArgumentOutOfRangeException("frequency");
             }
 
-            this.ThrowExceptionIfNecessary(response.Result);
+            ThrowExceptionIfNecessary(response.Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "SetFrequency", ""});
         }
 
@@ -240,7 +240,7 @@ namespace Elnovex.Uhf.Driver
                     throw new InvalidOperationException();
                 }
 
-                this.ThrowExceptionIfNecessary(response.Result);
+                ThrowExceptionIfNecessary(response.Result);
                 result = response.OutValue;
             }
 
@@ -310,7 +310,7 @@ namespace Elnovex.Uhf.Driver
                 throw new InvalidOperationException();
             }
 
-            this.ThrowExceptionIfNecessary(response.Result);
+            ThrowExceptionIfNecessary(response.Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "CarrierOnOff", ""});
         }
 
@@ -338,7 +338,7 @@ namespace Elnovex.Uhf.Driver
                 throw new InvalidOperationException();
             }
 
-            this.ThrowExceptionIfNecessary(response.Result);
+            ThrowExceptionIfNecessary(response.Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "RandomModulationOnOff", ""});
         }
 

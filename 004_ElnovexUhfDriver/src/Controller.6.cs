@@ -40,7 +40,7 @@ namespace Elnovex.Uhf.Driver
             var response =
                 (SetETSIPortChannelSwitchingModeResponse)
                 this.SendAndUnwrapResponse(new SetETSIPortChannelSwitchingMode(mode), true);
-            this.ThrowExceptionIfNecessary(response.Result);
+            ThrowExceptionIfNecessary(response.Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "SetEtsiPortChannelSwitchingMode", ""});
         }
 
@@ -81,7 +81,7 @@ namespace Elnovex.Uhf.Driver
                 Guard.ArgumentIsInRange(ports[i].PortNumber, 1, 4, argumentName);
             }
 
-            this.ThrowExceptionIfNecessary(
+            ThrowExceptionIfNecessary(
                 ((SetPortMultiplexSequenceAndExposureTimeResponse)
                  this.SendAndUnwrapResponse(new SetPortMultiplexSequenceAndExposureTime(ports), true)).Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "SetPortMultiplexSequenceAndExposureTime", ""});
@@ -103,7 +103,7 @@ namespace Elnovex.Uhf.Driver
 
             // This dereferences response without the null check used above, so a null response
             // throws NullReferenceException here.
-            this.ThrowExceptionIfNecessary(response.Result);
+            ThrowExceptionIfNecessary(response.Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "GetETSIPortChannelList", ""});
             return result;
         }
@@ -122,7 +122,7 @@ namespace Elnovex.Uhf.Driver
             }
 
             var request = new SetETSIPortChannelList(antennaPort, channels);
-            this.ThrowExceptionIfNecessary(
+            ThrowExceptionIfNecessary(
                 ((SetETSIPortChannelListResponse)this.SendAndUnwrapResponse(request, true)).Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "SetETSIPortChannelList", ""});
         }

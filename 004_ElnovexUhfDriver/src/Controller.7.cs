@@ -34,7 +34,7 @@ namespace Elnovex.Uhf.Driver
                 throw new ArgumentException(Resources.InvalidFirmware, "firmwareData");
             }
 
-            this.ThrowExceptionIfNecessary(response.Result);
+            ThrowExceptionIfNecessary(response.Result);
             Tracer.TraceMessDateTime(TraceEventType.Stop, new string[] {"Controller", "FwUpdPutData", ""});
         }
 

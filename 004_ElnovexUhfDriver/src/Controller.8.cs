@@ -1,14 +1,11 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
-using WSS.Communication;
 using Elnovex.Uhf.Driver.Parameters;
 using Elnovex.Uhf.Driver.Parameters.Advanced;
 using Elnovex.Uhf.Driver.Parameters.Normal;
 using Classless.Hasher;
-using Tracer = MK_Tracer.T_Tracer;
 using Elnovex.IOL_Driver;
-using Elnovex.BISV.DataCarrier;
 
 namespace Elnovex.Uhf.Driver
 {
@@ -657,7 +654,7 @@ namespace Elnovex.Uhf.Driver
 						// A negative head number means "not given", and the head currently
 						// selected on the controller is used instead.
 						if( headnum_i < 0 )                                                 // not defined, take default
-              headnum_i = this.Current_UHF_Head;                                  
+              headnum_i = Current_UHF_Head;                                  
 		        ReadParameter parameter = new ReadParameter(parameterNumber)    
               { Is_007 = Is007_Protocol, Curr_HeadIndex = headnum_i };
 

@@ -120,7 +120,7 @@ namespace Elnovex.Uhf.Driver
                     {
                         // s is overwritten on the next line. Only the master revision, for example
                         // 1.2.3, is kept.
-                        s = curr_result.Station_Name[0];
+                        s = curr_result.Station_Name;
                         s = curr_result.Master_Major_Revision + "." +
                               curr_result.Master_Minor_Revision + "." +
                               curr_result.Master_Build_Revision;
@@ -227,7 +227,7 @@ namespace Elnovex.Uhf.Driver
 
                 // The connection state is taken from the parsed version before the parameter reads
                 // below, which depend on these flags.
-                this.Curr_ProtocolType = ret.Curr_ProtocolType;
+                Curr_ProtocolType = ret.Curr_ProtocolType;
                 IsBIS_U_61xx_Connected = ret.IsBIS_U_61xx;
                 Is007_Protocol = ret.Is007_Protocol;
 
@@ -365,7 +365,7 @@ namespace Elnovex.Uhf.Driver
                 // The list length comes from the cached EPC or TID length, and the maximum tag
                 // count is used as the repeat cycle.
                 int RepeatCycle = Current_MaxTagCount;
-                IOL_Driver.Communication.E_UHF_SubSetType Subset = IOL_Driver.Communication.E_UHF_SubSetType.NotFiltered;
+                IOL_Driver.Communication.E_UHF_SubSetType Subset = IOL_Driver.Communication.E_UHF_SubSetType.All;
                 if (IsEPC)
                     ListLength = (UInt16)Current_EPC_Length;
                 else if (IsTID)
@@ -493,7 +493,7 @@ namespace Elnovex.Uhf.Driver
                                                            scanTid,
                                                            scanUser,
                                                            epcFormat,
-                                                           maximumUserDataLength));
+                                                           maximumUserDataLength), false);
 
                 
 

@@ -4,7 +4,6 @@ using System.IO.Ports;
 using System.Reflection;
 using Elnovex.Uhf.Driver.Parameters.Advanced;
 using Elnovex.Uhf.Driver.Parameters.Normal;
-using Elnovex.Uhf.IOL.Driver;
 
 namespace Elnovex.Uhf.Driver
 {   

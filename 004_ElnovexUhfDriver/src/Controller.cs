@@ -1,24 +1,16 @@
 using System;
-using Elnovex.Uhf.Framework;
 using System.Threading;
 using System.Net.Sockets;
 using System.Net;
 using Elnovex.IOL_Driver;
 using System.Diagnostics;
 using Microsoft.Win32;
-using Elnovex.Uhf.Driver.Diagnostics;
 using Elnovex.Uhf.Driver.Communication;
-using Elnovex.Uhf.Driver.Messaging;
 using Elnovex.Uhf.Driver.Parameters.Advanced;
 using Elnovex.Uhf.Driver.Parameters.Normal;
-using Elnovex.Uhf.Driver.Profiles.Normal;
 using Elnovex.Uhf.Driver.Properties;
-using Elnovex.Uhf.Driver.Tag.Rfm;
 using System.Globalization;
-using Elnovex.Uhf.Driver.Tag;
 using System.Linq;
-using Elnovex.Uhf.Driver.Integrity;
-using Elnovex.Uhf.Driver.Diagnostics.Parser;
 
 
 namespace Elnovex.Uhf.Driver
@@ -33,7 +25,7 @@ namespace Elnovex.Uhf.Driver
         private bool IsInt16_TXPower_IOL_Mode;
         private StandByModeEnum standby_mode;
         private bool UseLongCommand_TimeOut = false;
-        private LoginLevelEnum CurrLoginLevel_en = LoginLevelEnum.NoLevel;
+        private LoginLevelEnum CurrLoginLevel_en = LoginLevelEnum.unknown;
 
         /// <inheritdoc/>
         public Elnovex.Uhf.Driver.Parameters.Advanced.FunctionModeEnum GetMode()
@@ -694,14 +686,14 @@ namespace Elnovex.Uhf.Driver
         private Elnovex.Uhf.Driver.Parameters.Normal.UhfVersionInfo Current_UHF_Info_obj = new Elnovex.Uhf.Driver.Parameters.Normal.UhfVersionInfo();
         private bool _isConnectionAlive;
 
-        private EpcTypeEnum _current_EPC_type = EpcTypeEnum.GID_ID;
+        private EpcTypeEnum _current_EPC_type = EpcTypeEnum.Epc96;
 
 
         private System.Net.IPEndPoint Sender_EndPoint = null;
         private System.Net.IPEndPoint Listener_Endpoint = null;
         private UInt16 IOL_PortNum_ui = 3;
         private System.Threading.Timer ReaderModuleCommandTimer;
-        private SendCompletedEventArgs SendCompletedEventArgs_obj = new SendCompletedEventArgs();
+        private SendCompletedEventArgs SendCompletedEventArgs_obj = new SendCompletedEventArgs(null, null);
 
         #endregion
 

@@ -8,7 +8,6 @@ using System.Net;
 using System.Net.Sockets;
 
 using Elnovex.Uhf.Driver.Communication;
-using Elnovex.Uhf.Driver.Events;
 using Elnovex.Uhf.Driver.Parameters;
 using Elnovex.Uhf.Driver.Parameters.Advanced;
 using Elnovex.Uhf.Driver.Parameters.Normal;
@@ -809,7 +808,7 @@ namespace Elnovex.Uhf.Driver
         /// without sending when the connection is not alive or the protocol is IO-Link, so callers
         /// must treat null as "no answer" and not as a failure.
         /// </summary>
-        private object SendAndUnwrapResponse(IRequest request, bool isReaderModuleCommand)
+        private object SendAndUnwrapResponse(IRequest request, bool isReaderModuleCommand = false)
         {
             Tracer.TraceMessDateTime(System.Diagnostics.TraceEventType.Start
                 , "Controller"
@@ -1005,7 +1004,7 @@ namespace Elnovex.Uhf.Driver
                 , "ThrowExceptionIfNecessary"
                 , "");
 
-            if (result != ResultFlagEnum.Success)
+            if (result != ResultFlagEnum.RRUI4RESULTFLAG_NOERROR)
             {
                 string mess = "throw InvalidOperationException: ";
                 string message = Utility.ConvertToString(result);

@@ -4,14 +4,8 @@ using System.Linq;
 using System.Text;
 using System.Globalization;
 using Elnovex.Uhf.Driver.Parameters.Normal;
-using Elnovex.Uhf.Driver.Internal;
-using Elnovex.Uhf.Driver.Internal.Parsing;
-using Elnovex.Uhf.Driver.Internal.Validation;
-using Elnovex.Uhf.Driver.Global_Parameters;
 using Elnovex.Uhf.Driver.Parameters;
 using Elnovex.Uhf.Driver.Parameters.Advanced;
-using Elnovex.Uhf.Driver.Parameters.Advanced.NonConfigProfiles;
-using Elnovex.Uhf.Driver.Link_Layer;
 using System.Text.RegularExpressions;
 using Elnovex.IOL_Driver;
 
@@ -265,7 +259,7 @@ namespace Elnovex.Uhf.Driver
 
             // Standby is only sent on the UHF legacy protocol. On any other protocol nothing is
             // sent, and the method returns Off without changing the stored mode.
-            if (this.Curr_ProtocolType == Controller.ENum_ProtocolType.UHF_Legacy)
+            if (Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 response = (StandByResponse)SendAndUnwrapResponse(new StandBy(mode));
             }
@@ -297,15 +291,15 @@ namespace Elnovex.Uhf.Driver
 
             // Both 007 protocols use parameter 15. IO-Link uses index 132, subindex 15. On any
             // other protocol the method returns 0.
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 retval = ReadParameter(15)[0];
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 retval = ReadParameter(15)[0];
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 retval = ReadParameter_IOL(132, 15)[0];
             }
@@ -326,15 +320,15 @@ namespace Elnovex.Uhf.Driver
             byte[] autotime = new byte[1];
             autotime[0] = (byte)localtime;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)            
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)            
             {
                 WriteParameter(15, autotime);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 WriteParameter(15, autotime);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 WriteParameter_IOL(132, 15, autotime);
             }
@@ -356,7 +350,7 @@ namespace Elnovex.Uhf.Driver
 
             // Only BIS_V_007 reads this parameter. On any other protocol isactive stays null, and
             // indexing it below throws.
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 isactive = ReadParameter(16);
             }
@@ -396,7 +390,7 @@ namespace Elnovex.Uhf.Driver
             
 
             // On any protocol other than BIS_V_007 this write does nothing.
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 WriteParameter(16, autosetup);
             }         
@@ -416,17 +410,17 @@ namespace Elnovex.Uhf.Driver
             int retval_u = 0;
             byte[] retval_b =null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 retval_b = ReadParameter(8);
                 retval_u = retval_b[0];
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 retval_b = ReadParameter(8);
                 retval_u = retval_b[0];
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 retval_b = ReadParameter_IOL(132, 8);
                 // On IO-Link the power may come back as one byte or as a two-byte big-endian
@@ -458,7 +452,7 @@ namespace Elnovex.Uhf.Driver
 
             byte[] deftxpow = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 deftxpow = new byte[1];
                 deftxpow[0] = (byte)param_Default_TXPower;
@@ -467,14 +461,14 @@ namespace Elnovex.Uhf.Driver
                 // current power parameter 4097, so both stay in step.
                 WriteParameter(4097, deftxpow); //Write Same for Current
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 deftxpow = new byte[1];
                 deftxpow[0] = (byte)param_Default_TXPower;
                 WriteParameter(8, deftxpow);
                 WriteParameter(4097, deftxpow); //Write Same for Current
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 // The width on IO-Link follows the mode found by the last Read_Current_TXPower. If
                 // that method was never called, the mode keeps whatever value it was set to
@@ -511,15 +505,15 @@ namespace Elnovex.Uhf.Driver
             int retval_u = 0;
             byte[] retval_b = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 retval_b = ReadParameter(9);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 retval_b = ReadParameter(9);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 retval_b = ReadParameter_IOL(132, 9);
             }
@@ -540,19 +534,19 @@ namespace Elnovex.Uhf.Driver
             Tracer.TraceMessDateTime(TraceEventType.Start, "Controller", "Write_Increase_TXPower");
             // The increase is limited to 0 to 40 before it is sent, so the cast to byte never
             // wraps.
-            Global_Parameters.Guard.ArgumentIsInRange(param_Increase_TXPower, 0, 40, "param_Increase_TXPower");
+            Guard.ArgumentIsInRange(param_Increase_TXPower, 0, 40, "param_Increase_TXPower");
             byte[] increasetxpow = new byte[1];
             increasetxpow[0] = (byte)param_Increase_TXPower;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 WriteParameter(9, increasetxpow);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 WriteParameter(9, increasetxpow);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 WriteParameter_IOL(132, 9, increasetxpow);
             }
@@ -572,17 +566,17 @@ namespace Elnovex.Uhf.Driver
             int retval_u = 0;
             byte[] retval_b = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 retval_b = ReadParameter(4097); 
                 retval_u = retval_b[0];
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 retval_b = ReadParameter(4097);
                 retval_u = retval_b[0];
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 // On IO-Link, the length of this reply decides whether later TX power writes use
                 // one byte or two. Reading the current power first keeps the writes in the format
@@ -618,19 +612,19 @@ namespace Elnovex.Uhf.Driver
             Tracer.TraceMessDateTime(TraceEventType.Start, "Controller", "Write_Current_TXPower");
             byte[] curtxpow = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 curtxpow = new byte[1];
                 curtxpow[0] = (byte)param_Current_TXPower;
                 WriteParameter(4097, curtxpow);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 curtxpow = new byte[1];
                 curtxpow[0] = (byte)param_Current_TXPower;
                 WriteParameter(4097, curtxpow);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 // The format must match the mode found by Read_Current_TXPower, or the device gets
                 // a value of the wrong width.
@@ -671,15 +665,15 @@ namespace Elnovex.Uhf.Driver
             // Only a mask is traced, so the password never appears in the log.
             Tracer.TraceMessDateTime(TraceEventType.Verbose, "Controller", "Write_AccessPassword", "AccessPassword: ****");
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 WriteParameter(4098, pw_b);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 WriteParameter(4098, pw_b);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 WriteParameter_IOL(133, 2, pw_b);
             }
@@ -702,15 +696,15 @@ namespace Elnovex.Uhf.Driver
 
             Tracer.TraceMessDateTime(TraceEventType.Verbose, "Controller", "Write_Membank", "Membank: " + bankParam.ToString());
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 WriteParameter(4100, Membank_b);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 WriteParameter(4100, Membank_b);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 // IO-Link uses fixed codes 0 to 3 for RES, EPC, TID and USER. Any other enum value
                 // keeps the raw cast from above.
@@ -751,11 +745,11 @@ namespace Elnovex.Uhf.Driver
 
             // Auto setup is only written on the 007 protocols. On IO-Link this method does
             // nothing.
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 WriteParameter(4099, autosetup);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 WriteParameter(4099, autosetup);
             }             
@@ -775,11 +769,11 @@ namespace Elnovex.Uhf.Driver
 
             byte[] RbuUpdateMode_b = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 RbuUpdateMode_b = ReadParameter(4099);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 RbuUpdateMode_b = ReadParameter(4099);
             }
@@ -808,12 +802,12 @@ namespace Elnovex.Uhf.Driver
              
             // Only BIS_V_007 and IO-Link are handled. On any other protocol, including
             // BIS_U_61xx_007, the method returns 0.
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 maxtxpow = ReadParameter(32771);
                 retval = maxtxpow[0];
             }            
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) //IOL
             {
                 maxtxpow = ReadParameter_IOL(134, 2);
                 // The maximum power uses the same one-byte or big-endian two-byte format as the
@@ -889,7 +883,7 @@ namespace Elnovex.Uhf.Driver
                 return retval;
             }
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007 || this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007 || Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 T_REQ_ReadUserData cmd_req = new T_REQ_ReadUserData(headnum)
                     {
@@ -941,7 +935,7 @@ namespace Elnovex.Uhf.Driver
             Tracer.TraceMessDateTime(TraceEventType.Start, "Controller", "ReadUserData_IOL");
             byte[] retval = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 // The address and length are cut to UInt16, so values above 65535 wrap.
                 retval = CommController_IOL_obj.ReadUserData((UInt16)startaddress_ui, (UInt16)length_ui);
@@ -968,7 +962,7 @@ namespace Elnovex.Uhf.Driver
                 return;
             }
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007 || this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007) 
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007 || Curr_ProtocolType == ENum_ProtocolType.BIS_V_007) 
             {
                 T_REQ_WriteUserData cmd_req = new T_REQ_WriteUserData
                 {
@@ -1012,7 +1006,7 @@ namespace Elnovex.Uhf.Driver
         {
             Tracer.TraceMessDateTime(TraceEventType.Start, "Controller", "WriteUserData_IOL");
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 // The address is cut to UInt16, so values above 65535 wrap.
                 CommController_IOL_obj.WriteUserData((UInt16)uaddress, udata);
@@ -1036,7 +1030,7 @@ namespace Elnovex.Uhf.Driver
                 return;
             }
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007 || this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007 || Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 T_REQ_Select cmd_req = new T_REQ_Select(headnum)
                 {
@@ -1071,7 +1065,7 @@ namespace Elnovex.Uhf.Driver
             Tracer.TraceMessDateTime(TraceEventType.Start, "Controller", "Select_IOL");
 
             
-            if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 // When SelectTag returns false, this method throws, so a failed select does not
                 // pass silently.

@@ -179,12 +179,12 @@ namespace Elnovex.Uhf.Driver
             string tmp_ret_str = "Invalid ant. index: " + new_headindex_i.ToString();
             // On IO-Link the port is switched first, and only then are the TID length and EPC
             // format reread, so the values cached here belong to the new head.
-            if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 if (this.CommController_IOL_obj != null)
                 {
                     this.CommController_IOL_obj.SetPort((ushort)new_headindex_i);
-                    this.Current_UHF_Head = new_headindex_i;
+                    Current_UHF_Head = new_headindex_i;
                     this.Current_TID_Length = this.InnerReadTidLength();
                     this.Current_EPC_type = this.InnerReadEpcFormat();
                 }
@@ -193,7 +193,7 @@ namespace Elnovex.Uhf.Driver
                     Tracer.TraceMessDateTime(TraceEventType.Warning, "Controller", "Set_Current_UHF_Head", "", "IO-Link object is not instantiated!");
                 }
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 // Head 0 is rejected on this protocol and leads to an exception. The other
                 // protocols accept it.
@@ -202,16 +202,16 @@ namespace Elnovex.Uhf.Driver
                     Tracer.TraceMessDateTime(TraceEventType.Warning, "Controller", "Set_Current_UHF_Head_warn#1", "", tmp_ret_str);
                     throw new InvalidOperationException(tmp_ret_str);
                 }
-                this.Current_UHF_Head = new_headindex_i;
+                Current_UHF_Head = new_headindex_i;
                 this.Current_TID_Length = this.InnerReadTidLength();
                 this.Current_EPC_type = this.InnerReadEpcFormat();
 
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 // Here only the index is stored; the cached TID length and EPC format are not
                 // reread.
-                this.Current_UHF_Head = new_headindex_i;
+                Current_UHF_Head = new_headindex_i;
             }
             Tracer.TraceMessDateTime(TraceEventType.Stop, "Controller", "Set_Current_UHF_Head", "");
         }
@@ -222,7 +222,7 @@ namespace Elnovex.Uhf.Driver
             int current_head_i;
             // On IO-Link the head is read back from the communication object. If that object is
             // missing, the method returns 0.
-            if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 if (this.CommController_IOL_obj != null)
                 {
@@ -236,7 +236,7 @@ namespace Elnovex.Uhf.Driver
             }
             else
             {
-                tmp_ret_i = this.Current_UHF_Head;
+                tmp_ret_i = Current_UHF_Head;
             }
             return tmp_ret_i;
         }
@@ -299,7 +299,7 @@ namespace Elnovex.Uhf.Driver
                 return;
             }
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 byte[] magic_ba = new byte[] { 0xDE, 0xAD, 0xBE, 0xEF };
                 this.WriteParameter_IOL(0x60, 0, magic_ba, -1);
@@ -346,14 +346,14 @@ namespace Elnovex.Uhf.Driver
             string tmp_ret_str = "";
             byte[] data_ba = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 data_ba = ReadParameter(32769, -1);
 
                 // On this protocol a null reply throws here, because no null check comes first.
                 tmp_ret_str = Encoding.ASCII.GetString(data_ba, 0, data_ba.Length);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 data_ba = ReadParameter(32769, -1);
                 tmp_ret_str = Encoding.ASCII.GetString(data_ba, 0, data_ba.Length);
@@ -396,15 +396,15 @@ namespace Elnovex.Uhf.Driver
             Tracer.TraceMessDateTime(TraceEventType.Start, "Controller", "SYS_Read_Key", "");
             byte[] key_ba = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 key_ba = this.ReadParameter(32780, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 key_ba = this.ReadParameter(32780, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 key_ba = this.ReadParameter_IOL(134, 11, -1);
             }
@@ -430,15 +430,15 @@ namespace Elnovex.Uhf.Driver
 
             Tracer.TraceMessDateTime(TraceEventType.Information, "Controller", "SYS_Write_Key", "", "(hidden)");
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 this.WriteParameter(32780, key_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 this.WriteParameter(32780, key_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 this.WriteParameter_IOL(134, 11, key_ba, -1);
             }
@@ -459,7 +459,7 @@ namespace Elnovex.Uhf.Driver
             {
                 standards_ba = ReadParameter(32781, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 standards_ba = this.ReadParameter_IOL(134, 12, -1);
             }
@@ -484,15 +484,15 @@ namespace Elnovex.Uhf.Driver
 
             Tracer.TraceMessDateTime(TraceEventType.Information, "Controller", "SYS_Write_AllowedStandard", "", BitConverter.ToString(standard_ba).Replace("-", " "));
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 this.WriteParameter(32781, standard_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 this.WriteParameter(32781, standard_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 this.WriteParameter_IOL(134, 12, standard_ba, -1);
             }
@@ -506,15 +506,15 @@ namespace Elnovex.Uhf.Driver
             byte std_b = 0;
             byte[] std_ba = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 std_ba = this.ReadParameter(32770, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 std_ba = this.ReadParameter(32770, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 std_ba = this.ReadParameter_IOL(134, 1, -1);
             }
@@ -539,15 +539,15 @@ namespace Elnovex.Uhf.Driver
 
             Tracer.TraceMessDateTime(TraceEventType.Information, "Controller", "SYS_Write_RadioStandard", "", value_b.ToString());
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 this.WriteParameter(32770, std_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 this.WriteParameter(32770, std_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 this.WriteParameter_IOL(134, 1, std_ba, -1);
             }
@@ -561,19 +561,19 @@ namespace Elnovex.Uhf.Driver
             int max_power = 0;
             byte[] max_power_ba = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 max_power_ba = this.ReadParameter(32771, -1);
                 // The BIS protocols carry max power as a single unsigned byte, so the range is 0
                 // to 255.
                 max_power = max_power_ba[0];
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 max_power_ba = this.ReadParameter(32771, -1);
                 max_power = max_power_ba[0];
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 max_power_ba = this.ReadParameter_IOL(134, 2, -1);
                 // The length of the IO-Link reply decides whether later writes of max power use
@@ -604,18 +604,18 @@ namespace Elnovex.Uhf.Driver
             byte[] max_power_ba = null;
             Tracer.TraceMessDateTime(TraceEventType.Information, "Controller", "SYS_Write_MaxPower", "", max_power_i.ToString());
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 // The cast keeps only the low byte. Example: 300 is sent as 44.
                 max_power_ba = new byte[1] { (byte)max_power_i };
                 this.WriteParameter(32771, max_power_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+            else if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 max_power_ba = new byte[1] { (byte)max_power_i };
                 this.WriteParameter(32771, max_power_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 // This flag is set by SYS_Read_MaxPower. If no read came first, the one-byte
                 // format is used.
@@ -643,12 +643,12 @@ namespace Elnovex.Uhf.Driver
             short adj_i = 0;
             byte[] adj_ba = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 adj_ba = this.ReadParameter(32772, -1);
                 adj_i = this.Get_Num_from_Array(true, adj_ba);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 if (this.Current_UHF_Info_obj != null)
                 {
@@ -681,13 +681,13 @@ namespace Elnovex.Uhf.Driver
             Tracer.TraceMessDateTime(TraceEventType.Information, "Controller", "SYS_Write_TxAdjustment", "", value_i.ToString());
 
             // BIS_U_61xx_007 has no branch here, so on that protocol nothing is written.
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 // BIS uses little-endian order, and IO-Link uses big-endian.
                 byte[] adj_ba = this.Get_Array_from_Num(true, value_i);
                 this.WriteParameter(32772, adj_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 byte[] adj_ba = this.Get_Array_from_Num(false, value_i);
                 // If the device info object is missing, the value is silently not written on
@@ -713,12 +713,12 @@ namespace Elnovex.Uhf.Driver
             short gain_i = 0;
             byte[] data_ba = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 data_ba = this.ReadParameter(32773, -1);
                 gain_i = this.Get_Num_from_Array(true, data_ba);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 data_ba = this.ReadParameter_IOL(134, 4, -1);
                 gain_i = this.Get_Num_from_Array(false, data_ba);
@@ -739,12 +739,12 @@ namespace Elnovex.Uhf.Driver
 
             Tracer.TraceMessDateTime(TraceEventType.Information, "Controller", "SYS_Write_AntGain", "", value_i.ToString());
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 byte[] gain_ba = this.Get_Array_from_Num(true, value_i);
                 this.WriteParameter(32773, gain_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 byte[] gain_ba = this.Get_Array_from_Num(false, value_i);
                 this.WriteParameter_IOL(134, 4, gain_ba, -1);
@@ -759,12 +759,12 @@ namespace Elnovex.Uhf.Driver
             short loss_i = 0;
             byte[] loss_ba = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 loss_ba = this.ReadParameter(32774, -1);
                 loss_i = this.Get_Num_from_Array(true, loss_ba);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 loss_ba = this.ReadParameter_IOL(134, 5, -1);
                 loss_i = this.Get_Num_from_Array(false, loss_ba);
@@ -782,12 +782,12 @@ namespace Elnovex.Uhf.Driver
             Guard.ArgumentIsInRange<int>(value_i, 0, 80, "Cable Loss ");
             Tracer.TraceMessDateTime(TraceEventType.Information, "Controller", "SYS_Write_CableLoss", "", value_i.ToString());
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 byte[] gain_ba = this.Get_Array_from_Num(true, value_i);
                 this.WriteParameter(32774, gain_ba, -1);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 byte[] gain_ba = this.Get_Array_from_Num(false, value_i);
                 this.WriteParameter_IOL(134, 5, gain_ba, -1);
@@ -803,12 +803,12 @@ namespace Elnovex.Uhf.Driver
             byte[] pol_ba = null;
 
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 pol_ba = this.ReadParameter(32775, -1);
                 pol_i = this.Get_Num_from_Array(true, pol_ba);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 pol_ba = this.ReadParameter_IOL(134, 6, -1);
                 pol_i = this.Get_Num_from_Array(false, pol_ba);
@@ -833,12 +833,12 @@ namespace Elnovex.Uhf.Driver
                     {
                         Tracer.TraceMessDateTime(TraceEventType.Information, "Controller", "SYS_Write_AntPolarization", "", value_i.ToString());
 
-                        if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+                        if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
                         {
                             byte[] pol_ba = this.Get_Array_from_Num(true, value_i);
                             this.WriteParameter(32775, pol_ba, -1);
                         }
-                        else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+                        else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                         {
                             byte[] pol_ba = this.Get_Array_from_Num(false, value_i);
                             this.WriteParameter_IOL(134, 6, pol_ba, -1);
@@ -860,12 +860,12 @@ namespace Elnovex.Uhf.Driver
             short angle_i = 0;
             byte[] ang_ba = null;
 
-            if (this.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
+            if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 ang_ba = this.ReadParameter(32776, -1);
                 angle_i = this.Get_Num_from_Array(true, ang_ba);
             }
-            else if (this.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
+            else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 ang_ba = this.ReadParameter_IOL(134, 7, -1);
                 angle_i = this.Get_Num_from_Array(false, ang_ba);

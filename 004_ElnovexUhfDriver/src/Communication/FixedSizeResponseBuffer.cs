@@ -3,7 +3,6 @@ namespace Elnovex.Uhf.Driver.Communication
     using System;
     using System.Diagnostics;
     using System.IO;
-    using UhfLogic;
 
     /// <summary>
     /// Collects chunks until at least Size bytes arrive, then forwards them as one block and starts

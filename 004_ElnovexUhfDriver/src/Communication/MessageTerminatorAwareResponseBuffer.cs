@@ -6,7 +6,6 @@ namespace Elnovex.Uhf.Driver.Communication
     using System.Linq;
     using System.Reflection;
     using Classless.Hasher;
-    using UhfLogic;
 
     /// <summary>
     /// Frames a byte stream by its terminator: trailing CRC-16, a line feed then carriage return

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using Classless.Hasher;
-using UhfLogic;
 namespace Elnovex.Uhf.Driver.Communication
 {
     /// <summary>

@@ -32,7 +32,7 @@ namespace Elnovex.Uhf.Driver.Communication
             epcType = x.EpcType;
 
             // The 96-bit EPC type uses an ID length of 16; every other type uses 64.
-            if (epcType == EpcTypeEnum.Type96Bit)
+            if (epcType == EpcTypeEnum.Epc96)
             {
                 idLength = 16;
             }

@@ -272,8 +272,8 @@ namespace Elnovex.Uhf.Driver.Communication
                     loop = this.Socket_obj.Connected;
                     // Only BIS_V_007 and UHF_Legacy are checked by ping; for other protocols only
                     // the Connected flag is watched.
-                    if (loop && (this.Controller.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 
-                        || this.Controller.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
+                    if (loop && (Controller.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 
+                        || Controller.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
                         )
                     {
                         // Together with the 500 ms wait, each pass with a ping takes about 2.3 s

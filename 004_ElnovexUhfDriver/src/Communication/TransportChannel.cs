@@ -6,7 +6,6 @@ namespace Elnovex.Uhf.Driver.Communication
     using System.Diagnostics;
     using System.Linq;
     using System.Threading;
-    using UhfLogic;
 
     /// <summary>
     /// Base transport. It routes received bytes either to the baud-search handshake or, outside of

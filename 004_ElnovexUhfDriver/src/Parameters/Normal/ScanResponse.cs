@@ -144,7 +144,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
                 // an empty list.
                 if (normaltagCount == 0)
                 {
-                    throw new ElnovexProtocolException(true, ProtocolExceptionType.NoTag);
+                    throw new ElnovexProtocolException(true, (byte)ElnovexErrorType_BISV.ElnovexErrorNoTag);
                 }
 
 

@@ -2,7 +2,6 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 {
 	using System;
 	using System.Text;
-	using Elnovex.Uhf.Driver.Types;
 	using Elnovex.Uhf.Driver.Communication;
 	using Elnovex.Uhf.Driver.Serialization;
 

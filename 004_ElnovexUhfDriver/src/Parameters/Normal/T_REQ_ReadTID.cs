@@ -3,7 +3,6 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 	using System;
 	using System.Text;
 	using System.Linq;
-	using Elnovex.Uhf.Driver.Types;
 	using Elnovex.Uhf.Driver.Communication;
 	using Elnovex.Uhf.Driver.Serialization;
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using Elnovex.Uhf.Driver.Communication;
 using Elnovex.Uhf.Driver.Serialization;
-using Device;
 
 namespace Elnovex.Uhf.Driver.Parameters.Normal
 {

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using Elnovex.Uhf.Driver.Communication;
 using Elnovex.Uhf.Driver.Serialization;
-using Device;
 
 namespace Elnovex.Uhf.Driver.Parameters.Normal
 {
@@ -132,7 +131,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 
             // Only the first byte decides ACK. The second byte is read as the status in every
             // case.
-            if (buff[0] == (int)Control.ACK)
+            if (buff[0] == (int)Constants.ACK)
             {
                 IsAck = true;
             }
@@ -185,7 +184,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 
             // Only a 2-byte frame that starts with NAK counts as a refusal. Any other content,
             // including an empty frame, is taken as data.
-            if (buff.Length == 2 && buff[0] == (byte)Control.NAK)
+            if (buff.Length == 2 && buff[0] == (byte)Constants.NAK)
             {
                 IsAck = false;
 
