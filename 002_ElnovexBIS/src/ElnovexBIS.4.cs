@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Threading;
 using Elnovex.BIS.Interfaces;
 using Elnovex.BIS.Enumerations;
-using TraceClient;
+using static Elnovex.BIS.TraceClient;
 
 namespace Elnovex.BIS
 {

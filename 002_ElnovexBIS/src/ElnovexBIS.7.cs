@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using Elnovex.BIS.Exceptions;
 
 namespace Elnovex.BIS
 {
