@@ -439,10 +439,18 @@ namespace Elnovex.Uhf.UhfManager.Configuration
 
         #region methods
 
+        // Mono serializes an element only after its internal PrepareSave, which .NET has not; the
+        // call is skipped where the method is missing.
+        private void PrepareSaveOnMono()
+        {
+            typeof(ConfigurationElement).GetMethod("PrepareSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.Invoke(this, new object[] { null, ConfigurationSaveMode.Full });
+        }
+
         public void SaveToFile(string fileName)
         {
             using (XmlWriter docWriter = XmlWriter.Create(fileName))
             {
+                this.PrepareSaveOnMono();
                 this.SerializeToXmlElement(docWriter, "parameters");
             }
         }
@@ -471,6 +479,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
                 {
                     try
                     {
+                        this.PrepareSaveOnMono();
                         this.SerializeToXmlElement(docWriter, "parameters");  
                     }
                     catch (Exception)
