@@ -1443,6 +1443,7 @@ namespace Elnovex.IOL_Driver.Communication
                 // This zeroing runs outside lock_DataOUT, unlike the other buffer writes.
                 this.DataOUT_Buffer[i] = 0;
                 }
+            this.Toggle_IN_bln = false; //TI went out with the zeros, so the next slice toggles it from false
             lock (this.lock_DataOUT)
                 {
                 if (this.IOL_Session_obj != null)
@@ -1471,10 +1472,12 @@ namespace Elnovex.IOL_Driver.Communication
                     this.DataOUT_Buffer[i] = 0x00;
                     }
                 // RP is sent once in both mirrored control bytes, then a zeroed frame. Both writes
-                // stay under the OUT lock so no command can interleave.
+                // stay under the OUT lock so no command can interleave, and each waits for its
+                // confirmation so that no later call takes it for its own reply.
                 this.DataOUT_Buffer[0] = (byte)E_ControlBits.RP;
                 this.DataOUT_Buffer[this.CycLengthOUT - 1] = (byte)E_ControlBits.RP;
                 this.IOL_Session_obj?.Write_ProcessData(this.CurrentPort, this.DataOUT_Buffer);
+                this.WaitForConf();//Data
 
                 this.DataOUT_Buffer[0] = 0x00;
                 this.DataOUT_Buffer[this.CycLengthOUT - 1] = 0x00;
@@ -1482,6 +1485,7 @@ namespace Elnovex.IOL_Driver.Communication
                     {
                     this.IOL_Session_obj.Write_ProcessData(this.CurrentPort, this.DataOUT_Buffer);
                     }
+                this.WaitForConf();//Data
                 }
             this.IsJob_ERR = false;
             T_TracerSlave.TraceMessDateTime(TraceEventType.Stop, CL_Name_str, "InitJob", String.Empty);

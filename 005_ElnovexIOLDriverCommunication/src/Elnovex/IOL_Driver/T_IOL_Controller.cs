@@ -695,9 +695,9 @@ namespace Elnovex.IOL_Driver
             }
             Reset_Job();
 
-            // The device read always uses DEFAULT_TID_LEN, whatever the caller asks for.
-            // tid_length only controls how many bytes are copied out.
-            T_TagItem tid_tag_obj = this.BIS_App_obj.Read_EPCTID(false, Constants.DEFAULT_TID_LEN);
+            // The device read uses DEFAULT_TID_LEN, or tid_length when the caller asks for more.
+            // tid_length controls how many bytes are copied out.
+            T_TagItem tid_tag_obj = this.BIS_App_obj.Read_EPCTID(false, Math.Max(tid_length, Constants.DEFAULT_TID_LEN));
 
             // The cap is 64, which matches Constants.ID_LENGTH. The copy below needs ID_bytes to
             // hold at least tid_length bytes; otherwise Array.Copy throws.
