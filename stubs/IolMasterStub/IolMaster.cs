@@ -56,10 +56,15 @@ namespace IolMasterStub
                 switch (p[0])
                 {
                     case "tag": tags.Add(new Tag { Epc = Hex(p[1]), Tid = Hex(p[2]), User = Hex(p.Length > 3 ? p[3] : "") }); break;
-                    case "param": pars[Key(int.Parse(p[1]), int.Parse(p[2]))] = p[3].StartsWith("\"") ? Encoding.ASCII.GetBytes(p[3].Trim('"')) : Hex(p[3]); break;
+                    case "param":
+                        pars[Key(int.Parse(p[1]), int.Parse(p[2]))] = p[3].StartsWith("\"") ? Encoding.ASCII.GetBytes(p[3].Trim('"')) : Hex(p[3]);
+                        break;
                     case "port": headPort = int.Parse(p[1]); break;
                     case "station": station = line.Trim().Substring(8); break;
-                    case "master": string[] m = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries); rev = m[1]; vendor = Hex(m[2]); device = Hex(m[3]); stack = m[4]; break;
+                    case "master":
+                        string[] m = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        rev = m[1]; vendor = Hex(m[2]); device = Hex(m[3]); stack = m[4];
+                        break;
                     case "plc": status |= 0x01; break;
                 }
             }
@@ -123,7 +128,12 @@ namespace IolMasterStub
                 case 0x99: return Frame(0x01, port, 0);                                     // connect
                 case 0x0F:                                                                   // set port config
                     portMode[port] = q[6];
-                    if (port == headPort) { byte[] v; int m = 0; if (pars.TryGetValue(Key(85, 0), out v)) foreach (byte b in v) m = m << 8 | b; pdLen = m == 2 ? 16 : 32; st = 0; tx = rx = null; selected = null; }
+                    if (port == headPort)                                                    // the head restarts
+                    {
+                        byte[] v; int m = 0;
+                        if (pars.TryGetValue(Key(85, 0), out v)) foreach (byte b in v) m = m << 8 | b;
+                        pdLen = m == 2 ? 16 : 32; st = 0; tx = rx = null; selected = null;
+                    }
                     return Frame(0x01, port, 0);
                 case 0x67: return Frame(0x67, 0, Info());                                   // master info
                 case 0x96:                                                                   // discovery
@@ -203,7 +213,8 @@ namespace IolMasterStub
                     break;
                 case 0x41: selected = null; break;                                          // unselect
                 case 0x47:                                                                   // tag list
-                    List<byte[]> ids = tags.Where(t => hdr[4] == 0 || t == selected).Take(hdr[3]).Select(t => hdr[2] == 0 ? t.Epc : Tid(t)).ToList();
+                    List<byte[]> ids = tags.Where(t => hdr[4] == 0 || t == selected).Take(hdr[3])
+                        .Select(t => hdr[2] == 0 ? t.Epc : Tid(t)).ToList();
                     int size = ids.Count == 0 ? 0 : ids.Max(b => b.Length);
                     tx = new[] { (byte)ids.Count, (byte)size }.Concat(ids.SelectMany(b => Rev(Fit(b, size)))).ToArray();
                     break;

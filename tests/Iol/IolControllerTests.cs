@@ -10,7 +10,8 @@ using Xunit;
 namespace Elnovex.Tests.Iol
 {
     // Each test starts the IO-Link master stand-in (127.0.0.1:1999 -> 2000) in-process and drives it through
-    // T_IOL_Controller as 004's Controller does; the tests of this class run one after another.
+    // T_IOL_Controller as 004's Controller does; tests of this collection run one after another (fixed ports).
+    [Collection("IolMaster")]
     public class IolControllerTests
     {
         const string Epc1 = "E2801160600002054C2F7A11", Tid1 = "E2801160200012345678ABCD", Epc2 = "3005FB63AC1F3681EC880468", Tid2 = "E2003412013A1700";
