@@ -119,7 +119,7 @@ namespace Elnovex.BIS
                                 _uIDList.Add(new TagUID(StatusByte.StatusOK, true, CodeTagType.Unknown, Heads.Head2, 1, "", 0, ""));
                             }
                             _LastError.Add(new Elnovex.BIS.Enumerations.Error(0, ElnovexProtocol.Elnovex_007, ""));
-                            return new Error(62, ElnovexProtocol.Elnovex_007, "");
+                            return new Error(0, ElnovexProtocol.Elnovex_007, "");
                         }
                     }
                     else

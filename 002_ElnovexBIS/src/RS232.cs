@@ -307,7 +307,8 @@ namespace Elnovex.BIS
             oRS232.WriteBufferSize = 8500;           // max size
             oRS232.Handshake = Handshake.None;       // no Handshake
             oRS232.ReadTimeout = 15000;              // Timeout in ms
-            oRS232.ReceivedBytesThreshold = 1;       // Minimum cAnzahl von Zeichen im Eingangspuffer
+            try { oRS232.ReceivedBytesThreshold = 1; } // Minimum cAnzahl von Zeichen im Eingangspuffer
+            catch (NotImplementedException) { }      // Mono has no setter; 1 is the default anyway
             oRS232.WriteTimeout = 15000;             // Timeout in ms
             // RTS is raised although Handshake is None, so the line is driven rather than used for
             // flow control.
