@@ -128,6 +128,7 @@ namespace Elnovex.BIS
 			{
 				uint Count = 0;
 				string TXString = "V";
+				WaitToCommObject(500);
 				AppendChecksum(ref Count, ref TXString);
 				RetValue = Exchange(TXString, 0, out Answer);
 				if (RetValue.ErrorNumber == 0 && !CheckDatastreamEnd(Answer, _Termination))
