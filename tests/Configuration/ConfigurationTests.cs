@@ -1,0 +1,84 @@
+using System;
+using System.Configuration;
+using System.IO;
+using Elnovex.Uhf.Driver.Parameters.Normal;
+using Elnovex.Uhf.UhfManager.Configuration;
+using Elnovex.Uhf.UhfManager.Infrastructure;
+using Xunit;
+
+namespace Elnovex.Tests.Configuration
+{
+    // Opens the UHF Manager's App.config merged with per-user files, as ConfigurationService does.
+    public class ConfigurationTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "uhfcfg-" + Guid.NewGuid().ToString("N"));
+
+        public ConfigurationTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        private System.Configuration.Configuration Open()
+        {
+            var map = new ExeConfigurationFileMap
+            {
+                ExeConfigFilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UhfManager.App.config"),
+                RoamingUserConfigFilename = Path.Combine(folder, "roaming.config"),
+                LocalUserConfigFilename = Path.Combine(folder, "user.config")
+            };
+            return ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.PerUserRoamingAndLocal);
+        }
+
+        [Fact]
+        public void FirstStartReadsTheDefaults()
+        {
+            var config = Open();
+            var iface = (Interface)config.GetSection("interface");
+            var settings = (UhfManagerSettings)config.GetSection("uhfManagerSettings");
+
+            Assert.Equal(InterfaceTypeEnum.Demo, iface.Type);
+            Assert.Equal("0.0.0.0", iface.TcpIpSettings.IPAddress.ToString());
+            Assert.Equal(16, settings.Parameters.ReadWriteSettings.UserDataLength);
+            Assert.Equal(MessageTerminatorTypeEnum.LFCR, settings.Parameters.InterfaceSettings.MessageTerminatorType);
+            Assert.NotNull(config.GetSection("equipmentTypes"));
+            Assert.NotNull(config.GetSection("equipmentTypes61xx"));
+        }
+
+        [Fact]
+        public void ChangeSavedOnExitIsReadOnTheNextStart()
+        {
+            var config = Open();
+            ((Interface)config.GetSection("interface")).Type = InterfaceTypeEnum.TcpIp;
+            ((UhfManagerSettings)config.GetSection("uhfManagerSettings")).Parameters.ReadWriteSettings.UserDataLength = 24;
+            config.Save(ConfigurationSaveMode.Full, true);
+
+            var next = Open();
+            Assert.Equal(InterfaceTypeEnum.TcpIp, ((Interface)next.GetSection("interface")).Type);
+            Assert.Equal(24, ((UhfManagerSettings)next.GetSection("uhfManagerSettings")).Parameters.ReadWriteSettings.UserDataLength);
+        }
+
+        [Fact]
+        public void ParameterFileExportImportAndCloneKeepTheValues()
+        {
+            var parameters = ((UhfManagerSettings)Open().GetSection("uhfManagerSettings")).Parameters;
+            parameters.ReadWriteSettings.UserDataLength = 32;
+            parameters.ReadWriteSettings.EpcType = EpcTypeEnum.Epc496;
+            string file = Path.Combine(folder, "Settings.xml");
+
+            parameters.SaveToFile(file);
+            var loaded = new Parameters();
+            loaded.Load(file);
+            var clone = (Parameters)parameters.Clone();
+
+            Assert.Equal(32, loaded.ReadWriteSettings.UserDataLength);
+            Assert.Equal(EpcTypeEnum.Epc496, loaded.ReadWriteSettings.EpcType);
+            Assert.Equal(32, clone.ReadWriteSettings.UserDataLength);
+            Assert.Equal(EpcTypeEnum.Epc496, clone.ReadWriteSettings.EpcType);
+        }
+    }
+}
