@@ -522,6 +522,9 @@ namespace Elnovex.Uhf.Driver
                 this.ReaderModuleCommandTimerElapsed = new ManualResetEvent(true);
             }
 
+            this.CommController_obj = new CommunicationController(new SocketTransportChannel(socket, endpoint));
+            this.CommController_obj.Disconnected += new EventHandler<AsyncCompletedEventArgs>(OnDisconnected);
+
             Tracer.TraceMessDateTime(System.Diagnostics.TraceEventType.Stop
                 , "Controller"
                 , "Controller4"
