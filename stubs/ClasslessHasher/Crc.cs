@@ -1,6 +1,6 @@
 // Stand-in for the outside library Classless.Hasher, written from the project's callers (004's
 // Communication/ frames): a table-free CRC as a HashAlgorithm, so it works with ComputeHash and
-// CryptoStream. Hash holds the CRC low octet first.
+// CryptoStream. Hash holds the CRC high octet first (the callers reverse it for the wire).
 using System;
 using System.Security.Cryptography;
 
@@ -97,7 +97,7 @@ namespace Classless.Hasher
             byte[] hash = new byte[(parameters.Order + 7) / 8];
             for (int i = 0; i < hash.Length; i++)
             {
-                hash[i] = (byte)(value >> (8 * i));
+                hash[hash.Length - 1 - i] = (byte)(value >> (8 * i));
             }
             return hash;
         }
