@@ -5,19 +5,13 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using HexViewer;
 using System.Threading;
 using System.Resources;
 using System.Globalization;
 using System.IO;
 using System.ComponentModel;
-using Elnovex.BISCockpit.Commands;
-using Elnovex.BISCockpit.Interface;
 using Elnovex.BISCockpit.DataAccess;
 using Elnovex.BISCockpit.ViewModel;
-using Elnovex.BISCockpit.ViewModel.Read_Write;
-using Elnovex.BISCockpit.ViewModel.BasicElements;
-using Elnovex.BISCockpit.ViewModel.Parameters;
 using Elnovex.BISCockpit.View.CommonResources;
 
 

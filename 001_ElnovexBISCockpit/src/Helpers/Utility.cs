@@ -268,15 +268,15 @@ namespace Elnovex.BISCockpit.Helpers
         public static BlockSize DetermineCurrent_BlockSize()
         {
             BlockSize bs = App.ViewModel_MainWindow.CurrentBlockSize;
-            if (App.ViewModel_MainWindow.SystemType == BISSystem.BIS_M_300_015) //head index
+            if (App.ViewModel_MainWindow.SystemType == BISSystem.BIS_V) //head index
             {
                 int hnum = App.ViewModel_MainWindow.CurrentHeadIndex;
                 bs = App.UCViewModel_Head_List[hnum].HeadBlockSize;
             }
-            else if (App.ViewModel_MainWindow.SystemType == BISSystem.BIS_L_300_003 ||
-                App.ViewModel_MainWindow.SystemType == BISSystem.BIS_L_300_008)
+            else if (App.ViewModel_MainWindow.SystemType == BISSystem.BIS_L ||
+                App.ViewModel_MainWindow.SystemType == BISSystem.BIS_L)
             {
-                bs = BlockSize.BL03;
+                bs = BlockSize._small;
             }
     
             return bs;
@@ -290,16 +290,16 @@ namespace Elnovex.BISCockpit.Helpers
             string headminecho = "";
             switch (headin)
             {
-                case Heads.H1:
+                case Heads.Head1:
                     headminecho = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead1;
                     break;
-                case Heads.H2:
+                case Heads.Head2:
                     headminecho = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead2;
                     break;
-                case Heads.H3:
+                case Heads.Head3:
                     headminecho = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead3;
                     break;
-                case Heads.H4:
+                case Heads.Head4:
                     headminecho = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead4;
                     break;
             }
@@ -312,7 +312,7 @@ namespace Elnovex.BISCockpit.Helpers
         /// </summary>
         public static Termination GetCurrent_Ending_from_Name(string in_name_str, ref Termination[] available_ending_values)
         {
-            Termination current_ending = Termination.TERM_BCC;
+            Termination current_ending = Termination.BCC;
             if (in_name_str == null) return current_ending;
             foreach (Termination value in available_ending_values)
             {

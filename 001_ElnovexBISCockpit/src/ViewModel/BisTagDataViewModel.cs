@@ -17,7 +17,6 @@ using Elnovex.BISCockpit.View.MainWindow.Resources;
 using Elnovex.BISCockpit.Helpers;
 using Elnovex.BISCockpit.ViewModel;
 using System.Xml.Serialization;
-using Elnovex.BIS_Classlib;
 
 namespace Elnovex.BISCockpit.ViewModel
 {

@@ -172,7 +172,7 @@ namespace Elnovex.BISCockpit.ViewModel
             App.RS232_ViewModel.CurrentConnect(SynchronizationContext.Current);
           }
         }
-        else if (Current_InterfaceType == BIS.Enumerations.PortType.TCP)
+        else if (Current_InterfaceType == BIS.Enumerations.PortType.TCP_IP)
         {
           if (App.CommunicatorObj.IsConnected)
           {

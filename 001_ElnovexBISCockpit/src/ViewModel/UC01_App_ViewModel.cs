@@ -3,7 +3,6 @@ using Elnovex.BISCockpit.ViewModel;
 using System.Windows;
 using System.Diagnostics;
 using Elnovex.BISCockpit.Helpers;
-using Elnovex.BIS_Classlib;
 using Elnovex.BISCockpit.DataAccess;
 using Elnovex.BISCockpit.View.MainWindow.Resources;
 

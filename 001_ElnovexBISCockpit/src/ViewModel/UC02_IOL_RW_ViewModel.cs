@@ -4,7 +4,6 @@ using System.Windows;
 using System.Linq;
 using System.Diagnostics;
 using Elnovex.BISCockpit.Helpers;
-using Elnovex.BIS_Classlib;
 using Elnovex.BISCockpit.DataAccess;
 using Elnovex.BISCockpit.View.MainWindow.Resources;
 using Be.Windows.Forms;

@@ -75,10 +75,10 @@ namespace Elnovex.BISCockpit.ViewModel
             private set
             {
                 _headSys = value;
-                if (_headSys == BISSystem.VM) Is_Sys_VM_Cheked = true;
-                else if (_headSys == BISSystem.VL) Is_Sys_VL_Cheked = true;
-                else if (_headSys == BISSystem.C) Is_Sys_C_Cheked = true;
-                else if (_headSys == BISSystem.U) Is_Sys_U_Cheked = true;
+                if (_headSys == BISSystem.BIS_M) Is_Sys_VM_Cheked = true;
+                else if (_headSys == BISSystem.BIS_L) Is_Sys_VL_Cheked = true;
+                else if (_headSys == BISSystem.BIS_C) Is_Sys_C_Cheked = true;
+                else if (_headSys == BISSystem.BIS_U) Is_Sys_U_Cheked = true;
                 OnPropertyChanged("HeadSys");
             }
         }
@@ -325,7 +325,7 @@ namespace Elnovex.BISCockpit.ViewModel
             // Block_Size_List must exist before this runs, or the loop throws.
             foreach (BlockSizeElementViewModel BS in Block_Size_List)
             {
-                if (BS.IsEnabled && BS.Current_BlockSize == BlockSize.BS16Byte)
+                if (BS.IsEnabled && BS.Current_BlockSize == BlockSize._small)
                 {
                     Selected_BlockSize_Index = iCnt;
                     break;
@@ -349,17 +349,17 @@ namespace Elnovex.BISCockpit.ViewModel
                 {
                     BlockName = "16 byte",
                     IsEnabled = false,
-                Current_BlockSize = BlockSize.BS16Byte,
+                Current_BlockSize = BlockSize._small,
                 },
                 new BlockSizeElementViewModel()
                 {
                     BlockName = "32 byte",
                     IsEnabled = true,
-                Current_BlockSize = BlockSize.BS16Byte,
+                Current_BlockSize = BlockSize._small,
                 },
                 new BlockSizeElementViewModel(){BlockName = "64 byte",
                     IsEnabled = true,
-                Current_BlockSize = BlockSize.BS32Byte,
+                Current_BlockSize = BlockSize._big,
                 }
             };
             // Init must run after the list is built, because it iterates it.
@@ -370,16 +370,16 @@ namespace Elnovex.BISCockpit.ViewModel
             switch (headcounter_in)
             {
                 case 1:
-                    HeadID = Heads.H1;
+                    HeadID = Heads.Head1;
                     break;
                 case 2:
-                    HeadID = Heads.H2;
+                    HeadID = Heads.Head2;
                     break;
                 case 3:
-                    HeadID = Heads.H3;
+                    HeadID = Heads.Head3;
                     break;
                 case 4:
-                    HeadID = Heads.H4;
+                    HeadID = Heads.Head4;
                     break;
             }
             IsHeadCheked = false;
@@ -412,16 +412,16 @@ namespace Elnovex.BISCockpit.ViewModel
             int iIdx = -1;
             switch(HeadID)
             {
-                case Heads.H1:
+                case Heads.Head1:
                     iIdx = 0 ;
                     break;
-                case Heads.H2:
+                case Heads.Head2:
                     iIdx = 1;
                     break;
-                case Heads.H3:
+                case Heads.Head3:
                     iIdx = 2;
                     break;
-                case Heads.H4:
+                case Heads.Head4:
                     iIdx = 3;
                     break;
                 default:

@@ -2,14 +2,10 @@ using Elnovex.BIS.Enumerations;
 using Elnovex.BISCockpit.Helpers;
 using System;
 using System.Windows;
-using Elnovex.Tools;
-using Elnovex.BIS.Common;
-using Elnovex.BIS.Triggers;
-using Elnovex.BIS.BISMemory.TagTypes;
-using MainWindow = Elnovex.BISCockpit.View.MainWindow;
-
 namespace Elnovex.BISCockpit.ViewModel
 {
+    using MainWindow = Elnovex.BISCockpit.View.MainWindow;
+
 	// Eventklasse zur Behandlung von Version binding und change setzen.
 	public class EArgVersionChanged : RoutedEventArgs
     {

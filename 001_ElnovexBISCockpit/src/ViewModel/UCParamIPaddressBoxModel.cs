@@ -1,6 +1,5 @@
 using Elnovex.BIS.Enumerations;
 using Elnovex.BISCockpit.Helpers;
-using Elnovex.Tools;
 using System;
 using System.Windows;
 

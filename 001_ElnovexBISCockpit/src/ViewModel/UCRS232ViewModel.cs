@@ -57,7 +57,7 @@ namespace Elnovex.BISCockpit.ViewModel
         private Stopbit Last_StopBit = 0;
         private Stopbit _current_StopBit;
 
-        private ParitySet Last_Parity = ParitySet.No;
+        private ParitySet Last_Parity = ParitySet.Not_set;
         private ParitySet _current_Parity;
 
         private Boolean _checkBoxBISX81_IsChecked;
@@ -367,9 +367,9 @@ namespace Elnovex.BISCockpit.ViewModel
                     Last_StopBit = Current_StopBit;
                     Last_Parity = Current_Parity;
                     Last_Ending = Current_Ending;
-                    Current_BaudRate = Baudrates.BR_9600;
-                    Current_DataBit = Databits.DB_8_Bit;
-                    Current_StopBit = Stopbit.ST_1_Bit;
+                    Current_BaudRate = Baudrates.Baud_9600;
+                    Current_DataBit = Databits._8;
+                    Current_StopBit = Stopbit._1;
                     Current_Parity = ParitySet.Even;
                     Current_Ending = Termination.CR;
                     App.IsBISX81 = true;
@@ -392,12 +392,12 @@ namespace Elnovex.BISCockpit.ViewModel
                     }
                     App.UCView_Init.Enable_CRCCheck_controls();
                     // Zero means nothing was saved, so the current value is kept. In the same way,
-                    // ParitySet.No counts as "not saved" for parity, so a saved No is never
+                    // ParitySet.Not_set counts as "not saved" for parity, so a saved No is never
                     // restored.
                     if (Last_BaudRate != 0) Current_BaudRate = Last_BaudRate;
                     if (Last_DataBit != 0) Current_DataBit = Last_DataBit;
                     if (Last_StopBit != 0) Current_StopBit = Last_StopBit;
-                    if (Last_Parity != ParitySet.No) Current_Parity = Last_Parity;
+                    if (Last_Parity != ParitySet.Not_set) Current_Parity = Last_Parity;
                     // The line ending is always restored, because its saved value starts as CR
                     // rather than as an empty marker.
                     Current_Ending = Last_Ending;
@@ -677,8 +677,8 @@ namespace Elnovex.BISCockpit.ViewModel
             uiSyncContext.Post(new SendOrPostCallback(st => App.Interface_ViewModel.Current_InterfaceType = PortType.RS232), null);
             // During a search, data bits and stop bits are fixed at 8 and 1. Only speed and parity
             // vary.
-            uiSyncContext.Post(new SendOrPostCallback(st => this.Current_DataBit = Databits.DB_8_Bit), null);
-            uiSyncContext.Post(new SendOrPostCallback(st => this.Current_StopBit = Stopbit.ST_1_Bit), null);
+            uiSyncContext.Post(new SendOrPostCallback(st => this.Current_DataBit = Databits._8), null);
+            uiSyncContext.Post(new SendOrPostCallback(st => this.Current_StopBit = Stopbit._1), null);
             try
             {
                 shared.CurrentSystem = App.Interface_ViewModel.Current_BISSystem;
@@ -739,7 +739,7 @@ namespace Elnovex.BISCockpit.ViewModel
 
             foreach (Baudrates obj in obj_temp)
             {
-                if (obj != Baudrates.BR_0)
+                if (obj != Baudrates.Not_set)
                 {
                     baudrates.Add(obj);
                 }
@@ -754,7 +754,7 @@ namespace Elnovex.BISCockpit.ViewModel
                 // finally block clears both search flags.
                 if (shared_in.DoSkipCycles)
                     throw new Exception("Search canceled!");
-                if (baudrate == Baudrates.BR_0) continue;
+                if (baudrate == Baudrates.Not_set) continue;
 
                 // Post is asynchronous, so the speed shown and used by CurrentConnect only changes
                 // once the UI thread runs this setter.
@@ -763,9 +763,9 @@ namespace Elnovex.BISCockpit.ViewModel
                 {
                     if (shared_in.DoSkipCycles)
                         throw new Exception("Search canceled!");
-                    // ParitySet.No is never tried during the search. The BIS_V check below narrows
+                    // ParitySet.Not_set is never tried during the search. The BIS_V check below narrows
                     // the choice further, to Even only.
-                    if (parity == ParitySet.No) continue;
+                    if (parity == ParitySet.Not_set) continue;
 
                     if (Shared.CurrentSystem == BISSystem.BIS_V)
                     {

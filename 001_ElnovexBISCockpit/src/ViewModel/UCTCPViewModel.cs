@@ -10,7 +10,6 @@ using System.Windows;
 using Elnovex.BISCockpit.ViewModel.Interface;
 using Elnovex.BISCockpit.Helpers;
 using System.Windows.Controls;
-using Elnovex.BISCockpit.ViewModel.UCParam;
 using System.Windows.Input;
 using Elnovex.BIS.Enumerations;
 
@@ -288,7 +287,7 @@ namespace Elnovex.BISCockpit.ViewModel
             // Run again after the list is refilled, because the saved adapter name may have been
             // set before the list existed.
             GetCurrent_NIC_from_Name();
-            if ((App.Interface_ViewModel.Current_BISSystem == BISSystem.BIS_Y))
+            if ((App.Interface_ViewModel.Current_BISSystem == BISSystem.BIS_V))
             {
                 View_boxTCPTerminations = Visibility.Hidden;
             }
@@ -335,11 +334,11 @@ namespace Elnovex.BISCockpit.ViewModel
                 // type; with USE_IP4 the target comes from the "address:port" string built by
                 // GetIPstrings.
                 result = App.CommunicatorObj.Connect(Shared.CurrentSystem,
-                                                PortType.USE_IP4,
+                                                PortType.TCP_IP,
                                                 Baudrates.Baud_9600,
-                                                Databits.BIT8,
-                                                Stopbit.BIT0_5,
-                                                ParitySet.E,
+                                                Databits._8,
+                                                Stopbit.Not_set,
+                                                ParitySet.Even,
                                                 tmp_connectstates.LastIP,
                                                 Current_Ending
                                                 );
@@ -352,7 +351,7 @@ namespace Elnovex.BISCockpit.ViewModel
                 {
                     // Settings are written only after Connect succeeds, so a failed attempt never
                     // overwrites the last working address.
-                    uiSyncContext_in.Post(st => Properties.Settings.Default.Current_InterfaceType = PortType.USE_IP4, null);
+                    uiSyncContext_in.Post(st => Properties.Settings.Default.Current_InterfaceType = PortType.TCP_IP, null);
                     uiSyncContext_in.Post(st => Properties.Settings.Default.Current_NIC = tmp_connectstates.LastNIC,null);
                     uiSyncContext_in.Post(st => Properties.Settings.Default.Current_IP = tmp_connectstates.LastIP,null);
                    
@@ -404,7 +403,7 @@ namespace Elnovex.BISCockpit.ViewModel
                     // request counts as failed.
                     if (result)
                     {
-                        if ((App.Interface_ViewModel.Current_BISSystem == BISSystem.BIS_Y) && !App.IsVerInfo_OK)
+                        if ((App.Interface_ViewModel.Current_BISSystem == BISSystem.BIS_V) && !App.IsVerInfo_OK)
                         {
                             // Send rather than Post, so parameter loading is started on the UI
                             // thread before this method goes on; it runs only on the first
@@ -417,7 +416,7 @@ namespace Elnovex.BISCockpit.ViewModel
                         TraceMaster.TraceMessDateTime(TraceEventType.Verbose, new string[] { "UCTCPViewModel", "CurrentConnect", "", tmp_connectstates.ConnectMessage });
                         // The line ending is only reported for systems other than BIS_Y, which
                         // matches the termination box being hidden for BIS_Y.
-                        if (!(App.Interface_ViewModel.Current_BISSystem == BISSystem.BIS_Y))
+                        if (!(App.Interface_ViewModel.Current_BISSystem == BISSystem.BIS_V))
                         {
                             tmp_connectstates.ConnectParams += "\n" + Current_Ending.ToString();
                         }

@@ -65,7 +65,7 @@ namespace Elnovex.BISCockpit.View.InterfaceWindow
             // Opens on the tab matching the current interface type; any other type leaves the
             // default tab selected.
             if (App.Interface_ViewModel.Current_InterfaceType == PortType.RS232) tabItemRS232.IsSelected = true;
-            if (App.Interface_ViewModel.Current_InterfaceType == PortType.TCP) tabItemTCPIP.IsSelected = true;
+            if (App.Interface_ViewModel.Current_InterfaceType == PortType.TCP_IP) tabItemTCPIP.IsSelected = true;
             this.KeyUp += InterfaceWindow_KeyUp;
         }
 

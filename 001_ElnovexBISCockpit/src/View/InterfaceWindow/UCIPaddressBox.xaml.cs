@@ -10,7 +10,6 @@ using Elnovex.BISCockpit.Helpers;
 using System.Windows.Interop;
 using System.Windows.Ink;
 
-using Elnovex.BISCockpit.Api;
 
 namespace Elnovex.BISCockpit.View.InterfaceWindow
 {

@@ -70,7 +70,7 @@ namespace Elnovex.BISCockpit.View.InterfaceWindow
                 }
                 else
                 {
-                    App.Interface_ViewModel.Current_InterfaceType = PortType.TCP;
+                    App.Interface_ViewModel.Current_InterfaceType = PortType.TCP_IP;
                     //reset to head 1 as default
                     App.UCViewModel_Head_List[0].IsHeadCheked = true;
                     App.Interface_ViewModel.Connect_Disconnect();

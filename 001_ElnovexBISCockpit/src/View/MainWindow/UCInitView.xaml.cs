@@ -14,8 +14,6 @@ using Elnovex.BIS.Enumerations;
 
 using Elnovex.BISCockpit; 
 using Elnovex.BISCockpit.ViewModel;
-using Elnovex.BISCockpit.Communication;
-using Elnovex.BISCockpit.Communication.Actions;
 using Elnovex.BISCockpit.Helpers;
 using Elnovex.BISCockpit.Model;
 
@@ -1297,7 +1295,7 @@ namespace Elnovex.BISCockpit.View.MainWindow
             // The byte-size choice is restored only for BIS_U, or for a BIS_Mobile head whose own
             // system is BIS_U.
             if (App.ViewModel_MainWindow.SystemType == Elnovex.BIS.Enumerations.BISSystem.BIS_U
-                || (App.ViewModel_MainWindow.SystemType == Elnovex.BIS.Enumerations.BISSystem.BIS_Mobile &&  App.UCViewModel_Head_List[curHeadIndex].HeadSys == Elnovex.BIS.Enumerations.BISSystem.BIS_U))
+                || (App.ViewModel_MainWindow.SystemType == Elnovex.BIS.Enumerations.BISSystem.BIS_V &&  App.UCViewModel_Head_List[curHeadIndex].HeadSys == Elnovex.BIS.Enumerations.BISSystem.BIS_U))
             {
                 if (Is1bytelength == true)
                 {

@@ -4,13 +4,9 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Elnovex.BISCockpit.ViewModel;
 using Elnovex.BISCockpit;
-using Elnovex.BISCockpit.Language;
-using Elnovex.BISCockpit.Event;
-using Elnovex.BISCockpit.Messages;
 using Elnovex.BISCockpit.Helpers;
 using Elnovex.BIS.Enumerations;
 using System.Diagnostics;
-using Elnovex.BISCockpit.Resource;
 
 namespace Elnovex.BISCockpit.View.MainWindow
 {

@@ -5,9 +5,6 @@ using System.Windows.Input;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Elnovex.BISCockpit.ViewModel;
-using Elnovex.BISCockpit.Language;
-using Elnovex.BISCockpit.Event;
-using Elnovex.BISCockpit.Messages;
 using Elnovex.BIS.Enumerations;
 using Elnovex.BISCockpit.Helpers;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using System.Windows;
-using Elnovex.BIS.MasterMMI;
-using Elnovex.BIS.MasterMMIPhysical;
 using Elnovex.BIS.Enumerations;
 using System.Xml.Serialization;
 

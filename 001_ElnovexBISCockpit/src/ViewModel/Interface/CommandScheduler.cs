@@ -182,7 +182,7 @@ namespace Elnovex.BISCockpit.ViewModel.Interface
 			App.ViewModel_MainWindow.StatusMessage = "";
 			// LConfig reads carry no address or length; the 0, 0 and a1byte values fill the
 			// constructor and are not used by ReadWorker_LConfig.
-			SharedRWParams localShared = new SharedRWParams(0, 0, _head, BlockSize.a1byte);
+			SharedRWParams localShared = new SharedRWParams(0, 0, _head, BlockSize._small);
 			Thread localWk = new Thread(ReadWorker_LConfig);
 			localShared.Context = SynchronizationContext.Current;
 			localWk.Start(localShared);
@@ -234,7 +234,7 @@ namespace Elnovex.BISCockpit.ViewModel.Interface
 				return;
 			}
 			App.ViewModel_MainWindow.StatusMessage = "";
-			SharedRWParams localShared = new SharedRWParams(0, 0, _head, BlockSize.a1byte);
+			SharedRWParams localShared = new SharedRWParams(0, 0, _head, BlockSize._small);
 			Thread localWk = new Thread(WriteWorker_LConfig);
 			localShared.Context = SynchronizationContext.Current;
 			localWk.Start(localShared);
@@ -1158,7 +1158,7 @@ namespace Elnovex.BISCockpit.ViewModel.Interface
 							// For AFS100M12 the tag IDs are read a second time in the same cycle,
 							// and only the result of that second read decides whether the display
 							// is updated.
-							if (App.CommunicatorObj.IsConnected && App.CommunicatorObj.CurrentBIS == BISSystem.AFS100M12)
+							if (App.CommunicatorObj.IsConnected && App.CommunicatorObj.CurrentBIS == BISSystem.BIS_U)
 							{
 								result = App.CommunicatorObj.ReadTagID(ref Head_UIDList);
 							}
@@ -1200,12 +1200,12 @@ namespace Elnovex.BISCockpit.ViewModel.Interface
 										// For AFSxxxM18, and for BIS_L_4xx when
 										// IsSystem_BIS_L_400_035 is set, the UID is shown as it
 										// is. All other systems show it converted to hex text.
-										if (App.CommunicatorObj.CurrentBIS == BISSystem.AFSxxxM18)
+										if (App.CommunicatorObj.CurrentBIS == BISSystem.BIS_V)
 										{
 											taginfo += UID_string;
 										}
 										else 
-										if (App.CommunicatorObj.CurrentBIS == BISSystem.BIS_L_4xx && App.CommunicatorObj.IsSystem_BIS_L_400_035)
+										if (App.CommunicatorObj.CurrentBIS == BISSystem.BIS_L && App.CommunicatorObj.IsSystem_BIS_L_400_035)
 										{
 											taginfo += UID_string;
 										}
@@ -1503,7 +1503,7 @@ namespace Elnovex.BISCockpit.ViewModel.Interface
 				HeadSettings headParams = new HeadSettings(
 					actualHead, 
                     sharedvars.HeadMode, 
-                    sharedvars.DCType, 
+                    (byte)sharedvars.DCType, 
                     (byte)sharedvars.CompCount_I, 
                     sharedvars.CPStatus_On_bool, 
                     sharedvars.IsCustomCmd_bool, 
@@ -1623,7 +1623,7 @@ namespace Elnovex.BISCockpit.ViewModel.Interface
 					sharedvars = new SharedParamHeadParams(
 						actualHeadNo,
                         headParams.headMode,
-                        headParams.tagType,
+                        (SharedParamHeadParams.ENum_DataCarrier_Type)headParams.tagType,
                         (uint)headParams.compareCount,
                         headParams.tagPresentStatus,
                         headParams.customCmd,
