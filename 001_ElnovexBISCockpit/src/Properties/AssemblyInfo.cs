@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests (assembly Elnovex.Tests) reach the internal MCDecoder.
+[assembly: InternalsVisibleTo("Elnovex.Tests")]

@@ -1,0 +1,99 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml.Serialization;
+using Elnovex.BISCockpit.Helpers;
+using Elnovex.BISCockpit.ViewModel.DataManipulation;
+using Xunit;
+
+namespace Elnovex.Tests.Cockpit
+{
+    /// <summary>
+    /// The rules the screens rest on, reached without WPF types: the 5-to-8 byte code of the
+    /// read-only tags, the XML files of the Read/Write and Parameters tabs and the byte blocks the
+    /// parameters travel in.
+    /// </summary>
+    public class RuleTests
+    {
+        static T RoundTrip<T>(T value)
+        {
+            var ser = new XmlSerializer(typeof(T));
+            var mem = new MemoryStream();
+            ser.Serialize(mem, value);
+            mem.Position = 0;
+            return (T)ser.Deserialize(mem);
+        }
+
+        [Theory]
+        [InlineData(new byte[] { 0x12, 0x34, 0x56, 0x78, 0x9A })]
+        [InlineData(new byte[] { 0x00, 0x00, 0x00, 0x00, 0x01 })]
+        [InlineData(new byte[] { 0xFF, 0xFE, 0x80, 0x01, 0x7F })]
+        public void MCDecoder_DecodesWhatItEncoded(byte[] data)
+        {
+            byte[] coded, decoded;
+            MCDecoder.Encode5bytesto8(data, out coded);
+            Assert.Equal(8, coded.Length);
+            MCDecoder.Decode8bytesto5(coded, out decoded);
+            Assert.Equal(data, decoded);
+        }
+
+        [Fact]
+        public void DataSerialization_RoundTrip()
+        {
+            var data = new DataSerialization { DataByteArray = new byte[] { 0x0A, 0xFF, 0x00 }, Start_Address = 16, Byte_Length = 3 };
+            Assert.Equal(" 0A FF 00", data.Data);
+            DataSerialization back = RoundTrip(data);
+            Assert.Equal(new byte[] { 0x0A, 0xFF, 0x00 }, back.DataByteArray);
+            Assert.Equal("16 3", back.Start_Address + " " + back.Byte_Length);
+        }
+
+        [Fact]
+        public void HeadParams_ByteBlock()
+        {
+            var p = new SharedParamHeadParams { HeadNumber = 2, HeadModeCRC16_bool = true, HeadModeLedOnOff_bool = true, DCTypeBISC64_bool = true,
+                CompCount_I = 26, CPStatus_On_bool = true, ParamStartAddress_I = 512, ParamBytelength_I = 64 };
+            Assert.Equal("221311A100005120064", Encoding.ASCII.GetString(p.ParamBytes_ba, 0, 19));
+            var q = new SharedParamHeadParams { ParamBytes_ba = (byte[])p.ParamBytes_ba.Clone() };
+            Assert.Equal("2 33 BIS_C_64_Byte 26 True False 512 64", string.Join(" ", q.HeadNumber, q.HeadMode, q.DCType, q.CompCount_I,
+                q.CPStatus_On_bool, q.IsCustomCmd_bool, q.ParamStartAddress_I, q.ParamBytelength_I));
+            Assert.True(q.HeadModeCRC16_bool && q.HeadModeLedOnOff_bool && q.DCTypeBISC64_bool && !q.HeadModeDynamic_bool);
+        }
+
+        [Fact]
+        public void NetParams_ByteBlock()
+        {
+            var p = new SharedParamNetParams(new byte[] { 192, 168, 1, 20 }, new byte[] { 255, 255, 255, 0 }, new byte[] { 192, 168, 1, 1 }, false);
+            Assert.Equal("c0a80114ffffff00c0a801011", Encoding.ASCII.GetString(p.ParamBytes_ba).ToLower());
+            var q = new SharedParamNetParams { ParamBytes_ba = (byte[])p.ParamBytes_ba.Clone() };
+            Assert.Equal(new byte[] { 192, 168, 1, 20, 255, 255, 255, 0, 192, 168, 1, 1 }, q.Address.Concat(q.Netmask).Concat(q.Gateway));
+            Assert.False(q.IsStatic_bool);
+        }
+
+        [Fact]
+        public void DeviceParams_Bits()
+        {
+            var p = new SharedParamDeviceParams(0x03, 1, true, false, false, true);
+            Assert.True(p.IsDisplayLocked_bool && p.IsEnergySaving_bool);
+            p.IsDisplayLocked_bool = false;
+            Assert.Equal(0x02, p.DeviceParam);
+        }
+
+        [Fact]
+        public void ParamSerialization_RoundTrip()
+        {
+            var file = new ParamSerialization();
+            file.Device = new SharedParamDeviceParams(0x02, 1, true, true, false, false);
+            file.Network = new SharedParamNetParams(new byte[] { 10, 0, 0, 7 }, new byte[] { 255, 0, 0, 0 }, new byte[] { 10, 0, 0, 1 }, true);
+            file.Heads.Add(new SharedParamHeadParams { HeadNumber = 1, HeadModeDynamic_bool = true, DCTypeMifare_bool = true, CompCount_I = 5, ParamBytelength_I = 8 });
+            file.IOLink = new SharedParamIoLinkParams(1, 20, 2, 3, 0, 1, 1, 0, 1, "01AB", "123456", 4, 8, "SN-0001");
+            ParamSerialization back = RoundTrip(file);
+            Assert.Equal("2 1 True True False", string.Join(" ", back.Device.DeviceParam, back.Device.PortMode, back.Device.Head1Enabled,
+                back.Device.Head2Enabled, back.Device.Head3Enabled));
+            Assert.Equal(file.Network.ParamBytes_ba, back.Network.ParamBytes_ba);
+            SharedParamHeadParams head = back.Heads.Single();
+            Assert.Equal("1 2 Mifare 5 8", string.Join(" ", head.HeadNumber, head.HeadMode, head.DCType, head.CompCount_I, head.ParamBytelength_I));
+            Assert.Equal("20 01AB 123456 4 8 SN-0001", string.Join(" ", back.IOLink.CycleTime_I, back.IOLink.VendorID_TXT, back.IOLink.DeviceID_TXT,
+                back.IOLink.OutputLength_I, back.IOLink.InputLength_I, back.IOLink.SerialNumber_TXT));
+        }
+    }
+}
