@@ -113,6 +113,9 @@ namespace Elnovex.BISCockpit
             UCView_ParamIpNetmaskBox.DataContext = UCViewModel_ParamIpNetmaskBoxModel;
             UCView_ParamIpGatewayBox.DataContext = UCViewModel_ParamIpGatewayBoxModel;
             for (int i = 0; i < 4; i++) UCView_ParamHeadBox[i].DataContext = UCViewModel_ParamHeadBox[i];
+            UCView_RWDataManip.HexBox_DataManip.ByteProvider = UCViewModel_RWDataManip.DynamicBytes;
+            UCView_CRCDataManip.HexBox_DataManip.ByteProvider = UCViewModel_CRCDataManip.DynamicBytes;
+            UCView_Init.hexBox1.ByteProvider = UCView_Init.hexBox2.ByteProvider = UCViewModel_Init.DynamicBytes;
             UCView_ParamHead.DataContext = UCViewModel_ParamHead;
             UCView_ParamIoLink.DataContext = UCViewModel_ParamIoLink;
             AppUC_View_obj.DataContext = new UC01_App_ViewModel(View_MainWindow);
@@ -132,11 +135,12 @@ namespace Elnovex.BISCockpit
             IOL_RW_vm_obj.HexBox_IN_Refreshed += IOL_RW_view_obj.On_HexBox_IN_Refreshed;
             IOL_RW_vm_obj.HexBox_OUT_Refreshed += IOL_RW_view_obj.On_HexBox_OUT_Refreshed;
             foreach (UCHeadViewModel head in UCViewModel_Head_List) head.RequestHeadChanged += ViewModel_MainWindow.OnHeadChanged;
+            // the System menu first (it stops the poll), then the status display (it starts the poll when connected)
+            RS232_ViewModel.RequestStatusChanged += View_MainWindow.OnStatusMessageChanged;
+            TCP_ViewModel.RequestStatusChanged += View_MainWindow.OnStatusMessageChanged;
             RS232_ViewModel.RequestStatusChanged += ViewModel_MainWindow.OnStatusChanged;
             TCP_ViewModel.RequestStatusChanged += ViewModel_MainWindow.OnStatusChanged;
             UCViewModel_ParamDevice.RequestStatusChanged += ViewModel_MainWindow.OnStatusChanged;
-            RS232_ViewModel.RequestStatusChanged += View_MainWindow.OnStatusMessageChanged;
-            TCP_ViewModel.RequestStatusChanged += View_MainWindow.OnStatusMessageChanged;
 
             load_Settings();
             new StartWindow().Show();

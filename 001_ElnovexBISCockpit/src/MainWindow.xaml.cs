@@ -190,10 +190,10 @@ namespace Elnovex.BISCockpit
             last_connect_options.BISDeviceCategory = Properties.Settings.Default.Current_BISCategory;
 
             // Each head's system index is restored from the setting named on the right.
-            App.ViewModel_MainWindow.CurrentSysV0_Index = Properties.Settings.Default.Current_HeadV1_SysIndex;
-            App.ViewModel_MainWindow.CurrentSysV1_Index = Properties.Settings.Default.Current_HeadV2_SysIndex;
-            App.ViewModel_MainWindow.CurrentSysV2_Index = Properties.Settings.Default.Current_HeadV3_SysIndex;
-            App.ViewModel_MainWindow.CurrentSysV3_Index = Properties.Settings.Default.Current_HeadV0_SysIndex;
+            App.ViewModel_MainWindow.CurrentSysV0_Index = Properties.Settings.Default.Current_HeadV0_SysIndex;
+            App.ViewModel_MainWindow.CurrentSysV1_Index = Properties.Settings.Default.Current_HeadV1_SysIndex;
+            App.ViewModel_MainWindow.CurrentSysV2_Index = Properties.Settings.Default.Current_HeadV2_SysIndex;
+            App.ViewModel_MainWindow.CurrentSysV3_Index = Properties.Settings.Default.Current_HeadV3_SysIndex;
 
             // The restored system and category are pushed to the interface view model before any
             // autoconnect, so a connection made at startup uses them.

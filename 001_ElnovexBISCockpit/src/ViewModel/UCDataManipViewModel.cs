@@ -640,8 +640,8 @@ namespace Elnovex.BISCockpit.ViewModel
 
                     myNewSerializedInfo = (DataManipulation.DataSerialization)mySerializer.Deserialize(myFileStream);
 
-                    this.CurrentBytelength = myNewSerializedInfo.Start_Address;
-                    this.CurrentStartAddress = myNewSerializedInfo.Byte_Length;
+                    this.CurrentBytelength = myNewSerializedInfo.Byte_Length;
+                    this.CurrentStartAddress = myNewSerializedInfo.Start_Address;
                     // The bytes are set after both numbers, so the resizing triggered by the two
                     // setters cannot overwrite the loaded data.
                     this.SetDynamicBytes(myNewSerializedInfo.DataByteArray);
@@ -737,8 +737,8 @@ namespace Elnovex.BISCockpit.ViewModel
                     {
                         // Serialize Data:
                         DataManipulation.DataSerialization myNewSerializedInfo = new DataManipulation.DataSerialization();
-                        myNewSerializedInfo.Start_Address = this.CurrentBytelength;
-                        myNewSerializedInfo.Byte_Length = this.CurrentStartAddress;
+                        myNewSerializedInfo.Start_Address = this.CurrentStartAddress;
+                        myNewSerializedInfo.Byte_Length = this.CurrentBytelength;
                         myNewSerializedInfo.DataByteArray = DynamicBytes.Bytes.ToArray();
 
                         System.Xml.Serialization.XmlSerializer mySerializer = new System.Xml.Serialization.XmlSerializer(myNewSerializedInfo.GetType());

@@ -1831,8 +1831,8 @@ namespace Elnovex.BISCockpit.ViewModel.Interface
 				SynchronizationContext currentcontext = sharedvars.Context;
 				start_addr = sharedvars.Address;
 				length = sharedvars.Length;
-				// The buffer is sized to the requested length and filled by reference. Nothing in
-				// this method passes the read data on; only the status is reported.
+				// The buffer is sized to the requested length and filled by reference; the read
+				// data goes to the IO-Link view model.
 				CyclicInputBuffer_ba = new byte[length];
 
 				bool result = false;
@@ -1840,6 +1840,7 @@ namespace Elnovex.BISCockpit.ViewModel.Interface
 				{
 					result = App.CommunicatorObj.Read_IOLink_IN_Buffer(start_addr, length, ref CyclicInputBuffer_ba);
 					CheckErr();
+					currentcontext.Post(delegate { App.IOL_RW_vm_obj.Set_IOL_IN_Buffer(CyclicInputBuffer_ba); }, null);
 					currentcontext.Post(delegate { App.ViewModel_MainWindow.IsProcErr = false; }, null);
 					String successmess = MESS_SCH_ReadSucces;
 					currentcontext.Post(delegate { App.ViewModel_MainWindow.StatusMessage = successmess; }, null);
