@@ -7,8 +7,10 @@ namespace Elnovex.Tests.Cockpit
 {
     /// <summary>
     /// A device job through the cockpit's communicator (App.CommunicatorObj) against the BIS reader
-    /// stand-in, started in-process on a free 127.0.0.1 port.
+    /// stand-in, started in-process on a free 127.0.0.1 port. DriverFunctions is a singleton with one
+    /// device list, so these tests run in one collection, not beside other driver tests.
     /// </summary>
+    [Collection("DriverFunctions")]
     public class CommunicatorTests
     {
         /// <summary>

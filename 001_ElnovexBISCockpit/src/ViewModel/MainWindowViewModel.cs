@@ -117,8 +117,8 @@ namespace Elnovex.BISCockpit.ViewModel
         public event EventHandler<ReadModeChangedEventArgs> RequestReadModeChanged;
 
         /// <summary>
-        /// Shows a new connection state, hands the BIS V head data to the heads and switches the
-        /// tag ID poll with the connection.
+        /// Shows a new connection state, hands the BIS V head data read with the version to the heads
+        /// and switches the tag ID poll with the connection.
         /// </summary>
         public void OnStatusChanged(object sender, EArgStatusChanged e)
         {
@@ -129,7 +129,7 @@ namespace Elnovex.BISCockpit.ViewModel
             ConnectInfo = state.ConnectParams + " " + state.SocketMode_str;
             if (state.IsConnected && SystemType == BISSystem.BIS_V)
                 foreach (UCHeadViewModel head in App.UCViewModel_Head_List)
-                    head.OnVersionChanged(this, new EArgVersionChanged(state.BIS_V_HeadTypesArray, state.BIS_V_HeadBlockSizeArray, state.BIS_V_HeadStringArray));
+                    head.OnVersionChanged(this, new EArgVersionChanged(App.CommunicatorObj.BISV_Headtypes, App.CommunicatorObj.BISV_Blocksizes, App.CommunicatorObj.BISV_HeadStrings));
             DoPollTagID = state.IsConnected;
             if (RequestReadModeChanged != null)
                 RequestReadModeChanged(this, new ReadModeChangedEventArgs(App.IsReadMode, App.CommunicatorObj.IsSystem_BIS_L_400_035));
