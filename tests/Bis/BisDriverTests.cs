@@ -15,6 +15,7 @@ namespace Elnovex.Tests.Bis
     /// The jobs of 002 through DriverFunctions.OpenDevice and IPort over TCP, against the BIS
     /// reader stand-in started in-process on a free port.
     /// </summary>
+    [Collection("DriverFunctions")]
     public class BisDriverTests : IDisposable
     {
         readonly List<IPort> Opened = new List<IPort>();
