@@ -823,10 +823,10 @@ namespace Elnovex.Uhf.UhfManager.Services
         }
 
         /// <summary>
-        /// This member is not virtual, so a derived test double cannot override it. The RESERVED
+        /// This member is not virtual, so a derived test double cannot override it. The RES
         /// default applies only to calls made through this class's static type.
         /// </summary>
-        public void Write_Membank(MemBankTypeEnum bankParam = MemBankTypeEnum.RESERVED)
+        public void Write_Membank(MemBankTypeEnum bankParam = MemBankTypeEnum.RES)
         {
             Controller_obj.Write_Membank(bankParam);
         }

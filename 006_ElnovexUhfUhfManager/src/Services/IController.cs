@@ -504,9 +504,9 @@ namespace Elnovex.Uhf.UhfManager.Services
 
 
         /// <summary>
-        /// Defaults to MemBankTypeEnum.id_epc when no bank is given.
+        /// Defaults to MemBankTypeEnum.EPC when no bank is given.
         /// </summary>
-        void Write_Membank(MemBankTypeEnum bankParam = MemBankTypeEnum.id_epc);
+        void Write_Membank(MemBankTypeEnum bankParam = MemBankTypeEnum.EPC);
 
 
         int GetPreambleType();

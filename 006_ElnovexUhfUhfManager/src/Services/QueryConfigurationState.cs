@@ -1,7 +1,6 @@
 using System;
 using System.Net.Sockets;
 
-using Elnovex.Uhf.Driver.UhfComponents;
 using Elnovex.Uhf.UhfManager.Domain;
 
 namespace Elnovex.Uhf.UhfManager.Services

@@ -15,9 +15,7 @@ using Elnovex.Uhf.UhfManager.Properties;
 using Elnovex.Uhf.UhfManager.Utility;
 using Elnovex.Uhf.UhfManager.Infrastructure;
 using Elnovex.Uhf.Driver.Communication;
-using Elnovex.Uhf.UhfManager.Forms.MessageBox;
 using Microsoft.Practices.Unity;
-using Elnovex.Uhf.UhfManager.Share;
 using SyriLin;
 
 namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions

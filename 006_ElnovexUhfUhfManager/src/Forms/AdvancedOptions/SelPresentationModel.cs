@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Elnovex.Uhf.Driver.Parameters.Advanced;
-using Elnovex.Uhf.UhfManager.Controllers;
 using Elnovex.Uhf.UhfManager.Domain;
 using Elnovex.Uhf.UhfManager.Events;
 

@@ -13,7 +13,6 @@ namespace Elnovex.Uhf.UhfManager.Forms.Interface
     using Elnovex.Uhf.UhfManager.Infrastructure;
     using Elnovex.Uhf.UhfManager.Services;
     using Elnovex.Uhf.UhfManager.Utility;
-    using Elnovex.Uhf.IOL.Driver;
     using SyriLin;
 
     public class Rs232PresentationModel : INotifyPropertyChanged

@@ -2517,7 +2517,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
         private void tabReadWrite_Enter(object sender, EventArgs e)
         {
-            EventAggregator_obj.GetEvent<ScanCompletedEvent>().Publish(new ScanCompletedEventArgs(DirectionEnum.Unknown_0, null, null, true));
+            EventAggregator_obj.GetEvent<ScanCompletedEvent>().Publish(new ScanCompletedEventArgs(Elnovex.Uhf.Driver.Parameters.Normal.DirectionEnum.Undefined, null, null, true));
         }
 
         private void chklb_IOL_Devlist_ItemCheck(object sender, ItemCheckEventArgs e)

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using Elnovex.Uhf.UhfManager.Controls;
 using Elnovex.Uhf.UhfManager.Utility;
 using Elnovex.Uhf.Driver;
-using Elnovex.Uhf.Driver.Domain;
-using Elnovex.Uhf.UhfManager.Infrastructure.DomainModel;
 using SyriLin;
 using Be.Windows.Forms;
 

@@ -10,10 +10,7 @@ using Elnovex.Uhf.UhfManager.Events;
 using Elnovex.Uhf.UhfManager.Infrastructure;
 using Elnovex.Uhf.UhfManager.Services;
 using Elnovex.Uhf.UhfManager.Utility;
-using Elnovex.Uhf.UhfManager.Utility.CustomMessageBox;
-using Busy;
 using Elnovex.Uhf.UhfManager.Properties;
-using Elnovex.Uhf.UhfManager.Infrastructure.ComProxy;
 using SyriLin;
 
 namespace Elnovex.Uhf.UhfManager.Forms.Options
@@ -568,7 +565,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         {
             bool need_bol = false;
             // The index must lie inside BIS_V_Head_List, and UhfVersionInfo must not be null here.
-            T_BIS_HEAD_TYPE type = ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[curr_head_i].HeadType_e;
+            ENum_BIS_System type = ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[curr_head_i].HeadType_e;
             T_VerNum FW = new T_VerNum(ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[curr_head_i].HeadFW);
             if (FW.IsValid && FW.Ver_Numbers_ar[0] < 1)
                 need_bol = true;

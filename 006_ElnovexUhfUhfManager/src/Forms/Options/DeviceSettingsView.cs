@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Elnovex.Exceptions;
 using Elnovex.Uhf.Driver.Parameters.Normal;
 using Elnovex.Uhf.UhfManager.Configuration;
 using Elnovex.Uhf.UhfManager.Utility;

@@ -4,7 +4,6 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
   using System.Diagnostics;
   using Elnovex.Uhf.Driver.Parameters.Normal;
   using Elnovex.Uhf.UhfManager.Configuration;
-  using Elnovex.Uhf.UhfManager.Constants;
   using Elnovex.Uhf.UhfManager.Domain;
   using Elnovex.Uhf.UhfManager.Events;
   using Elnovex.Uhf.UhfManager.Properties;

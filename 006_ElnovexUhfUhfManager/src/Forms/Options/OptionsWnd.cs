@@ -10,7 +10,6 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
     using Utility;
     using Configuration;
     using Events;
-    using Definitions;
     using UhfManager.Properties;
     using Elnovex.Uhf.Driver;
     using Elnovex.Uhf.UhfManager.Controls;

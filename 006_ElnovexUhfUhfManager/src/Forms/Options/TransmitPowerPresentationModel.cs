@@ -7,6 +7,8 @@ using System.Collections.Generic;
 
 using Elnovex.Uhf.UhfManager.Configuration;
 using Elnovex.Uhf.UhfManager.Domain;
+using AntennaType = Elnovex.Uhf.UhfManager.Domain.AntennaType;
+using CableType = Elnovex.Uhf.UhfManager.Domain.CableType;
 using Elnovex.Uhf.UhfManager.Events;
 using Elnovex.Uhf.UhfManager.Forms;
 using Elnovex.Uhf.UhfManager.Forms.DataTransfer;

@@ -8,7 +8,6 @@ using Elnovex.Uhf.UhfManager.Services;
 using Elnovex.Uhf.UhfManager.Utility;
 using Elnovex.Uhf.UhfManager.Forms.DataTransfer;
 using Elnovex.Uhf.UhfManager.Domain;
-using Elnovex.Uhf.UhfManager.Forms.Common;
 using Microsoft.Practices.Unity;
 using Elnovex.Uhf.UhfManager.Controls;
 using SyriLin;

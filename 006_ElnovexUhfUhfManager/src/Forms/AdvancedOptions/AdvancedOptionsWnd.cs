@@ -1,0 +1,104 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Elnovex.Uhf.UhfManager.Controls;
+using Elnovex.Uhf.UhfManager.Domain;
+using Elnovex.Uhf.UhfManager.Forms.DataTransfer;
+using Elnovex.Uhf.UhfManager.Utility;
+using SyriLin;
+
+namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
+{
+    /// <summary>
+    /// The advanced options window: one tab per advanced view; on opening and on "Retrieve" the
+    /// parameter sets of the views are read from the reader, "Send" writes them to it.
+    /// </summary>
+    public class AdvancedOptionsWnd : Form
+    {
+        private readonly Factory<LoadOptionsView> LoadOptionsViewFactory_obj;
+        private readonly Factory<SaveOptionsView> SaveOptionsViewFactory_obj;
+        private readonly ParameterSet[] ParameterSets_obj;
+
+        public AdvancedOptionsWnd(RFSettingsView rfSettingsView, AntennaSettingsView antennaSettingsView,
+            AirInterfaceView airInterfaceView, ParameterView parameterView, SystemView systemView,
+            RFDiagnosticView rfDiagnosticView,
+            Factory<LoadOptionsView> loadOptionsViewFactory, Factory<SaveOptionsView> saveOptionsViewFactory)
+        {
+            LoadOptionsViewFactory_obj = loadOptionsViewFactory;
+            SaveOptionsViewFactory_obj = saveOptionsViewFactory;
+            ParameterSets_obj = new ParameterSet[]
+            {
+                rfSettingsView.PresentationModel, antennaSettingsView.PresentationModel,
+                airInterfaceView.PresentationModel, parameterView.PresentationModel, systemView.PresentationModel
+            };
+
+            Text = "Advanced options";
+            StartPosition = FormStartPosition.CenterParent;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            ClientSize = new Size(820, 640);
+
+            var tabControl = new ElnovexTabControlX { Dock = DockStyle.Fill };
+            AddTab(tabControl, "RF settings", rfSettingsView);
+            AddTab(tabControl, "Antennas", antennaSettingsView);
+            AddTab(tabControl, "Air interface", airInterfaceView);
+            AddTab(tabControl, "Parameter", parameterView);
+            AddTab(tabControl, "System", systemView);
+            AddTab(tabControl, "RF diagnostic", rfDiagnosticView);
+
+            var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+            var btnSend = new ElnovexButton { ButtonText = "Send", Size = new Size(90, 23), Location = new Point(12, 6) };
+            var btnRetrieve = new ElnovexButton { ButtonText = "Retrieve", Size = new Size(90, 23), Location = new Point(108, 6) };
+            var btnClose = new ElnovexButton { ButtonText = "Close", DialogResult = DialogResult.OK, Size = new Size(90, 23), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+            btnClose.Location = new Point(ClientSize.Width - btnClose.Width - 12, 6);
+            btnSend.Click += (s, e) => WriteParameters();
+            btnRetrieve.Click += (s, e) => LoadParameters();
+            btnSend.Enabled = btnRetrieve.Enabled = Program.Controller != null;
+            buttonPanel.Controls.Add(btnSend);
+            buttonPanel.Controls.Add(btnRetrieve);
+            buttonPanel.Controls.Add(btnClose);
+
+            Controls.Add(tabControl);
+            Controls.Add(buttonPanel);
+            CancelButton = btnClose;
+        }
+
+        private static void AddTab(TabControl tabControl, string text, Control view)
+        {
+            var page = new TabPage(text);
+            view.Dock = DockStyle.Fill;
+            page.Controls.Add(view);
+            tabControl.TabPages.Add(page);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (Program.Controller != null && !LoadParameters())
+                Close();
+        }
+
+        private bool LoadParameters()
+        {
+            DialogResult r;
+            using (LoadOptionsView view = LoadOptionsViewFactory_obj.Create())
+            {
+                view.SetParameterSets(ParameterSets_obj);
+                do
+                    r = view.ShowDialog();
+                while (r == DialogResult.Retry);
+            }
+            return r == DialogResult.OK;
+        }
+
+        private void WriteParameters()
+        {
+            using (SaveOptionsView view = SaveOptionsViewFactory_obj.Create())
+            {
+                view.SetParameterSets(ParameterSets_obj);
+                while (view.ShowDialog() == DialogResult.Retry)
+                    ;
+            }
+        }
+    }
+}
