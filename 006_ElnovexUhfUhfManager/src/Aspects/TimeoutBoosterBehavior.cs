@@ -42,7 +42,7 @@ namespace Elnovex.Uhf.UhfManager.Aspects
 
             // The setting is read on every call, so changing standby mode takes effect without
             // rebuilding the proxy.
-            if (ConfigurationService_obj.UhfManagerSettings.StandByMode == Driver.Parameters.Normal.StandByModeEnum.StandByModeOn)
+            if (ConfigurationService_obj.UhfManagerSettings.StandByMode == Driver.Parameters.Normal.StandByModeEnum.On)
             {
 
                 // If standby mode is on, we must take into account that the first request

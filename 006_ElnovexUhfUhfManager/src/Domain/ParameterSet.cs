@@ -33,7 +33,7 @@ namespace Elnovex.Uhf.UhfManager.Domain
             // Stored before the action runs so that, if it throws, the worker's catch can report
             // which parameter was in progress.
             ParameterName_str = parameterName;
-            if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+            if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 EventAggregator_obj.GetEvent<LedChangeEvent>()
 	                .Publish(new LedChangeEventArgs(LedTypeEnum.TagOperating, LedColorEnum.Blue, LedStatusEnum.On));
@@ -51,7 +51,7 @@ namespace Elnovex.Uhf.UhfManager.Domain
 				.Publish(new LedChangeEventArgs(LedTypeEnum.RxD, LedColorEnum.Yellow, LedStatusEnum.Off));
             EventAggregator_obj.GetEvent<LedChangeEvent>()
 				.Publish(new LedChangeEventArgs(LedTypeEnum.TxD, LedColorEnum.Yellow, LedStatusEnum.Off));
-            if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+            if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 EventAggregator_obj.GetEvent<LedChangeEvent>()
 					.Publish(new LedChangeEventArgs(LedTypeEnum.TagOperating, LedColorEnum.Blue, LedStatusEnum.Off));
@@ -89,7 +89,7 @@ namespace Elnovex.Uhf.UhfManager.Domain
 	        }
 	        catch (Exception ex)
 	        {
-                if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.IOL) 
+                if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) 
                 {
                     EventAggregator_obj.GetEvent<LedChangeEvent>()
 						.Publish(new LedChangeEventArgs(LedTypeEnum.TagOperating, LedColorEnum.Blue, LedStatusEnum.Off));
@@ -138,7 +138,7 @@ namespace Elnovex.Uhf.UhfManager.Domain
         protected void ReceiveParameter(Action action, int percentage, String parameterName)
         {
             ParameterName_str = parameterName;
-            if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+            if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 EventAggregator_obj.GetEvent<LedChangeEvent>()
 					.Publish(new LedChangeEventArgs(LedTypeEnum.TagOperating, LedColorEnum.Blue, LedStatusEnum.On));
@@ -154,7 +154,7 @@ namespace Elnovex.Uhf.UhfManager.Domain
                 .Publish(new LedChangeEventArgs(LedTypeEnum.RxD, LedColorEnum.Yellow, LedStatusEnum.Off));
             EventAggregator_obj.GetEvent<LedChangeEvent>()
                 .Publish(new LedChangeEventArgs(LedTypeEnum.TxD, LedColorEnum.Yellow, LedStatusEnum.Off));
-            if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+            if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 EventAggregator_obj.GetEvent<LedChangeEvent>()
 					.Publish(new LedChangeEventArgs(LedTypeEnum.TagOperating, LedColorEnum.Blue, LedStatusEnum.Off));
@@ -184,7 +184,7 @@ namespace Elnovex.Uhf.UhfManager.Domain
 	        }
             catch (Exception ex)
             {
-                if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.IOL) 
+                if (SyriLin.Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) 
                 {
                     EventAggregator_obj.GetEvent<LedChangeEvent>()
 						.Publish(new LedChangeEventArgs(LedTypeEnum.TagOperating, LedColorEnum.Blue, LedStatusEnum.Off));

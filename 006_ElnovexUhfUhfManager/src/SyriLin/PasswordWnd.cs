@@ -44,7 +44,7 @@ namespace SyriLin
             InitializeComponent();
 
             // configure the control the way the BIS U wants it
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.ENum_tagInventory_BIS_U) {
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) {
                 // The user name row appears only for the BIS U protocol, prefilled from the saved
                 // default; the other protocols check the password alone.
                 lblusername.Visible         = true;
@@ -105,7 +105,7 @@ namespace SyriLin
             string pw = tbPassword.Text;
 
             // BIS U interface
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.ENum_tagInventory_BIS_U) {
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) {
                 bRet = Login_BIS_U61xx(user_str, pw);
                 if(bRet) {
                     // The device login also sets CurrentLoginLevel from the reader, yet the role

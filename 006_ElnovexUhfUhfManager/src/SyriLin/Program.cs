@@ -45,7 +45,7 @@ namespace SyriLin
         private const string logfilepath = @"c:\logs\Elnovex.Uhf.UhfManager.csv";
 
         private static object Lock_CurrentUserName = new object();
-        private static string _currentUserName = LoginLevelEnum.User.ToString();
+        private static string _currentUserName = LoginLevelEnum.user.ToString();
         public static string CurrentUserName
         {
             get
@@ -65,7 +65,7 @@ namespace SyriLin
         }
 
         private static object Lock_CurrentLoginLevel = new object();
-        private static LoginLevelEnum _currentLoginLevel = LoginLevelEnum.User;
+        private static LoginLevelEnum _currentLoginLevel = LoginLevelEnum.user;
         public static LoginLevelEnum CurrentLoginLevel
         {
             get
@@ -85,7 +85,7 @@ namespace SyriLin
         }
 
         private static object Lock_ICurr_ProtocolType = new object();
-        private static ENum_ProtocolType _curr_ProtocolType = ENum_ProtocolType.CmpHead;
+        private static ENum_ProtocolType _curr_ProtocolType = ENum_ProtocolType.undefined;
         public static ENum_ProtocolType Curr_ProtocolType
         {
             get

@@ -384,21 +384,21 @@ namespace Elnovex.Uhf.UhfManager.Utility
 
             // Stand-by is turned off before any reads, and the setting is kept in step with the
             // device.
-            controller.StandBy(StandByModeEnum.Disabled);
-            ConfigurationService_obj.UhfManagerSettings.StandByMode = StandByModeEnum.Disabled;
+            controller.StandBy(StandByModeEnum.Off);
+            ConfigurationService_obj.UhfManagerSettings.StandByMode = StandByModeEnum.Off;
 
             ConfigurationService_obj.UhfVersionInfo = controller.ReadVersion();
             
             // The protocol is a static value on Controller, so it reflects the controller opened
             // last.
-            if (Controller.Curr_ProtocolType == ENum_ProtocolType.OSA) // UDP IP
+            if (Controller.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) // UDP IP
             {
                 // With the UDP protocol the head index is reset to 0, whatever head index was
                 // passed to Connect.
                 Program.Current_UHF_HeadIndex = 0;
                 controller.Set_Current_UHF_Head(Program.Current_UHF_HeadIndex);
             }
-            else if (Controller.Curr_ProtocolType == ENum_ProtocolType.OA) // TCP IP
+            else if (Controller.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy) // TCP IP
             {
                 this.ConfigurationService_obj.UhfManagerSettings.Parameters.ReadWriteSettings.UserDataStartAddress = controller.ReadUserDataStartAddress();
                 this.ConfigurationService_obj.UhfManagerSettings.Parameters.ReadWriteSettings.UserDataLength = controller.ReadUserDataLength();
@@ -410,9 +410,9 @@ namespace Elnovex.Uhf.UhfManager.Utility
                 
                 var inputStates = controller.ReadInputStates();
                 this.EventAggregator_obj.GetEvent<InputsAreReadEvent>().Publish(inputStates);
-                // Setting every output to NotChanged reads the current output states without
+                // Setting every output to Unchanged reads the current output states without
                 // changing them.
-                var outputStates = controller.SetOutputStates(IOStateChangeEnum.NotChanged, IOStateChangeEnum.NotChanged, IOStateChangeEnum.NotChanged, IOStateChangeEnum.NotChanged);
+                var outputStates = controller.SetOutputStates(IOStateChangeEnum.Unchanged, IOStateChangeEnum.Unchanged, IOStateChangeEnum.Unchanged, IOStateChangeEnum.Unchanged);
                 this.EventAggregator_obj.GetEvent<OutputsAreSetEvent>().Publish(outputStates);
             }
 

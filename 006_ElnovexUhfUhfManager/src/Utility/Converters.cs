@@ -9,7 +9,7 @@ namespace Elnovex.Uhf.UhfManager.Utility
     /// <summary>
     /// Infrastructure Conversion class 
     /// </summary>
-    public class Converters
+    public static class Converters
     {
         /// <summary>
         /// Convert EpcType Enum to Epc Bit Number
@@ -22,8 +22,8 @@ namespace Elnovex.Uhf.UhfManager.Utility
             {
                 // The bit lengths must stay in step with ConvertToEpcType, which maps the same two
                 // values back.
-                case EpcTypeEnum.EPCGen1: return 96; 
-                case EpcTypeEnum.EPCGen2: return 496;
+                case EpcTypeEnum.Epc96: return 96; 
+                case EpcTypeEnum.Epc496: return 496;
             }
 
             Program.TraceMessDateTime(TraceEventType.Warning, "Converters", "ConvertToBitNumber", "", "throw - ArgumentOutOfRangeException()");
@@ -39,8 +39,8 @@ namespace Elnovex.Uhf.UhfManager.Utility
         {
             switch(bitNumber)
             {
-                case 496: return EpcTypeEnum.EPCGen2; 
-                case 96: return EpcTypeEnum.EPCGen1;
+                case 496: return EpcTypeEnum.Epc496; 
+                case 96: return EpcTypeEnum.Epc96;
             }
 
             Program.TraceMessDateTime(TraceEventType.Warning, "Converters", "ConvertToEpcType", "", "throw - ArgumentOutOfRangeException()");
@@ -54,7 +54,7 @@ namespace Elnovex.Uhf.UhfManager.Utility
         /// <param name="HexString">The Hex-String.</param>
         /// <param name="SplitChar">the split character (e.g. "-").</param>
         /// <returns>resulting Byte-Array</returns>
-        public static byte[] HexStringToArray(string HexString, object SplitChar)
+        public static byte[] HexStringToArray(this string HexString, object SplitChar)
         {
             byte[] bArray = null;
 

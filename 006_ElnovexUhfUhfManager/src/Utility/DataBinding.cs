@@ -10,16 +10,16 @@ namespace Elnovex.Uhf.UhfManager.Utility
         /// Binds a control property to a data source property, both named by lambda expressions, so
         /// renaming a property breaks neither side at run time.
         /// </summary>
-        public static void AddBinding<T1, T2>(Control control,
+        public static void AddBinding<T1, T2>(this Control control,
                                               Expression<Func<T1>> controllerProperty,
                                               Object dataSource,
                                               Expression<Func<T2>> dataSourceProperty,
-                                              DataSourceUpdateMode updateMode)
+                                              DataSourceUpdateMode updateMode = DataSourceUpdateMode.OnValidation)
         {
             DataBinding.AddBinding(control, controllerProperty, dataSource, dataSourceProperty, updateMode, null, null, null);
         }
 
-        public static void AddBinding<T1, T2>(Control control,
+        public static void AddBinding<T1, T2>(this Control control,
                                               Expression<Func<T1>> controllerProperty, 
                                               Object dataSource, 
                                               Expression<Func<T2>> dataSourceProperty, 
@@ -29,14 +29,14 @@ namespace Elnovex.Uhf.UhfManager.Utility
             DataBinding.AddBinding(control, controllerProperty, dataSource, dataSourceProperty, updateMode, nullValue, null, null);
         }
 
-        public static void AddBinding<T1, T2>(Control control, 
+        public static void AddBinding<T1, T2>(this Control control, 
                                               Expression<Func<T1>> controllerProperty, 
                                               Object dataSource, 
                                               Expression<Func<T2>> dataSourceProperty, 
                                               DataSourceUpdateMode updateMode, 
                                               Object nullValue,
                                               ConvertEventHandler format, 
-                                              ConvertEventHandler parse)
+                                              ConvertEventHandler parse = null)
         {
             // Formatting is turned on only when a format or parse handler is given; otherwise the
             // binding copies values unchanged.

@@ -64,4 +64,12 @@ namespace Elnovex.Uhf.UhfManager.Utility
         public const uint ERROR_INVALID_PARAMETER = 87;
     }
 
+    /// <summary>
+    /// Origin of a route (dwForwardProto); NETMGMT marks a static route added by management.
+    /// </summary>
+    internal enum NL_ROUTE_PROTOCOL : uint
+    {
+        MIB_IPPROTO_NETMGMT = 3
+    }
+
 }

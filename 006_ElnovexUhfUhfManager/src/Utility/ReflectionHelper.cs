@@ -37,6 +37,15 @@ namespace Elnovex.Uhf.UhfManager.Utility
         }
  
         /// <summary>
+        /// The same for a parameterless lambda such as () =&gt; model.Name, whose type cannot be inferred
+        /// for the overload above.
+        /// </summary>
+        public static PropertyInfo PropertyOf<T>(Expression<Func<T>> expression)
+        {
+            return PropertyOf<Func<T>>(expression);
+        }
+
+        /// <summary>
         /// The body must be the call itself, e.g. () =&gt; obj.Run(); a wrapped call throws.
         /// </summary>
         public static MethodInfo MethodOf<T>(Expression<T> expression)

@@ -89,7 +89,7 @@ namespace Elnovex.Uhf.UhfManager.Utility
                 dwForwardProto = (int)NL_ROUTE_PROTOCOL.MIB_IPPROTO_NETMGMT //protocol, local management
             };
 
-            uint result = NativeMethods.CreateIpForwardEntry(ref route);
+            uint result = NativeMethods.DeleteIpForwardEntry(ref route);
             if (result != 0)
             {
                 Program.TraceMessDateTime(System.Diagnostics.TraceEventType.Warning, "RouterTableHelper", "DeleteRoute", "", "throw - Win32Exception()");

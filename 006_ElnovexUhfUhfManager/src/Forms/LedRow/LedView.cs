@@ -69,9 +69,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.LedRow
                 var tmp_led = sender as LedPresentationModel;
                 if (PresentationModel.IsOn)
                 {
-                    // UidBeta devices use their own bitmaps and may widen the picture box to 16;
+                    // BIS_U_61xx_007 devices use their own bitmaps and may widen the picture box to 16;
                     // other protocols keep the standard 8-wide images.
-                    if (Program.Curr_ProtocolType == ENum_ProtocolType.UidBeta)
+                    if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                     {
                         switch (PresentationModel.LedColor)
                         {
@@ -84,7 +84,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.LedRow
                                         {
                                             this.pbLed.Image = Properties.Resources.U6127_GreenLedOn;
 
-                                            // In UidBeta only the green Ready lamp is widened;
+                                            // In BIS_U_61xx_007 only the green Ready lamp is widened;
                                             // other green lamps stay 8 wide.
                                             if (tmp_led != null && tmp_led.LedType == LedTypeEnum.Ready)
                                                 this.pbLed.Width = 16;
@@ -99,7 +99,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.LedRow
                                         () =>
                                         {
                                             this.pbLed.Image = Properties.Resources.U6127_BlueLedOn;
-                                            // In UidBeta every blue lamp is widened to 16.
+                                            // In BIS_U_61xx_007 every blue lamp is widened to 16.
                                             this.pbLed.Width = 16;
                                         });
                                 }
@@ -147,7 +147,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.LedRow
                         {
                             case LedColorEnum.Green:
                                 {
-                                    // Images for non-UidBeta protocols never change the width, but
+                                    // Images for non-BIS_U_61xx_007 protocols never change the width, but
                                     // a width widened before a protocol switch is never reset
                                     // here.
                                     this.pbLed.Invoke(() => { this.pbLed.Image = Properties.Resources.GreenLedOn; });
@@ -179,7 +179,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.LedRow
                 {
                     // The off branch mirrors the on branch image for image and width for width;
                     // keep both branches in step.
-                    if (Program.Curr_ProtocolType == ENum_ProtocolType.UidBeta)
+                    if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                     {
                         switch (PresentationModel.LedColor)
                         {

@@ -18,6 +18,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             Content = content;
         }
 
+        public ReadWriteCompletedEventArgs(byte[] content, Exception error) : this(content, error, false, null)
+        {
+        }
+
         public byte[] Content
         {
             get
