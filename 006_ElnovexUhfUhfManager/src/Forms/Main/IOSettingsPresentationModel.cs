@@ -168,10 +168,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             // OutputStates holds plain on/off flags, so after a successful set a LeaveState or
             // SetOppositeState choice is replaced by the resulting On or Off. The output list
             // boxes then show what the device reports rather than what was requested.
-            OutputState1 = states.Output1State ? IOStateChangeEnum.On : IOStateChangeEnum.Off;
-            OutputState2 = states.Output2State ? IOStateChangeEnum.On : IOStateChangeEnum.Off;
-            OutputState3 = states.Output3State ? IOStateChangeEnum.On : IOStateChangeEnum.Off;
-            OutputState4 = states.Output4State ? IOStateChangeEnum.On : IOStateChangeEnum.Off;
+            OutputState1 = states.Output1State ? IOStateChangeEnum.Set : IOStateChangeEnum.Reset;
+            OutputState2 = states.Output2State ? IOStateChangeEnum.Set : IOStateChangeEnum.Reset;
+            OutputState3 = states.Output3State ? IOStateChangeEnum.Set : IOStateChangeEnum.Reset;
+            OutputState4 = states.Output4State ? IOStateChangeEnum.Set : IOStateChangeEnum.Reset;
 
             var led = eventAggregator.GetEvent<LedChangeEvent>();
 

@@ -84,17 +84,17 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         {
             switch ((IOStateChangeEnum)e.Value)
             {
-                case IOStateChangeEnum.LeaveState:
+                case IOStateChangeEnum.Unchanged:
                     e.Value = (int)2;
                     break;
-                case IOStateChangeEnum.Off:
+                case IOStateChangeEnum.Reset:
                     e.Value = (int)0;
                     break;
-                case IOStateChangeEnum.On:
+                case IOStateChangeEnum.Set:
                     e.Value = (int)1;
                     break;
-                case IOStateChangeEnum.SetOppositeState:
-                    e.Value = (int)IOStateChangeEnum.SetOppositeState;
+                case IOStateChangeEnum.Invert:
+                    e.Value = (int)IOStateChangeEnum.Invert;
                     break;
                 default:
                     Program.TraceMessDateTime(TraceEventType.Warning, "IOSettingsView", "OnFormatOutput", "", "throw - InvalidOperationException()");
@@ -113,16 +113,16 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             switch ((int)e.Value)
             {
                 case 0:
-                    e.Value = IOStateChangeEnum.Off;
+                    e.Value = IOStateChangeEnum.Reset;
                     break;
                 case 1:
-                    e.Value = IOStateChangeEnum.On;
+                    e.Value = IOStateChangeEnum.Set;
                     break;
                 case 2:
-                    e.Value = IOStateChangeEnum.LeaveState;
+                    e.Value = IOStateChangeEnum.Unchanged;
                     break;
                 case 3:
-                    e.Value = IOStateChangeEnum.SetOppositeState;
+                    e.Value = IOStateChangeEnum.Invert;
                     break;
                 default:
                     Program.TraceMessDateTime(TraceEventType.Warning, "IOSettingsView", "OnParseOutput", "", "throw - InvalidOperationException()");

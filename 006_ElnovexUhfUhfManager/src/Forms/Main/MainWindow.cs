@@ -91,14 +91,14 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         /// </summary>
         private static readonly ENum_ComStandards[] CommStandardtype = new ENum_ComStandards[]
         {
-            ENum_ComStandards.ETSI_1, ENum_ComStandards.ETSI_1, ENum_ComStandards.ETSI_1, ENum_ComStandards.ETSI_1, ENum_ComStandards.ETSI_1,
-            ENum_ComStandards.FCC_2, ENum_ComStandards.FCC_2, ENum_ComStandards.FCC_2, ENum_ComStandards.FCC_2, ENum_ComStandards.FCC_2,
-            ENum_ComStandards.China_3, ENum_ComStandards.China_3, ENum_ComStandards.China_3, ENum_ComStandards.China_3,
-            ENum_ComStandards.FCC_2, ENum_ComStandards.FCC_2, ENum_ComStandards.FCC_2,
-            ENum_ComStandards.FCC_2, ENum_ComStandards.FCC_2,
-            ENum_ComStandards.FCC_2, ENum_ComStandards.FCC_2, ENum_ComStandards.FCC_2,
-            ENum_ComStandards.FCC_2, ENum_ComStandards.FCC_2,
-            ENum_ComStandards.ETSI_1, ENum_ComStandards.ETSI_1
+            ENum_ComStandards.ETSI, ENum_ComStandards.ETSI, ENum_ComStandards.ETSI, ENum_ComStandards.ETSI, ENum_ComStandards.ETSI,
+            ENum_ComStandards.FCC, ENum_ComStandards.FCC, ENum_ComStandards.FCC, ENum_ComStandards.FCC, ENum_ComStandards.FCC,
+            ENum_ComStandards.CHINA, ENum_ComStandards.CHINA, ENum_ComStandards.CHINA, ENum_ComStandards.CHINA,
+            ENum_ComStandards.FCC, ENum_ComStandards.FCC, ENum_ComStandards.FCC,
+            ENum_ComStandards.FCC, ENum_ComStandards.FCC,
+            ENum_ComStandards.FCC, ENum_ComStandards.FCC, ENum_ComStandards.FCC,
+            ENum_ComStandards.FCC, ENum_ComStandards.FCC,
+            ENum_ComStandards.ETSI, ENum_ComStandards.ETSI
         };
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             WIDTH_MainWindow = base.Width;
             WIDTH_pbMainHeader1 = pbMainHeader1.Width;
             WIDTH_pbMainHeader3 = pbMainHeader3.Width;
-            Program.Curr_ProtocolType = ENum_ProtocolType.Undefined_0;
+            Program.Curr_ProtocolType = ENum_ProtocolType.undefined;
 
             // The list order must match head indices 0 to 3. LoadImages_BIS_V and UnLoadImages
             // walk these lists by position against BIS_V_Head_List.
@@ -425,7 +425,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             {
                 return;
             }
-            if (Program.Curr_ProtocolType != ENum_ProtocolType.BIS_U61xx_2)
+            if (Program.Curr_ProtocolType != ENum_ProtocolType.BIS_U_61xx_007)
             {
                 return;
             }
@@ -436,7 +436,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
 
             //  Ha meg nem volt bejelentkezve, és elért a jelszóablakig, akkor login!
-            if (Program.CurrentLoginLevel == LoginLevelEnum.User_1 && !IsLoggedIn)
+            if (Program.CurrentLoginLevel == LoginLevelEnum.user && !IsLoggedIn)
             {
                 if (PasswordWindowFactory_obj.Create().ShowDialog() == DialogResult.OK)
                 {
@@ -555,7 +555,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 {
                     // The stored mode is whatever the device returns, not what was asked. Success
                     // is reported only when the two match.
-                    ConfigurationService_obj.UhfManagerSettings.StandByMode = Program.Controller.StandBy(StandByModeEnum.StandBy_1);
+                    ConfigurationService_obj.UhfManagerSettings.StandByMode = Program.Controller.StandBy(StandByModeEnum.On);
                 }
                 catch (Exception e0)
                 {
@@ -564,7 +564,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     Program.TraceMessDateTime(TraceEventType.Warning, "MainWindow", "Standby__On_Click", "", e0.Message);
                     tmp_is_ok = false;
                 }
-                if (tmp_is_ok && ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.StandBy_1)
+                if (tmp_is_ok && ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.On)
                 {
                     EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Resources.StandbyOnSucceeded, StatusMessageTypeEnum.Success));
                     this.EventAggregator_obj.GetEvent<LedChangeEvent>().Publish(new LedChangeEventArgs(LedTypeEnum.Ready, LedColorEnum.Green, LedStatusEnum.Blinking));
@@ -593,7 +593,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 {
                     // Same pattern as standby on. The device's answer becomes the stored mode, and
                     // the Ready LED goes steady instead of blinking.
-                    ConfigurationService_obj.UhfManagerSettings.StandByMode = Program.Controller.StandBy(StandByModeEnum.StandByOff_0);
+                    ConfigurationService_obj.UhfManagerSettings.StandByMode = Program.Controller.StandBy(StandByModeEnum.Off);
                 }
                 catch (Exception e0)
                 {
@@ -602,7 +602,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     Program.TraceMessDateTime(TraceEventType.Warning, "MainWindow", "Standby__Off_Click", "", e0.Message);
                     tmp_is_ok = false;
                 }
-                if (tmp_is_ok && ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.StandByOff_0)
+                if (tmp_is_ok && ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.Off)
                 {
                     EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Resources.StandbyOffSucceeded, StatusMessageTypeEnum.Success));
                     this.EventAggregator_obj.GetEvent<LedChangeEvent>().Publish(new LedChangeEventArgs(LedTypeEnum.Ready, LedColorEnum.Green, LedStatusEnum.On));
@@ -628,7 +628,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 {
                     // Same pattern as standby on. Dynamic standby shows a blinking Ready LED, like
                     // plain standby.
-                    ConfigurationService_obj.UhfManagerSettings.StandByMode = Program.Controller.StandBy(StandByModeEnum.DynamicStandBy_2);
+                    ConfigurationService_obj.UhfManagerSettings.StandByMode = Program.Controller.StandBy(StandByModeEnum.Dynamic);
                 }
                 catch (Exception e0)
                 {
@@ -637,7 +637,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     Program.TraceMessDateTime(TraceEventType.Warning, "MainWindow", "Standby__Dynamic_Click", "", e0.Message);
                     tmp_is_ok = false;
                 }
-                if (tmp_is_ok && ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.DynamicStandBy_2)
+                if (tmp_is_ok && ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.Dynamic)
                 {
                     EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Resources.StandbyDynamicSucceeded, StatusMessageTypeEnum.Success));
                     this.EventAggregator_obj.GetEvent<LedChangeEvent>().Publish(new LedChangeEventArgs(LedTypeEnum.Ready, LedColorEnum.Green, LedStatusEnum.Blinking));
@@ -704,9 +704,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             Program.TraceMessDateTime(TraceEventType.Start, "MainWindow", "UserLevel__Maintenance_Click", "");
             // The password is asked only for the listed protocols. For the others, only the menu
             // visibility is refreshed.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_3 ||
-                Program.Curr_ProtocolType == ENum_ProtocolType.BIS_UHF_4 ||
-                Program.Curr_ProtocolType == ENum_ProtocolType.UHF_1)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 ||
+                Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL ||
+                Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 CheckPasswordMaintenance();
             }
@@ -803,7 +803,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             // access is instead controlled by the menu item's Enabled state, which follows the
             // login.
             if (ConfigurationService_obj.CurrentRole == UserLevels.Maintenance ||
-                Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx_2)
+                Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 try
                 {
@@ -968,7 +968,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 // BIS_U_61xx_10 are selectable; clicking any other head returns early.
                 Program.Current_UHF_HeadIndex=tmp_index;
 
-                if (ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[tmp_index].HeadType_e == ENum_BIS_System.BIS_U_61xx_10)
+                if (ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[tmp_index].HeadType_e == ENum_BIS_System.BIS_U)
                 {
                     Program.Current_UHF_HeadIndex = tmp_index + 1;
                 }
@@ -991,7 +991,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 // picture 2 gives index 1, driver head 2, and list entry 1.
                 int index = Program.Current_UHF_HeadIndex -1;
 
-                if (index > -1 && ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[index].HeadType_e == ENum_BIS_System.BIS_U_61xx_10)
+                if (index > -1 && ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[index].HeadType_e == ENum_BIS_System.BIS_U)
                 {
                     // Redraws all heads with their normal images, then marks only the clicked one
                     // as selected.
@@ -1010,7 +1010,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     // from the device only while no standard has been chosen yet.
                     lock (Lock_CurrUhfVersionInfo)
                     {
-                        if (CurrUhfVersionInfo.ComStandard == ENum_ComStandards.No_Standard_0)
+                        if (CurrUhfVersionInfo.ComStandard == ENum_ComStandards.UNDEFINED)
                         {
                             CurrUhfVersionInfo = (UhfVersionInfo)ConfigurationService_obj.UhfVersionInfo.Clone();
                         }
@@ -1248,15 +1248,15 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     int WakeUp_Timeout_value = 0;
                     try
                     {
-                        if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_1)
+                        if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
                         {
                             WakeUp_Timeout_value = WakeUp_Timeout_UHF;
                         }
-                        else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_3)
+                        else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
                         {
                             WakeUp_Timeout_value = WakeUp_Timeout_BIS_V;
                         }
-                        else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx_2)
+                        else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                         {
                             WakeUp_Timeout_value = WakeUp_Timeout_BIS_U_6127;
                         }
@@ -1326,13 +1326,13 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 if (isConnected)
                 {                    
                     Program.Curr_ProtocolType = ConfigurationService_obj.UhfVersionInfo.Curr_ProtocolType;
-                    if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_1)
+                    if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
                     {
                         UHFSystem__Reset.Enabled = true;
                         LoadImages_UHF();
                         UHFSystem__SystemSetup.Visible = false;
                     }
-                    else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_3)
+                    else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
                     {
                         UHFSystem__Reset.Enabled = true;
                         LoadImages_BIS_V();
@@ -1341,13 +1341,13 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                             UHFSystem__SystemSetup.Visible = true;
                         }
                     }
-                    else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx_2)
+                    else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                     {
                         UHFSystem__Reset.Enabled = true;
                         LoadImages_BIS_U61xx();
                         UHFSystem__SystemSetup.Visible = true;
                     }
-                    else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_UHF_4)
+                    else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                     {
                         UHFSystem__Reset.Enabled = false;
                         loadImages_BIS_IOL();
@@ -1356,30 +1356,30 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     // The bottom image and the I/O tab depend on the communication interface. With
                     // PROFINET the I/O tab is removed; with TCP/IP, RS232 and EtherNet/IP it is
                     // added.
-                    if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_1 || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx_2)
+                    if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                     {
-                        if(ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.TCP_IP_2)
+                        if(ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.TCPIP_6027)
                         {
                             this.MainTabControl.Controls.Add(this.tabPage1);
                             
                             pbUHFModuleBottom.Image = Elnovex.Uhf.UhfManager.Properties.Resources.UHF_module_bottom_TCPIP;
                         }
-                        else if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.BIS_U_6127)
+                        else if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.TCPIP_6127)
                         {
                             pbUHFModuleBottom_BIG.Image = Elnovex.Uhf.UhfManager.Properties.Resources.UHF_6127_module_bottom;
                         }
-                        else if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.RS232_1)
+                        else if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.RS232_6020)
                         {
                             this.MainTabControl.Controls.Add(this.tabPage1);
                             pbUHFModuleBottom.Image = Elnovex.Uhf.UhfManager.Properties.Resources.UHF_module_bottom_RS232;
                         }
-                        else if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.PROFINET_3)
+                        else if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.PROFINET_6028)
                         {
 
                             this.MainTabControl.Controls.Remove(this.tabPage1);
                             pbUHFModuleBottom.Image = Elnovex.Uhf.UhfManager.Properties.Resources.UHF_module_bottom_Profinet;
                         }
-                        else if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.EtherNETIP_4)
+                        else if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.EIP_6026)
                         {
                             this.MainTabControl.Controls.Add(this.tabPage1);
 
@@ -1387,14 +1387,14 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                         }
                         UHFSystem__Options.Visible = true;
                     }
-                    else if(Program.Curr_ProtocolType==ENum_ProtocolType.BIS_V_3)
+                    else if(Program.Curr_ProtocolType==ENum_ProtocolType.BIS_V_007)
                     {
                         this.MainTabControl.Controls.Remove(this.tabPage1);
                         pbUHFModuleBottom.Image = Elnovex.Uhf.UhfManager.Properties.Resources.BIS_V_module_bottom;
                         UHFSystem__Options.Visible = true;
                         chklb_IOL_Devlist.Visible=false;
                     }
-                    else if(Program.Curr_ProtocolType==ENum_ProtocolType.BIS_UHF_4)
+                    else if(Program.Curr_ProtocolType==ENum_ProtocolType.UHF_IOL)
                     {
                         pbUHFModuleBottom.Image = Properties.Resources.IOL_pic4;
                         
@@ -1425,7 +1425,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     // yet. Afterwards the protocol follows that copy.
                     lock (Lock_CurrUhfVersionInfo)
                     {
-                        if (CurrUhfVersionInfo.ComStandard == ENum_ComStandards.No_Standard_0)
+                        if (CurrUhfVersionInfo.ComStandard == ENum_ComStandards.UNDEFINED)
                         {
                             CurrUhfVersionInfo = (UhfVersionInfo)ConfigurationService_obj.UhfVersionInfo.Clone();
                             Program.Curr_ProtocolType = CurrUhfVersionInfo.Curr_ProtocolType;
@@ -1452,13 +1452,13 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     {
                         statusChange.Publish(new StatusChangeEventArgs(Resources.UhfSystemOnline, StatusMessageTypeEnum.Success));
                     }
-                    if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.TCP_IP_2)
+                    if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.TCPIP_6027)
                     {
                         ledChange.Publish(new LedChangeEventArgs(LedTypeEnum.TcpIpReady, LedColorEnum.Green, LedStatusEnum.On));
                         ledChange.Publish(new LedChangeEventArgs(LedTypeEnum.TcpIpConnected, LedColorEnum.Green, LedStatusEnum.Blinking));
                     }
 
-                    if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.BIS_U_6127)
+                    if (ConfigurationService_obj.UhfVersionInfo.CommInterface_IF == InterfaceEnum.TCPIP_6127)
                     {
                         ledChange.Publish(new LedChangeEventArgs(LedTypeEnum.TcpIpReady, LedColorEnum.Green, LedStatusEnum.On));
                         ledChange.Publish(new LedChangeEventArgs(LedTypeEnum.TcpIpConnected, LedColorEnum.Yellow, LedStatusEnum.Blinking));
@@ -1478,7 +1478,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     SetMenuVisibility();
 
 
-                    if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx_2)
+                    if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                     {
                         menuLogin.Enabled = true;
                         Settings__SwitchUserLevel.Enabled = false;
@@ -1503,7 +1503,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 {
                     // Everything tied to the device is reset on disconnect, including login, user
                     // level and head selection. -1 means no head is selected.
-                    Program.Curr_ProtocolType = ENum_ProtocolType.Undefined_0;
+                    Program.Curr_ProtocolType = ENum_ProtocolType.undefined;
                     UnLoadImages();
                     this.MainTabControl.Controls.Remove(this.tabPage1);
                     DeviceSettings__Connect.Text = Resources.mainMenuSettingsConnect;
@@ -1524,7 +1524,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 // Sends the selected antenna to a BIS_U61xx_2 device. This reads the
                 // Curr_ProtocolType set above, so after a disconnect it is Undefined_0 and nothing
                 // is sent.
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx_2)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                 {
                     SetAnt_UHF6127();
                 }
@@ -1620,11 +1620,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             for (int i = 0; i < 4; i++)
             {
                 BIS_V_LabelList[i].Text = ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[i].HeadType;
-                if (ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[i].HeadType_e == ENum_BIS_System.BIS_No_yet_0)
+                if (ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[i].HeadType_e == ENum_BIS_System.none)
                 {
                     BIS_V_PicBoxList[i].Image = null;
                 }
-                else if (ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[i].HeadType_e == ENum_BIS_System.BIS_U_61xx_10)
+                else if (ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[i].HeadType_e == ENum_BIS_System.BIS_U)
                 {
                     BIS_V_PicBoxList[i].Image = Resources.BIS_V_Stecker;
                 }
@@ -1884,7 +1884,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             string tmpstring = "";
             bool mod_based = false;
 
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_1 || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx_2)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 // The module type may carry a second line. If it does, only the first line is
                 // matched exactly against the menu; otherwise a menu text found anywhere in it
@@ -1897,12 +1897,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     tmpstring = tmpstring.Substring(0, index);
                 }
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_UHF_4)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 mod_based = true;
                 tmpstring = BIS_UHF_IOL_DEVNAME;
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_3)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 mod_based = true;
                 tmpstring = BIS_V_DEVNAME;
@@ -1961,7 +1961,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             {
                 return;
             }
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_3)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 return;
             }
@@ -1976,7 +1976,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     {
                         nw.DisableButton();
                     }
-                    if (CurrUhfVersionInfo.ComStandard != ENum_ComStandards.No_Standard_0)
+                    if (CurrUhfVersionInfo.ComStandard != ENum_ComStandards.UNDEFINED)
                     {
                         res = nw.ShowDialog(this);
                     }
@@ -2051,14 +2051,14 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             string tmpstring="";
             if (is_connected)
             {
-                if (ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.TcpIp_1)
+                if (ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.TcpIp)
                 {
                     tmpstring=Resources.Connected + tmp_sep + ConfigurationService_obj.InterfaceSettings.TcpIpSettings.IPAddress.ToString();
                     // The port comes from Program.ConnectIPPort_I, not from the interface
                     // settings.
                     tmpstring+=":"+Program.ConnectIPPort_I.ToString();
                     URL_str = "http://" + ConfigurationService_obj.InterfaceSettings.TcpIpSettings.IPAddress.ToString()+ "/";
-                    if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx_2)
+                    if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                     {
                         lblConnectionState.Visible=false;
                         linklblConnectionState.Visible=true;
@@ -2066,7 +2066,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     }
 
                 }
-                else if (ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.Udp_2)
+                else if (ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.UdpIp)
                 {
                     tmpstring="UDP sender: "+ ConfigurationService_obj.InterfaceSettings.UdpIpSettings.SenderIpdAddress.ToString();
                     tmpstring+=":"+ ConfigurationService_obj.InterfaceSettings.UdpIpSettings.SenderPortNumber.ToString();
@@ -2079,7 +2079,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     linklblConnectionState.IsAccessible=true;
 
                 }
-                else if (ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.Rs232_0)
+                else if (ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.Rs232)
                 {
                     tmpstring = Resources.Connected + tmp_sep + ConfigurationService_obj.InterfaceSettings.Rs232Settings.Port.ToString();
                 }
@@ -2253,11 +2253,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         private void SetStandbyMenuCheckmarks()
         {
             Program.TraceMessDateTime(TraceEventType.Start, "MainWindow", "SetStandbyMenuCheckmarks", "");
-            this.Standby__Dynamic.Checked = ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.DynamicStandBy_2;
-            this.Standby__On.Checked = ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.StandBy_1;
-            this.Standby__Off.Checked = ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.StandByOff_0;
+            this.Standby__Dynamic.Checked = ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.Dynamic;
+            this.Standby__On.Checked = ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.On;
+            this.Standby__Off.Checked = ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.Off;
             // The scan view is told separately when standby is off.
-            this.ScanControl_obj.isStandbyOff = (ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.StandByOff_0);
+            this.ScanControl_obj.isStandbyOff = (ConfigurationService_obj.UhfManagerSettings.StandByMode == StandByModeEnum.Off);
 
             Program.TraceMessDateTime(TraceEventType.Stop, "MainWindow", "SetStandbyMenuCheckmarks", "");
         }
@@ -2289,19 +2289,19 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         private void SetMenuVisibility()
         {
             Program.TraceMessDateTime(TraceEventType.Start,"MainWindow","SetMenuVisibility","");
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_1)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 UHFSystem__AdvancedOptions.Visible = (ConfigurationService_obj.CurrentRole == UserLevels.Maintenance);
                 UHFSystem__SystemSetup.Visible = false;
                 Help__ErrorHistory.Visible = (ConfigurationService_obj.CurrentRole == UserLevels.Maintenance);
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_3)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 UHFSystem__AdvancedOptions.Visible = (ConfigurationService_obj.CurrentRole == UserLevels.Maintenance);
                 UHFSystem__SystemSetup.Visible = (ConfigurationService_obj.CurrentRole == UserLevels.Maintenance);
                 Help__ErrorHistory.Visible = false;
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx_2)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 // On BIS_U61xx_2 the items are always visible but usable only while logged in.
                 UHFSystem__AdvancedOptions.Visible = true;
@@ -2310,7 +2310,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 UHFSystem__SystemSetup.Enabled = IsLoggedIn;
                 Help__ErrorHistory.Visible = false;
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_UHF_4)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 UHFSystem__AdvancedOptions.Visible = (ConfigurationService_obj.CurrentRole == UserLevels.Maintenance);
                 UHFSystem__SystemSetup.Visible = (ConfigurationService_obj.CurrentRole == UserLevels.Maintenance);
@@ -2351,7 +2351,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             // Resets the level and name to the driver defaults. menuLogin_Click compares these
             // against the device afterwards.
-            Program.CurrentLoginLevel = LoginLevelEnum.User_1;
+            Program.CurrentLoginLevel = LoginLevelEnum.user;
             Program.CurrentUserName = Controller.DEFAULT_USER_NAME_STR;
             menuLogin.Text = "Login";
             ConfigurationService_obj.CurrentRole = UserLevels.Normal;
@@ -2365,13 +2365,13 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             bool ret_bool = true;
             // BIS V and IO-Link commands need a selected head. Other protocols always pass and get
             // the status line cleared.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_3 && Program.Current_UHF_HeadIndex < 0)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 && Program.Current_UHF_HeadIndex < 0)
             {
 
                 EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Resources.MainWindow_SelectHead, StatusMessageTypeEnum.Failure));
                 ret_bool = false;
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_UHF_4 && Program.Current_UHF_HeadIndex < 0)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL && Program.Current_UHF_HeadIndex < 0)
             {
                 EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Resources.MainWindow_SelectHead, StatusMessageTypeEnum.Failure));
                 ret_bool = false;
@@ -2572,7 +2572,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                         {
                             // Copies the device info only if no standard is known yet. The
                             // assignment above normally sets it from the head.
-                            if (CurrUhfVersionInfo.ComStandard == ENum_ComStandards.No_Standard_0)
+                            if (CurrUhfVersionInfo.ComStandard == ENum_ComStandards.UNDEFINED)
                             {
                                 CurrUhfVersionInfo = (UhfVersionInfo)ConfigurationService_obj.UhfVersionInfo.Clone();
                             }

@@ -624,7 +624,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
           Is_RW_Data_StartAddress_Enabled = false;
           // Only with the ET96 protocol may the user change the EPC length; with other protocols
           // it stays fixed.
-          if ( Program.Curr_ProtocolType == ENum_ProtocolType.ET96 )
+          if ( Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy )
           {
             Is_RW_Data_Length_Enabled = true;
           }
@@ -790,7 +790,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
       Program.TraceMessDateTime ( TraceEventType.Start, "ReadWritePresentationModel", "OnTagSelectedForReading", "" );
       switch ( e.TagDataType )
       {
-        case TagDataTypeEnum.Epc:
+        case TagDataTypeEnum.ConformantEpc:
         {
           EpcIdentifier           = e.Id;
           IsEpcIdentifier_Enabled = true;
@@ -802,7 +802,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
           IsTidIdentifier_Enabled = true;
           break;
         }
-        case TagDataTypeEnum.UserData:
+        case TagDataTypeEnum.User:
         {
           UserDataIdentifier           = e.Id;
           IsUserDataIdentifier_Enabled = true;
@@ -1542,7 +1542,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
       Byte[] buffer = EpcIdentifier.HexStringToArray("-");
         field.IdData = buffer;
         // A non-conformant EPC identifier is sent with the PcBits type.
-        field.TagIdType = IsIdentifierEpcStandardConformant ? TagDataTypeEnum.Epc : TagDataTypeEnum.PcBits;
+        field.TagIdType = IsIdentifierEpcStandardConformant ? TagDataTypeEnum.ConformantEpc : TagDataTypeEnum.NonConformantEpc;
       }
       else if ( SelectedIdentifier_en == TagFieldEnum.Tid )
       {
@@ -1566,7 +1566,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         // Create the identifier field
       Byte[] buffer = UserDataIdentifier.HexStringToArray("-");
         field.IdData = buffer;
-        field.TagIdType = TagDataTypeEnum.UserData;
+        field.TagIdType = TagDataTypeEnum.User;
       }
       else
       {

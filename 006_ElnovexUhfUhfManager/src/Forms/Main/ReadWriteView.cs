@@ -171,7 +171,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
       // New, RefreshUI will be used also after ProtocolType is changed
 
       // ProtocolType is EPCC1G1, presentation like V3.5
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.EPCC1G1)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
       {
         // For EPCC1G1 the password label and box are hidden here directly. In the other protocol
         // branches their visibility is left to the IsAccessPW_Control_Visible binding.
@@ -188,7 +188,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         return;
       }
       // ProtocolType is ISOIEC18000p3M3, presentation like V3.7
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.ISOIEC18000p3M3)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
       {
         chkAccessPW.Show();
         chkIsIdentifierEpcStandardConformant.Show();
@@ -199,7 +199,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         return;
       }
       // ProtocolType is ISOIEC18000p63, presentation according to Mantis UID-1148, Comment 0012059
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.ISOIEC18000p63)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
       {
         chkAccessPW.Show();
         chkIsIdentifierEpcStandardConformant.Hide();
@@ -210,7 +210,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         return;
       }
       // ProtocolType is ISOIEC18k3m3, presentation according to Mantis UID-1148, Comment 0012059
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.ISOIEC18000p3M3_Except_GSM)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
       {
         chkAccessPW.Show();
         chkIsIdentifierEpcStandardConformant.Hide();

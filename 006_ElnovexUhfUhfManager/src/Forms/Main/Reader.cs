@@ -93,7 +93,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             // standard worker takes { id, conformant }, while the 007/008 and IOL workers take {
             // head index, id, password enabled, password }. A protocol type matching none of these
             // branches starts no thread, and nothing here clears the busy flag.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Standard)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 new Thread(ReadEpcWorker)
                     {
@@ -104,8 +104,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     }
                     .Start(new object[] { id, isEpcStandardConformant});
             }
-            else if ((Program.Curr_ProtocolType == ENum_ProtocolType.UHF_007) ||
-                     (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_008))
+            else if ((Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) ||
+                     (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007))
             {
                 new Thread(this.ReadEpcWorker_007)
                     {
@@ -141,7 +141,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             var isEpcStandardConformant = (bool)obj[1];
             var isaccessPWenabled = false;
             uint pw_ui = 0;
-            if (Program.Curr_ProtocolType != ENum_ProtocolType.UHF_Standard)
+            if (Program.Curr_ProtocolType != ENum_ProtocolType.UHF_Legacy)
             {
                 isaccessPWenabled = (bool)obj[2];
                 pw_ui = (uint)obj[3];
@@ -279,7 +279,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             {
                 // Selection is locked for every id type except Uid.
                 bool isLock = true;
-                if (id.TagIdType == TagDataTypeEnum.Uid)
+                if (id.TagIdType == TagDataTypeEnum.Tid)
                 {
                     isLock = false;
                 }
@@ -340,7 +340,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             }
             this.IsRead_Proc = true;
 
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Standard)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 new Thread(ReadTidWorker)
                     {
@@ -349,8 +349,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     }
                     .Start(new object[] { id });
             }
-            else if ((Program.Curr_ProtocolType == ENum_ProtocolType.UHF_007) ||
-                     (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_008))
+            else if ((Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) ||
+                     (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007))
             {
                 new Thread(this.ReadTidWorker_007)
                     {
@@ -384,7 +384,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             var id = (TagId)obj[0];
             var isaccessPWenabled = false;
             uint pw_ui = 0;
-            if (Program.Curr_ProtocolType != ENum_ProtocolType.UHF_Standard)
+            if (Program.Curr_ProtocolType != ENum_ProtocolType.UHF_Legacy)
             {
                 isaccessPWenabled = (bool)obj[1];
                 pw_ui = (uint)obj[2];
@@ -504,7 +504,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             try
             {
                 bool isLock = true;
-                if (id.TagIdType == TagDataTypeEnum.Uid)
+                if (id.TagIdType == TagDataTypeEnum.Tid)
                 {
                     isLock = false;
                 }
@@ -564,7 +564,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             }
             this.IsRead_Proc = true;
 
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Standard)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 new Thread(ReadUserDataWorker)
                     {
@@ -573,8 +573,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     }
                     .Start(new object[] { id, startAddress, length});
             }
-            else if ((Program.Curr_ProtocolType == ENum_ProtocolType.UHF_007) ||
-                     (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_008))
+            else if ((Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) ||
+                     (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007))
             {
                 new Thread(this.ReadUserDataWorker_007)
                     {
@@ -759,7 +759,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             try
             {
                 bool isLock = true;
-                if (id.TagIdType == TagDataTypeEnum.Uid)
+                if (id.TagIdType == TagDataTypeEnum.Tid)
                 {
                     isLock = false;
                 }
@@ -780,19 +780,19 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 // already holds.
                 if (bank_str == "U")
                 {
-                    Program.Controller.Write_Membank(MemBankTypeEnum.UserMemory);
+                    Program.Controller.Write_Membank(MemBankTypeEnum.USER);
                 }
                 else if (bank_str == "E")
                 {
-                    Program.Controller.Write_Membank(MemBankTypeEnum.Epc);
+                    Program.Controller.Write_Membank(MemBankTypeEnum.EPC);
                 }
                 else if (bank_str == "T")
                 {
-                    Program.Controller.Write_Membank(MemBankTypeEnum.Tid);
+                    Program.Controller.Write_Membank(MemBankTypeEnum.TID);
                 }
                 else if (bank_str == "R")
                 {
-                    Program.Controller.Write_Membank(MemBankTypeEnum.Reserved);
+                    Program.Controller.Write_Membank(MemBankTypeEnum.RES);
                 }
 
                 var data = Program.Controller.ReadUserData_IOL(startAddress, length);

@@ -343,7 +343,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             {
                 // Derived from the current protocol; only Cns provides RSSI, and assignments are
                 // ignored.
-                return Program.Curr_ProtocolType == ENum_ProtocolType.Cns;
+                return Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007;
             }
             set { 
                 
@@ -590,7 +590,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             IsRepeatedScanSelected = type == ScanTypeEnum.Repeated;
             IsAsynchronousScanSelected = type == ScanTypeEnum.Asynchronous;
             // in NTF-mode no loopFilter can be used!!!
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.Ntf)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 IsLoopFilterEnabled = false;
             }
@@ -720,7 +720,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                             // Only the Cns protocol marks the asynchronous scan as ended here; for
                             // others IsScanning is cleared later by the completion or error
                             // handling.
-                            if(Program.Curr_ProtocolType == ENum_ProtocolType.Cns)
+                            if(Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                             {
                                 this.IsScanning = false;
                             }
@@ -746,7 +746,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         public void UpdateUseFilt_AtStart()
         {
             Program.TraceMessDateTime(TraceEventType.Start, "ScanPresentationModel", "UpdateUseFilt_AtStart", "");
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.Cns)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 // Single scans never use the loop filter on Cns, overriding the user's setting.
                 if (this.ScanType_obj == ScanTypeEnum.Single)
@@ -761,7 +761,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         public void UpdateUseFilt_AtStop()
         {
             Program.TraceMessDateTime(TraceEventType.Start, "ScanPresentationModel", "UpdateUseFilt_AtStop", "");
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.Cns)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 // The loop filter is always switched off after a Cns scan.
                 Program.Controller.SetParam_UseLoopFilter(false);//LoopFilter
@@ -792,7 +792,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         {
             Program.TraceMessDateTime(TraceEventType.Start, "ScanPresentationModel", "OnScanStarting", "");
 
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.Cns)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 this.EventAggregator_obj.GetEvent<LedChangeEvent>().Publish(
                     new LedChangeEventArgs(LedTypeEnum.TagOperating, LedColorEnum.Blue, LedStatusEnum.On));
@@ -925,7 +925,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             // off in every other case.
             if (!this.IsScanning || !this.IsAsynchronousScanSelected)
             {
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.Cns)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                 {
                     this.EventAggregator_obj.GetEvent<LedChangeEvent>().Publish(
                         new LedChangeEventArgs(LedTypeEnum.TagOperating, LedColorEnum.Blue, LedStatusEnum.Off));
@@ -1141,7 +1141,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 {
                     // In asynchronous mode each arrival adds a new row without checking for
                     // duplicates; only a departure removes rows.
-                    if (direction == DirectionEnum.Arrived)//Arrived - nach INVENTORY_G2+
+                    if (direction == DirectionEnum.Coming)//Arrived - nach INVENTORY_G2+
                     {
                         tag_dataPM_tmp = this.TagDataPresentationModelFactory_obj.Create().Initialize(tag_data_tmp);
                         Tags_List.Add(tag_dataPM_tmp);
@@ -1263,7 +1263,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             {
                 // Each protocol sets which scan modes and targets are offered; all but Standard
                 // force single scan and standard-conformant EPC.
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.Standard)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
                 {
                     this.IsAsynchronousScanEnabled = true;
                     this.IsEpcUserEnabled = true;
@@ -1271,7 +1271,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     this.IsEpcStandardConformantVisible = true;
                     this.IsLoopFilterEnabled = true;
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.Bis)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
                 {
                     this.IsSingleScanSelected = true;
                     this.IsAsynchronousScanEnabled = false;
@@ -1281,7 +1281,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     this.IsEpcStandardConformant = true;
                     this.IsLoopFilterEnabled = true;
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.Cns)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                 {
                     this.IsSingleScanSelected = true;
                     this.IsAsynchronousScanEnabled = true;
@@ -1291,7 +1291,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     this.IsEpcStandardConformant = true;
                     this.IsLoopFilterEnabled = true;
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.Ntf)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                 {
                     this.IsSingleScanSelected = true;
                     this.IsAsynchronousScanEnabled = false;
@@ -1325,7 +1325,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             bool returnValue = false;
             // Bis readers need a selected head (index 0 or more); otherwise a failure status is
             // shown and the caller aborts.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.Bis && Program.Current_UHF_HeadIndex < 0)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 && Program.Current_UHF_HeadIndex < 0)
             {
                 this.EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new
                     StatusChangeEventArgs(Resources.MainWindow_SelectHead, StatusMessageTypeEnum.Failure));

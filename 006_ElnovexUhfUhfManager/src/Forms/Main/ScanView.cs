@@ -161,7 +161,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             // IsBisU61xxASync is true only for an asynchronous scan on the BIS_U_ASCII protocol.
             // It must be set before the RSSI, count, cycles and last-seen columns below read it.
-            if (PresentationModel_obj.IsAsynchronousScanSelected && SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_ASCII)
+            if (PresentationModel_obj.IsAsynchronousScanSelected && SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007)
             {
                 PresentationModel_obj.IsBisU61xxASync = true;
             }
@@ -172,7 +172,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             // For these two protocols the antenna columns are hidden. This method never sets
             // IsAntIndexVisible back to true.
-            if (SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.OLT_ADVANCED || SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.VBP_PRO)
+            if (SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_V_007 || SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.UHF_IOL)
             {
                 PresentationModel_obj.IsAntIndexVisible = false;
             }
@@ -330,7 +330,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 // their designer order.
                 if (Column_i == EpcColumn.DisplayIndex)
                 {
-                    PresentationModel_obj.SelectTagForReading(TagDataTypeEnum.Epc, dataItem.Epc);
+                    PresentationModel_obj.SelectTagForReading(TagDataTypeEnum.ConformantEpc, dataItem.Epc);
                 }
                 else if (Column_i == TidColumn.DisplayIndex)
                 {
@@ -338,13 +338,13 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 }
                 else if (Column_i == UserDataColumn.DisplayIndex)
                 {
-                    PresentationModel_obj.SelectTagForReading(TagDataTypeEnum.UserData, dataItem.UserData);
+                    PresentationModel_obj.SelectTagForReading(TagDataTypeEnum.User, dataItem.UserData);
                 }
                 else
                 {
                     if (!string.IsNullOrEmpty(dataItem.Epc))
                     {
-                        PresentationModel_obj.SelectTagForReading(TagDataTypeEnum.Epc, dataItem.Epc);
+                        PresentationModel_obj.SelectTagForReading(TagDataTypeEnum.ConformantEpc, dataItem.Epc);
                     }
                     else if (!string.IsNullOrEmpty(dataItem.Tid))
                     {
@@ -352,7 +352,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     }
                     else
                     {
-                        PresentationModel_obj.SelectTagForReading(TagDataTypeEnum.UserData, dataItem.UserData);
+                        PresentationModel_obj.SelectTagForReading(TagDataTypeEnum.User, dataItem.UserData);
                     }
                 }
             }
@@ -451,12 +451,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             // OLT_ADVANCED and VBP_PRO need a head index of 0 or more before scanning. On failure
             // a status message asks the user to select a head.
-            if (SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.OLT_ADVANCED && SyriLin.Program.Current_UHF_HeadIndex < 0)
+            if (SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_V_007 && SyriLin.Program.Current_UHF_HeadIndex < 0)
             {
                 EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Resources.MainWindow_SelectHead, StatusMessageTypeEnum.Failure));
                 ok = false;
             }
-            else if (SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.VBP_PRO && SyriLin.Program.Current_UHF_HeadIndex < 0)
+            else if (SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.UHF_IOL && SyriLin.Program.Current_UHF_HeadIndex < 0)
             {
                 EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Resources.MainWindow_SelectHead, StatusMessageTypeEnum.Failure));
                 ok = false;

@@ -205,7 +205,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             {
                 // A "no tag found" reply clears the error, so an empty result is published with a
                 // null haul.
-                if (exy.ErrType == Elnovex.IOL_Driver.Communication.ENum_UHF_IOL_ErrType.NO_TAG_FOUND_ERROR)
+                if (exy.ErrType == Elnovex.IOL_Driver.Communication.ENum_UHF_IOL_ErrType.JOB_ERR)
                 {
                     exception = null;
                 }
@@ -253,7 +253,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             try
             {
-                RaiseScanCompleted(haul, DirectionEnum.CarrierToHost, exception, false);
+                RaiseScanCompleted(haul, DirectionEnum.Coming, exception, false);
             }
             catch (Exception ex)
             {

@@ -77,7 +77,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             // thread starts and the flag stays true, blocking every later write.
             IsWrite_Proc = true;
   
-            if ( Program.Curr_ProtocolType == ENum_ProtocolType.ISO_18000_6B)
+            if ( Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 // The worker copies the caller's culture so that messages and formatting match the
                 // UI thread.
@@ -96,8 +96,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     isEpcStandardConformant
                 });
             }
-            else if( (Program.Curr_ProtocolType == ENum_ProtocolType.EPC_Class1_HF)
-                    || (Program.Curr_ProtocolType == ENum_ProtocolType.ISO_18000_63) )
+            else if( (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
+                    || (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007) )
             {
                 var t = new Thread(this.WriteEpcWorker_007)
                 {
@@ -116,7 +116,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     _accessPW_Control_ui 
                 });
             }
-            else if( Program.Curr_ProtocolType == ENum_ProtocolType.IOL_EPC_Class1_HF)
+            else if( Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 var t = new Thread(this.WriteEpcWorker_IOL)
                 {
@@ -152,7 +152,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             // Only reached while the protocol is ISO_18000_6B, so this block runs only if the
             // protocol changes between thread start and this line.
-            if (Program.Curr_ProtocolType != ENum_ProtocolType.ISO_18000_6B)
+            if (Program.Curr_ProtocolType != ENum_ProtocolType.UHF_Legacy)
             {
                 var isPasswordEnabled = (bool)args[3];
                 var timeout = (uint)args[4];
@@ -286,7 +286,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 // Only E3h_EPC_bin IDs clear this flag; every other ID type is passed to
                 // Select_IOL as true.
                 bool iol_epcReadType = true;
-                if (id.TagIdType == TagDataTypeEnum.E3h_EPC_bin)
+                if (id.TagIdType == TagDataTypeEnum.Tid)
                 {
                     iol_epcReadType = false;
                 }
@@ -347,7 +347,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             // clear it.
             IsWrite_Proc = true;
 
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.ISO_18000_6B)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 var t = new Thread(this.WriteUserDataWorker)
                 {
@@ -364,8 +364,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     isaccessPWenabled, pw_ui
                 });
             }
-            else if( (Program.Curr_ProtocolType == ENum_ProtocolType.EPC_Class1_HF) ||
-                     (Program.Curr_ProtocolType == ENum_ProtocolType.ISO_18000_63)   )
+            else if( (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) ||
+                     (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)   )
             {
                 var t = new Thread(this.WriteUserDataWorker_007)
                 {
@@ -386,7 +386,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     isaccessPWenabled, pw_ui
                 });
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL_EPC_Class1_HF)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 var t = new Thread(this.WriteUserDataWorker_IOL)
                 {
@@ -540,7 +540,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             try
             {
                 bool iol_epcReadType = true;
-                if (id.TagIdType == TagDataTypeEnum.E3h_EPC_bin)
+                if (id.TagIdType == TagDataTypeEnum.Tid)
                 {
                     iol_epcReadType = false;
                 }
@@ -557,19 +557,19 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 // The checks are case-sensitive exact matches, so "u" selects no bank.
                 if( bank_str == "U" )
                 {
-                    Program.Controller.Write_Membank(MemBankTypeEnum.TagMemU);
+                    Program.Controller.Write_Membank(MemBankTypeEnum.USER);
                 }
                 else if (bank_str == "E")
                 {
-                    Program.Controller.Write_Membank(MemBankTypeEnum.TagMemE);
+                    Program.Controller.Write_Membank(MemBankTypeEnum.EPC);
                 }
                 else if (bank_str == "T")
                 {
-                    Program.Controller.Write_Membank(MemBankTypeEnum.TagMemTID);
+                    Program.Controller.Write_Membank(MemBankTypeEnum.TID);
                 }
                 else if (bank_str == "R")
                 {
-                    Program.Controller.Write_Membank(MemBankTypeEnum.TagMemR);
+                    Program.Controller.Write_Membank(MemBankTypeEnum.RES);
                 }
                 Program.Controller.Select_IOL(iol_epcReadType, id.IdData);
                 Program.Controller.WriteUserData_IOL(startAddress, userData);
