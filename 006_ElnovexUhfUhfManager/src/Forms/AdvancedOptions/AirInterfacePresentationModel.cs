@@ -48,7 +48,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
         private bool _isEnabled_Expert = true;
 
         /// <summary>
-        /// False only for EtherNetIP connections without Elnovex or Admin login. In that case Send
+        /// False only for BIS_U_61xx_007 connections without expert or admin login. In that case Send
         /// skips every device write.
         /// </summary>
         public virtual bool IsEnabled_Expert
@@ -81,16 +81,16 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             GlimpsedTimeout = 0.ToString("D", CultureInfo.CurrentCulture);
             MaxAirCommErrors = 0.ToString("D", CultureInfo.CurrentCulture);
 
-            // Under EtherNetIP, only Elnovex and Admin logins may edit; every other protocol
+            // Under BIS_U_61xx_007, only expert and admin logins may edit; every other protocol
             // allows editing for all users. The level is read once at construction, so a later
             // login change does not update this instance.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.EtherNetIP)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
-                if (Program.CurrentLoginLevel == LoginLevelEnum.Elnovex)
+                if (Program.CurrentLoginLevel == LoginLevelEnum.expert)
                 {
                     this.IsEnabled_Expert = true;
                 }
-                else if (Program.CurrentLoginLevel == LoginLevelEnum.Admin)
+                else if (Program.CurrentLoginLevel == LoginLevelEnum.admin)
                 {
                     this.IsEnabled_Expert = true;
                 }
@@ -169,9 +169,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
         {
             InitialQs = new List<int>();
 
-            // LLRP accepts Q values 0..15, the other protocols 1..15. The first entry, 0 or 1,
+            // UHF_Legacy accepts Q values 0..15, the other protocols 1..15. The first entry, 0 or 1,
             // becomes the initial selection.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.LLRP)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 for (int i = 0; i < 16; i++)
                 {
@@ -285,9 +285,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             double i = 0;
             double iLen = 0;
 
-            // The progress value goes up by iLen before each parameter is sent. With four LLRP
+            // The progress value goes up by iLen before each parameter is sent. With four UHF_Legacy
             // steps of 25 it reaches 25, 50, 75, 100.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.LLRP)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 iLen = 25;
                 ASyncObservedListParameters parameters = new ASyncObservedListParameters
@@ -322,7 +322,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                     Convert.ToInt32(i),
                     Resources.advOptErrorMaxAirCommErrorsTxt);
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.ISO_18000_6C)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 // For these protocols only Q, session, block-write flag and block sizes are sent,
                 // in five steps of 20 that reach 100. Sel is always sent as 0 and Target as A,
@@ -360,11 +360,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                     "SetMaxBlockRead");
 
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.EtherNetIP)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 iLen = 20;
 
-                // Non-expert users under EtherNetIP send nothing, so the progress value stays at 0
+                // Non-expert users under BIS_U_61xx_007 send nothing, so the progress value stays at 0
                 // before the send is reported as completed.
                 if (this.IsEnabled_Expert)
                 {
@@ -397,7 +397,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                         "SetMaxBlockRead");
                 }
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.REST_ISO_18000_6C)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 iLen = 20;
                 i += iLen;
@@ -482,7 +482,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 return;
             }
 
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.LLRP)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 iLen = 25;
                 ASyncObservedListParameters parameters = null;
@@ -526,9 +526,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 UI_Context.Send(s => { this.MaxAirCommErrors = idxMaxAirCommErrors.ToString("D", CultureInfo.CurrentCulture); }, null);
  
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.ISO_18000_6C
-                || Program.Curr_ProtocolType == ENum_ProtocolType.EtherNetIP
-                || Program.Curr_ProtocolType == ENum_ProtocolType.REST_ISO_18000_6C
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007
+                || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007
+                || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL
                 )
             {
                 // Only the clamp to 1..15 sits inside the guarded call. The device read happens

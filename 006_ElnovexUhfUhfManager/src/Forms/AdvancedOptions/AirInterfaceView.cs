@@ -78,7 +78,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             // The protocol is read once, when the control loads. A later protocol change does not
             // re-run this layout. Any protocol not named in these branches keeps the visibility
             // set in the designer.
-            if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.ISO18k63)
+            if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.UHF_Legacy)
             {
                 pbAdvanced_SepLine_10.Show();
                 lblSel.Show();
@@ -95,7 +95,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 lblGlimpsedTimeout.Show();
                 tbGlimpsedTimeout.Show();
 
-                // The block read and write settings are not shown for ISO18k63, even though they
+                // The block read and write settings are not shown for UHF_Legacy, even though they
                 // are still bound and can be enabled.
                 labelMax1.Hide();
                 labelMax2.Hide();
@@ -107,7 +107,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 lblUseBlock.Hide();
 
             }
-            else if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.ISO18k6c || Program.Curr_ProtocolType == Driver.ENum_ProtocolType.ISO18k6c_ONLY||Program.Curr_ProtocolType== Driver.ENum_ProtocolType.Tagsys216)
+            else if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_V_007 || Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007||Program.Curr_ProtocolType== Driver.ENum_ProtocolType.UHF_IOL)
             {
                 // These protocols hide the select, target, observed-list and error-limit fields,
                 // and show the block settings instead.

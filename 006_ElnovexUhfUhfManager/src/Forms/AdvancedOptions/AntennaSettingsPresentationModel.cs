@@ -41,9 +41,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 SingleAntennaSettingsPresentationModels[i].PropertyChanged += OnSingleAntennaSettingsChanged;
             }
 
-            // Both modes start at None, so "All" is selected until values are received.
-            ChangeSyncModeAntenna(AntennaModeEnum.None, true);
-            ChangeAsyncModeAntenna(AntennaModeEnum.None, true);
+            // Both modes start at All, so "All" is selected until values are received.
+            ChangeSyncModeAntenna(AntennaModeEnum.All, true);
+            ChangeAsyncModeAntenna(AntennaModeEnum.All, true);
         }
 
         public virtual MultiplexSequenceAndExposureTimePresentationModel[] MSAETs { get; set; }
@@ -242,7 +242,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
 
         /// <summary>
-        /// Sets exactly one of the five sync flags from the selected mode. None maps to the "All"
+        /// Sets exactly one of the five sync flags from the selected mode. All maps to the "All"
         /// flag. With true, the values go through the virtual properties; with false, they are
         /// written straight to the fields, bypassing those properties.
         /// </summary>
@@ -250,19 +250,19 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
         {
             if (raiseNotifyPropertyChanged)
             {
-                this.IsSyncAntennaModeSetTo1 = selectedAntenna == AntennaModeEnum.Radio01;
-                this.IsSyncAntennaModeSetTo2 = selectedAntenna == AntennaModeEnum.Radio02;
-                this.IsSyncAntennaModeSetTo3 = selectedAntenna == AntennaModeEnum.Radio03;
-                this.IsSyncAntennaModeSetTo4 = selectedAntenna == AntennaModeEnum.Radio04;
-                this.IsSyncAntennaModeSetToAll = selectedAntenna == AntennaModeEnum.None;
+                this.IsSyncAntennaModeSetTo1 = selectedAntenna == AntennaModeEnum.Antenna1;
+                this.IsSyncAntennaModeSetTo2 = selectedAntenna == AntennaModeEnum.Antenna2;
+                this.IsSyncAntennaModeSetTo3 = selectedAntenna == AntennaModeEnum.Antenna3;
+                this.IsSyncAntennaModeSetTo4 = selectedAntenna == AntennaModeEnum.Antenna4;
+                this.IsSyncAntennaModeSetToAll = selectedAntenna == AntennaModeEnum.All;
             }
             else
             {
-                this.isSyncAntennaModeSetTo1 = selectedAntenna == AntennaModeEnum.Radio01;
-                this.isSyncAntennaModeSetTo2 = selectedAntenna == AntennaModeEnum.Radio02;
-                this.isSyncAntennaModeSetTo3 = selectedAntenna == AntennaModeEnum.Radio03;
-                this.isSyncAntennaModeSetTo4 = selectedAntenna == AntennaModeEnum.Radio04;
-                this.isSyncAntennaModeSetToAll = selectedAntenna == AntennaModeEnum.None;
+                this.isSyncAntennaModeSetTo1 = selectedAntenna == AntennaModeEnum.Antenna1;
+                this.isSyncAntennaModeSetTo2 = selectedAntenna == AntennaModeEnum.Antenna2;
+                this.isSyncAntennaModeSetTo3 = selectedAntenna == AntennaModeEnum.Antenna3;
+                this.isSyncAntennaModeSetTo4 = selectedAntenna == AntennaModeEnum.Antenna4;
+                this.isSyncAntennaModeSetToAll = selectedAntenna == AntennaModeEnum.All;
             }
         }
 
@@ -273,19 +273,19 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
         {
             if (raiseNotifyPropertyChanged)
             {
-                this.IsAsyncAntennaModeSetTo1 = selectedAntenna == AntennaModeEnum.Radio01;
-                this.IsAsyncAntennaModeSetTo2 = selectedAntenna == AntennaModeEnum.Radio02;
-                this.IsAsyncAntennaModeSetTo3 = selectedAntenna == AntennaModeEnum.Radio03;
-                this.IsAsyncAntennaModeSetTo4 = selectedAntenna == AntennaModeEnum.Radio04;
-                this.IsAsyncAntennaModeSetToAll = selectedAntenna == AntennaModeEnum.None;
+                this.IsAsyncAntennaModeSetTo1 = selectedAntenna == AntennaModeEnum.Antenna1;
+                this.IsAsyncAntennaModeSetTo2 = selectedAntenna == AntennaModeEnum.Antenna2;
+                this.IsAsyncAntennaModeSetTo3 = selectedAntenna == AntennaModeEnum.Antenna3;
+                this.IsAsyncAntennaModeSetTo4 = selectedAntenna == AntennaModeEnum.Antenna4;
+                this.IsAsyncAntennaModeSetToAll = selectedAntenna == AntennaModeEnum.All;
             }
             else
             {
-                this.isAsyncAntennaModeSetTo1 = selectedAntenna == AntennaModeEnum.Radio01;
-                this.isAsyncAntennaModeSetTo2 = selectedAntenna == AntennaModeEnum.Radio02;
-                this.isAsyncAntennaModeSetTo3 = selectedAntenna == AntennaModeEnum.Radio03;
-                this.isAsyncAntennaModeSetTo4 = selectedAntenna == AntennaModeEnum.Radio04;
-                this.isAsyncAntennaModeSetToAll = selectedAntenna == AntennaModeEnum.None;
+                this.isAsyncAntennaModeSetTo1 = selectedAntenna == AntennaModeEnum.Antenna1;
+                this.isAsyncAntennaModeSetTo2 = selectedAntenna == AntennaModeEnum.Antenna2;
+                this.isAsyncAntennaModeSetTo3 = selectedAntenna == AntennaModeEnum.Antenna3;
+                this.isAsyncAntennaModeSetTo4 = selectedAntenna == AntennaModeEnum.Antenna4;
+                this.isAsyncAntennaModeSetToAll = selectedAntenna == AntennaModeEnum.All;
             }
         }
 
@@ -304,8 +304,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             var losses = new double[4];
             var gains = new double[4];
             var multiplexSequence = new Collection<PortData>();
-            var antennaModeSync = AntennaModeEnum.None;
-            var antennaModeAsync = AntennaModeEnum.None;
+            var antennaModeSync = AntennaModeEnum.All;
+            var antennaModeAsync = AntennaModeEnum.All;
 
 
             for (int i = 0; i < 4; i++)
@@ -332,48 +332,48 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             }
 
             // The flags are checked in a fixed priority: port 1 first, "All" last. If several are
-            // true, the first one wins. If none is true, the mode stays None, the same as "All".
+            // true, the first one wins. If none is true, the mode stays All.
             if (this.IsSyncAntennaModeSetTo1)
             {
-                antennaModeSync = AntennaModeEnum.Radio01;
+                antennaModeSync = AntennaModeEnum.Antenna1;
             }
             else if (this.IsSyncAntennaModeSetTo2)
             {
-                antennaModeSync = AntennaModeEnum.Radio02;
+                antennaModeSync = AntennaModeEnum.Antenna2;
             }
             else if (this.IsSyncAntennaModeSetTo3)
             {
-                antennaModeSync = AntennaModeEnum.Radio03;
+                antennaModeSync = AntennaModeEnum.Antenna3;
             }
             else if (this.IsSyncAntennaModeSetTo4)
             {
-                antennaModeSync = AntennaModeEnum.Radio04;
+                antennaModeSync = AntennaModeEnum.Antenna4;
             }
             else if (this.IsSyncAntennaModeSetToAll)
             {
-                antennaModeSync = AntennaModeEnum.None;
+                antennaModeSync = AntennaModeEnum.All;
             }
 
             // The async mode follows the same priority as the sync mode above.
             if (this.IsAsyncAntennaModeSetTo1)
             {
-                antennaModeAsync = AntennaModeEnum.Radio01;
+                antennaModeAsync = AntennaModeEnum.Antenna1;
             }            
             else if (this.IsAsyncAntennaModeSetTo2)
             {
-                antennaModeAsync = AntennaModeEnum.Radio02;
+                antennaModeAsync = AntennaModeEnum.Antenna2;
             }
             else if (this.IsAsyncAntennaModeSetTo3)
             {
-                antennaModeAsync = AntennaModeEnum.Radio03;
+                antennaModeAsync = AntennaModeEnum.Antenna3;
             }
             else if (this.IsAsyncAntennaModeSetTo4)
             {
-                antennaModeAsync = AntennaModeEnum.Radio04;
+                antennaModeAsync = AntennaModeEnum.Antenna4;
             }
             else if (this.IsAsyncAntennaModeSetToAll)
             {
-                antennaModeAsync = AntennaModeEnum.None;
+                antennaModeAsync = AntennaModeEnum.All;
             }
 
 

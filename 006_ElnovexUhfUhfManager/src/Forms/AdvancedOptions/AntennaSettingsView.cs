@@ -175,7 +175,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             var newAntennaMode = (AntennaModeEnum)Enum.Parse(typeof(AntennaModeEnum), (string)rb.Tag);
             // The radio buttons are bound with DataSourceUpdateMode.Never, so this call is the
             // only path from a click to the model's sync mode.
-            PresentationModel.ChangeSyncModeAntenna(newAntennaMode);
+            PresentationModel.ChangeSyncModeAntenna(newAntennaMode, true);
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             var newAntennaMode = (AntennaModeEnum)Enum.Parse(typeof(AntennaModeEnum), (string)rb.Tag);
             // With DataSourceUpdateMode.Never on these buttons, the model changes only through
             // this call.
-            PresentationModel.ChangeAsyncModeAntenna(newAntennaMode);
+            PresentationModel.ChangeAsyncModeAntenna(newAntennaMode, true);
         }
 
         /// <summary>

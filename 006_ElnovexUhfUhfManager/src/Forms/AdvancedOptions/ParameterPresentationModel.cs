@@ -51,8 +51,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 			EventAggregator_obj = eventAggregator;
 			WindowService_obj = windowService;
 			MessageViewFactory = messageViewFactory;
-			// Priority starts as Standard until Receive reads the device value.
-			SetPriority(AdvancedParameterSetTypeEnum.Standard);
+			// Priority starts as Normal until Receive reads the device value.
+			SetPriority(AdvancedParameterSetTypeEnum.Normal);
 			// The list must hold at least one parameter; First() throws on an empty list.
 			SelectedParameter = ParameterList.Parameters.First();
 		}
@@ -66,12 +66,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
 		public virtual bool IsStandardPrioritySelected
 		{
-			get { return Priority_en == AdvancedParameterSetTypeEnum.Standard; }
+			get { return Priority_en == AdvancedParameterSetTypeEnum.Normal; }
 			set
 			{
 				// Assigning false is ignored; only assigning true changes the priority, so the two
 				// flags can never both be set.
-				if (value) Priority_en = AdvancedParameterSetTypeEnum.Standard;
+				if (value) Priority_en = AdvancedParameterSetTypeEnum.Normal;
 			}
 		}
 
@@ -134,7 +134,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 		{
 			// Only the matching setter receives true, so the false assignment to the other flag
 			// has no effect.
-			IsStandardPrioritySelected = (priority == AdvancedParameterSetTypeEnum.Standard);
+			IsStandardPrioritySelected = (priority == AdvancedParameterSetTypeEnum.Normal);
 			IsAdvancedPrioritySelected = (priority == AdvancedParameterSetTypeEnum.Advanced);
 		}
 

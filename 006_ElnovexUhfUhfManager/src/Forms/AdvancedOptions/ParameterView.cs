@@ -23,7 +23,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
             // The tags carry the priority each radio button stands for; OnParameterPriorityChanged
             // casts Tag back, so both must be set before any CheckedChanged fires.
-            this.rdStandardPriority.Tag = AdvancedParameterSetTypeEnum.Standard;
+            this.rdStandardPriority.Tag = AdvancedParameterSetTypeEnum.Normal;
             this.rdAdvancedPriority.Tag = AdvancedParameterSetTypeEnum.Advanced;
             
             // DisplayMember is taken from the property expression, so renaming ParameterName keeps

@@ -25,7 +25,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
         public ProfilePresentationModel(ProfileData profile_item)
         {
             this.Id = profile_item.ProfileNumber;
-            if (SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.IOL)
+            if (SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.UHF_IOL)
             {
                 this.DisplayName = profile_item.Description;
             }

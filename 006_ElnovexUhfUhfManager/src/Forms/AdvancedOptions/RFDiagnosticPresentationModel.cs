@@ -245,10 +245,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
             try
             {
-                Program.Controller.SetMode(FunctionModeEnum.RF_Diagnostic);
+                Program.Controller.SetMode(FunctionModeEnum.Direct);
                 Program.Controller.SetAntenna(selectedAntennaNumber);
                 // A frequency the reader rejects, or a carrier failure, stops here with its own
-                // status message; the remaining steps and the switch back to ReadMode are skipped.
+                // status message; the remaining steps and the switch back to Normal mode are skipped.
                 try
                 {
                     Program.Controller.SetFrequency(FrequencyInKHz);
@@ -308,7 +308,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 Noise = noise.ToString("D", System.Globalization.CultureInfo.CurrentCulture);
 
                 // The reader goes back to read mode only after every reading has succeeded.
-                Program.Controller.SetMode(FunctionModeEnum.ReadMode);
+                Program.Controller.SetMode(FunctionModeEnum.Normal);
             }
             catch (Exception ex)
             {

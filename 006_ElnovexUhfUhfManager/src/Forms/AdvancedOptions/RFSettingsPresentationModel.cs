@@ -58,14 +58,14 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
            	    EtsiChannelPresentationModels[i] = etsiChannelPMFactory.Create();
             }
 
-            // IOL editing is limited to expert and administrator logins. Every other protocol is
+            // BIS U-61xx editing is limited to expert and administrator logins. Every other protocol is
             // always editable.
-            if ( Program.Curr_ProtocolType == ENum_ProtocolType.IOL) {
-                if ( Program.CurrentLoginLevel == Elnovex.Uhf.Driver.Communication.LoginLevelEnum.LoginLevelExpert) {
+            if ( Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) {
+                if ( Program.CurrentLoginLevel == Elnovex.Uhf.Driver.Communication.LoginLevelEnum.expert) {
                     IsEnabled_Expert =true;
                     return;
                 }
-                if ( Program.CurrentLoginLevel == Elnovex.Uhf.Driver.Communication.LoginLevelEnum.LoginLevelAdministrator) {
+                if ( Program.CurrentLoginLevel == Elnovex.Uhf.Driver.Communication.LoginLevelEnum.admin) {
                     IsEnabled_Expert = true;
                     return;
                 }
@@ -118,14 +118,14 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
         #region private methods
 
         /// <summary>
-        /// Both protocols offer two entries. Send maps index 0 to Dsb and 1 to Pr regardless of the
+        /// Both protocols offer two entries. Send maps index 0 to DoubleSideband and 1 to PhaseReversalAmplitudoShiftKeying regardless of the
         /// labels.
         /// </summary>
         private void PopulateModulationTypes()
         {
             ModulationTypes = new List<string>(2);
                         
-            if ( Program.Curr_ProtocolType == ENum_ProtocolType.ETSI)
+            if ( Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {     
                 ModulationTypes.Add(Resources.advOptTabRFSettingsModulationDSBTxt);
                 ModulationTypes.Add(Resources.advOptTabRFSettingsModulationPRTxt);
@@ -185,17 +185,17 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             // before anything is written, even where modulation is not sent.
             switch (SelectedModulationTypeIndex) {
                 case 0:
-                    modulationType = ModulationTypeEnum.Dsb;
+                    modulationType = ModulationTypeEnum.DoubleSideband;
                     break;
                 case 1:
-                    modulationType = ModulationTypeEnum.Pr;
+                    modulationType = ModulationTypeEnum.PhaseReversalAmplitudoShiftKeying;
                     break;
                 default:
                     Program.TraceMessDateTime(TraceEventType.Warning, new string[] { "RFSettingsPresentationModel", "Send", "", "throw - 2InvalidOperationException()" });
                     throw new InvalidOperationException();
             }
 
-            if ( Program.Curr_ProtocolType == ENum_ProtocolType.ETSI) {
+            if ( Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy) {
                 CommunicationsStandardEnum communicationsStandard;
 
                 // The indices follow the order built in PopulateCommunicationStandards. Entries
@@ -208,34 +208,34 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                         communicationsStandard = CommunicationsStandardEnum.AutoDetect;
                         break;
                     case 2:
-                        communicationsStandard = CommunicationsStandardEnum.EtsiEn302208;
+                        communicationsStandard = CommunicationsStandardEnum.ETSI_EN302208;
                         break;
                     case 3:
-                        communicationsStandard = CommunicationsStandardEnum.EtsiEn302208Lbt;
+                        communicationsStandard = CommunicationsStandardEnum.ETSI_EN302208_LBT;
                         break;
                     case 4:
-                        communicationsStandard = CommunicationsStandardEnum.Fcc;
+                        communicationsStandard = CommunicationsStandardEnum.FCC;
                         break;
                     case 5:
                         communicationsStandard = CommunicationsStandardEnum.Special;
                         break;
                     case 6:
-                        communicationsStandard = CommunicationsStandardEnum.XCN;
+                        communicationsStandard = CommunicationsStandardEnum.China;
                         break;
                     case 7:
                         communicationsStandard = CommunicationsStandardEnum.Thailand;
                         break;
                     case 8:
-                        communicationsStandard = CommunicationsStandardEnum.XBR;
+                        communicationsStandard = CommunicationsStandardEnum.Brazil;
                         break;
                     case 9:
-                        communicationsStandard = CommunicationsStandardEnum.XKN;
+                        communicationsStandard = CommunicationsStandardEnum.SouthKorea;
                         break;
                     case 10:
-                        communicationsStandard = CommunicationsStandardEnum.XPN;
+                        communicationsStandard = CommunicationsStandardEnum.Peru;
                         break;
                     case 11:
-                        communicationsStandard = CommunicationsStandardEnum.SGP;
+                        communicationsStandard = CommunicationsStandardEnum.Singapore;
                         break;
                     default:
                         Program.TraceMessDateTime(TraceEventType.Warning, new string[] { "RFSettingsPresentationModel", "Send", "", "throw - InvalidOperationException()" });
@@ -273,7 +273,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 iii += step;
                 SendParameter(() => Program.Controller.SetEtsiPortChannelSwitchingMode(selectedMode), Convert.ToInt32(iii), "ETSI port channel switching mode");
             }
-            else if ( Program.Curr_ProtocolType == ENum_ProtocolType.HF_ISO_5_3 )  {
+            else if ( Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 )  {
                 double iii = 0;
                 // With three steps of 100/3, the two writes report progress 33 and 67.
                 double step = 100.0 / 3.0;
@@ -286,9 +286,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 iii += step;
                 SendParameter(() => Program.Controller.Set_PreambleType(preamble_i), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
-                // Without expert or administrator login, Send on IOL writes nothing but still
+                // Without expert or administrator login, Send on a BIS U-61xx writes nothing but still
                 // raises completion.
                 if (IsEnabled_Expert)
                 {
@@ -304,7 +304,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                     SendParameter(() => Program.Controller.Set_PreambleType(preamble_i), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
                 }
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.HF_ISO_6_3 ) {
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL ) {
                 double iii = 0;
                 // Three writes on this path: profile at 33, modulation at 67 and preamble at 100.
                 double step = 100.0 / 3.0;
@@ -333,7 +333,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
 			Collection<ProfileData> profileList = null;
             int currentProfile = 0; // 0 - default value is uninitialized
-            ModulationTypeEnum currentModulationType = ModulationTypeEnum.Dsb;
+            ModulationTypeEnum currentModulationType = ModulationTypeEnum.DoubleSideband;
             CommunicationsStandardEnum currentCommStandard = CommunicationsStandardEnum.None;
             int currentCarrierFollowUpTime = 0;
             // One slot per ETSI port, matching the five channel models created in the constructor.
@@ -363,7 +363,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
                 currentProfile = 0x602;
                 currentDoUsePreamble = true;
-                currentModulationType = ModulationTypeEnum.Pr;
+                currentModulationType = ModulationTypeEnum.PhaseReversalAmplitudoShiftKeying;
 
                 try
                 {
@@ -393,7 +393,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             }
 
 
-            if ( Program.Curr_ProtocolType == ENum_ProtocolType.ETSI) 
+            if ( Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy) 
             {
                 iii += step;
                 ReceiveParameter(() => profileList = Program.Controller.GetProfileList(), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfList);
@@ -434,10 +434,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                     UI_Context.Send(_ => SelectedProfile = Profiles.First(pm => pm.Id == currentProfile), null);
                     switch (currentModulationType) 
                     {
-                        case ModulationTypeEnum.Dsb:
+                        case ModulationTypeEnum.DoubleSideband:
                             UI_Context.Send(_ => SelectedModulationTypeIndex = 0, null);
                             break;
-                        case ModulationTypeEnum.Pr:
+                        case ModulationTypeEnum.PhaseReversalAmplitudoShiftKeying:
                             UI_Context.Send(_ => SelectedModulationTypeIndex = 1, null);
                             break;
                         default:
@@ -448,7 +448,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                     // The device enum value doubles as the index into CommunicationStandards. This
                     // only holds while that list and the enum keep the same order.
                     int commstandard_val = (int)currentCommStandard;
-                    if ( currentCommStandard >= CommunicationsStandardEnum.SGP)   
+                    if ( currentCommStandard >= CommunicationsStandardEnum.Singapore)   
                     {
                         Program.TraceMessDateTime(TraceEventType.Warning, new string[] { "RFSettingsPresentationModel", "Receive", "", "throw - 2InvalidOperationException()" });
                         throw new InvalidOperationException();
@@ -464,9 +464,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                     UI_Context.Send(_ => SetSelectedMode(currentMode), null);
 
             }
-            else if ( Program.Curr_ProtocolType == ENum_ProtocolType.HF_ISO_5_3 
-                || Program.Curr_ProtocolType == ENum_ProtocolType.HF_ISO_6_3 
-                || Program.Curr_ProtocolType == ENum_ProtocolType.IOL) {
+            else if ( Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 
+                || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL 
+                || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) {
 
                 iii += step;
                 ReceiveParameter(() => profileList = Program.Controller.GetProfileList(), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfList);
@@ -500,10 +500,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
                     switch (currentModulationType) 
                     {
-                        case ModulationTypeEnum.Dsb:
+                        case ModulationTypeEnum.DoubleSideband:
                             UI_Context.Send(_ => SelectedModulationTypeIndex = 0, null);
                             break;
-                        case ModulationTypeEnum.Pr:
+                        case ModulationTypeEnum.PhaseReversalAmplitudoShiftKeying:
                             UI_Context.Send(_ => SelectedModulationTypeIndex = 1, null);
                             break;
                         default:

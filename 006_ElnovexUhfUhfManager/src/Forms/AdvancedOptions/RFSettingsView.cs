@@ -55,8 +55,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             // read the mode from the sender without knowing which button fired. These Tags must be
             // set before the mode bindings below, since binding may check a radio button and raise
             // CheckedChanged at once.
-            this.rdMode0.Tag = EtsiPortChannelSwitchingModeEnum.TDM;
-            this.rdMode1.Tag = EtsiPortChannelSwitchingModeEnum.DAC;
+            this.rdMode0.Tag = EtsiPortChannelSwitchingModeEnum.Mode0;
+            this.rdMode1.Tag = EtsiPortChannelSwitchingModeEnum.Mode1;
 
 
             this.cbProfileList.AddBinding(() => this.cbProfileList.SelectedItem, PresentationModel, () => PresentationModel.SelectedProfile, DataSourceUpdateMode.OnPropertyChanged);
@@ -146,12 +146,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             this.cbProfileList.AddBinding(() => this.cbProfileList.Enabled, PresentationModel, () => PresentationModel.IsEnabled_Expert, DataSourceUpdateMode.OnPropertyChanged);
             this.cbModulationType.AddBinding(() => this.cbModulationType.Enabled, PresentationModel, () => PresentationModel.IsEnabled_Expert, DataSourceUpdateMode.OnPropertyChanged);
             this.cbPreamble.AddBinding(() => this.cbPreamble.Enabled, PresentationModel, () => PresentationModel.IsEnabled_Expert, DataSourceUpdateMode.OnPropertyChanged);
-            // Protocol type decides which optional controls are shown. BIS_M_19_v105 shows
+            // Protocol type decides which optional controls are shown. UHF_Legacy shows
             // communication standard, carrier follow-up time and the ETSI channel label, and hides
-            // panelCover. The three BF_FB_20 versions hide those controls and show panelCover over
+            // panelCover. The other three protocols hide those controls and show panelCover over
             // that area. For any other protocol neither branch runs, so the designer's visibility
             // is kept.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_M_19_v105)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 pbAdvanced_SepLine_2.Show();
                 pbAdvanced_SepLine_14.Show();
@@ -164,7 +164,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 lblETSIChannel.Show();
                 this.panelCover.Hide();
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BF_FB_20_v200 || Program.Curr_ProtocolType == ENum_ProtocolType.BF_FB_20_v100 || Program.Curr_ProtocolType == ENum_ProtocolType.BF_FB_20_v400)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007 || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 pbAdvanced_SepLine_2.Hide();
                 pbAdvanced_SepLine_14.Hide();

@@ -81,7 +81,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 		#region Receive and Send
 
 		/// <summary>
-		/// The clock is written only for the ISO18000 air protocol, and only when the edited
+		/// The clock is written only for the UHF_Legacy protocol, and only when the edited
 		/// SystemTime is less than one second behind the clock last read. The send-completed event
 		/// is raised in every case.
 		/// </summary>
@@ -89,7 +89,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 		{
 			Program.TraceMessDateTime(TraceEventType.Start, "SystemPresentationModel", "Send", "");
 
-			if ((Program.Curr_ProtocolType == ENum_ProtocolType.ISO18000_Air)
+			if ((Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
 				&& (originalSystemTime.Subtract(SystemTime) < System.TimeSpan.FromSeconds(1.0)))
 			{
 				SendParameter(() => Program.Controller.SetTime(SystemTime), 100, Resources.advTabParameterLblSystemTime);
@@ -120,10 +120,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 			SoftwareVersionInfo swVersion = null;
 			string licenseKey = null;
 			double TM = 0;
-			// For ISO18000 the steps are 20, 40, 60 and 80.
+			// For UHF_Legacy the steps are 20, 40, 60 and 80.
 			double TIME = 20; // TIME = 400/(UHF_Installed+1); UHF_Installed = 19
 
-			if (Program.Curr_ProtocolType == ENum_ProtocolType.ISO18000_Air)
+			if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
 			{
 				// do not use parent-categories references, otherwise tm increments everytime receiving this parameter-set
 				TM += TIME;
@@ -149,7 +149,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 				UI_Context.Send(state => FirmwareVersion = swVersion.ToString(), null);
 				UI_Context.Send(state => LicenseKey = licenseKey, null);
 			}
-			else if ((Program.Curr_ProtocolType == ENum_ProtocolType.ETSI_302_208_Air) || (Program.Curr_ProtocolType == ENum_ProtocolType.USPB) || (Program.Curr_ProtocolType == ENum_ProtocolType.TUNNEL_ETSI))
+			else if ((Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007) || (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL) || (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007))
 			{
 				// Here TIME is 400/24, about 16.67, so TM rounds to 17, 33, 50, 67, 83 and 100.
 				TIME = 400.0 / (19 + 5);
@@ -171,7 +171,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 				TM += TIME;
 				ReceiveParameter(() => swVersion = Program.Controller.GetSWVersion(), System.Convert.ToInt32(TM), Resources.optTabDeviceSettingsFirmwareVersion);
 
-				if (Program.Curr_ProtocolType == ENum_ProtocolType.USPB)
+				if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
 				{
 					TM += TIME;
 					ReceiveParameter(() => autoselect = Program.Controller.GetAutoSelect(), System.Convert.ToInt32(TM), Resources.advOptErrorAutoSelectTxt);
@@ -183,7 +183,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 					TM += TIME;
 				}
 
-				if ((Program.Curr_ProtocolType == ENum_ProtocolType.ETSI_302_208_Air) || (Program.Curr_ProtocolType == ENum_ProtocolType.USPB))
+				if ((Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007) || (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL))
 				{
 					TM += TIME;
 					string lastpc_str = "";
@@ -211,7 +211,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 				UI_Context.Send(state => Temperature = temperature.ToString("F2", CultureInfo.CurrentCulture), null);
 				UI_Context.Send(state => CpuModule = hwVersion.CpuModuleID, null);
 				UI_Context.Send(state => PAModule = hwVersion.PAModuleID, null);
-				if (Program.Curr_ProtocolType == ENum_ProtocolType.USPB)
+				if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
 				{
 					UI_Context.Send(state => FirmwareVersion = swVersion.FW_Revision, null);
 				}

@@ -73,7 +73,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             this.textBoxLastPC.AddBinding(() => textBoxLastPC.Text, PresentationModel, () => PresentationModel.LastPC, DataSourceUpdateMode.OnPropertyChanged);
 
             // Protocols not handled below keep the visibility set by the designer resources.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.OEM)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 lblSysTime.Show();
                 dtpSystemTime.Show();
@@ -92,7 +92,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 lblHWVersion.Hide();
                 lblHWVariant.Hide();
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UCC_25||  Program.Curr_ProtocolType == ENum_ProtocolType.IDENT||Program.Curr_ProtocolType == ENum_ProtocolType.Cogo)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007||  Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007||Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 lblSysTime.Hide();
                 dtpSystemTime.Hide();
@@ -107,21 +107,21 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 labelUpTime.Show();
                 textBoxUpTime.Show();
                 
-                // UCC_25 shows the last host but not auto-select. IDENT shows neither. Cogo shows
+                // BIS_V_007 shows the last host but not auto-select. BIS_U_61xx_007 shows neither. UHF_IOL shows
                 // both.
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.UCC_25)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
                 {
                     textBoxLastPC.Show();
                     labelLastPC.Show();
                     cbAutoselect.Hide();
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.IDENT)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                 {
                     textBoxLastPC.Hide();
                     labelLastPC.Hide();
                     cbAutoselect.Hide();
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.Cogo)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                 {
                     textBoxLastPC.Show();
                     labelLastPC.Show();

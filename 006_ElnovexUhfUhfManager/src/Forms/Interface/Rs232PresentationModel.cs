@@ -415,7 +415,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Interface
         #region Private methods
         /// <summary>
         /// Updates button state for the current interface type. For Rs232 it updates only the
-        /// connected flag and the button text. For Lan or Wlan the RS232 buttons are disabled while
+        /// connected flag and the button text. For TcpIp or UdpIp the RS232 buttons are disabled while
         /// connected and re-enabled once disconnected. Any other type changes nothing.
         /// </summary>
         private void Init_UI_Controls(bool is_connected)
@@ -453,8 +453,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Interface
 
 
             }
-            else if (this.ConfigurationService_obj.InterfaceSettings.Type == Infrastructure.InterfaceTypeEnum.Lan ||
-                this.ConfigurationService_obj.InterfaceSettings.Type == Infrastructure.InterfaceTypeEnum.Wlan)
+            else if (this.ConfigurationService_obj.InterfaceSettings.Type == Infrastructure.InterfaceTypeEnum.TcpIp ||
+                this.ConfigurationService_obj.InterfaceSettings.Type == Infrastructure.InterfaceTypeEnum.UdpIp)
             {
                 this.IsConnectedRS232 = false;
                 if (is_connected)

@@ -126,8 +126,8 @@ using Elnovex.Uhf.UhfManager.Forms.Status;
 				DefaultGateway = value.DefaultGateway;
                 ConnectIPAddress = value.IPAddress;
 
-                if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.EASYFIND ||
-                    Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_Ux_5xx)
+                if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007 ||
+                    Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_V_007)
                 {
                     AssignIP_Enabled = true;
 
@@ -401,7 +401,7 @@ using Elnovex.Uhf.UhfManager.Forms.Status;
             MacAddress      = new ByteCollection();
 
             ConnectIPAddress = ConfigurationService_obj.InterfaceSettings.TcpIpSettings.IPAddress.ToString();
-            if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.EASYFIND)
+            if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007)
             {
                 NewIPAddress = ConfigurationService_obj.InterfaceSettings.TcpIpSettings.IPAddress.ToString();
             }
@@ -477,7 +477,7 @@ using Elnovex.Uhf.UhfManager.Forms.Status;
             IsDHCP_Enabled  = true;
             IsDHCP          = ConfigurationService_obj.UhfVersionInfo.IsDHCP;
 
-            if (Program.CurrentLoginLevel == Driver.Communication.LoginLevelEnum.Service)
+            if (Program.CurrentLoginLevel == Driver.Communication.LoginLevelEnum.admin)
                 AssignIP_Enabled = true;
             else
                 AssignIP_Enabled = false;
@@ -621,8 +621,8 @@ using Elnovex.Uhf.UhfManager.Forms.Status;
 
 			byte[] macAddress = MacAddress.GetBytes();
 
-			if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.EASYFIND ||
-                Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_Ux_5xx)
+			if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007 ||
+                Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_V_007)
             {
                 Driver.Parameters.Normal.T_NetParams tmp_net_params = new Driver.Parameters.Normal.T_NetParams();
 
@@ -654,12 +654,12 @@ using Elnovex.Uhf.UhfManager.Forms.Status;
                 try
                 {
                     Program.Controller.SetNetParam_007(tmp_net_params);
-                    if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.EASYFIND)
+                    if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007)
                         EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Elnovex.Uhf.UhfManager.Properties.Resources.AssignIPSucceeded_BIS_U61xx, StatusMessageTypeEnum.Success));
                     else
                         EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Elnovex.Uhf.UhfManager.Properties.Resources.AssignIPSucceeded, StatusMessageTypeEnum.Success));
 
-                    if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.EASYFIND)
+                    if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007)
                     {
                         int ip_portnum;
                         if (!int.TryParse(ConnectIPPort, out ip_portnum))
@@ -684,7 +684,7 @@ using Elnovex.Uhf.UhfManager.Forms.Status;
                         ((ex.ErrorCode == '0') ||
                         (ex.ErrorCode == 0)))
                     {
-                        if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.EASYFIND)
+                        if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007)
                             EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Elnovex.Uhf.UhfManager.Properties.Resources.AssignIPSucceeded_BIS_U61xx, StatusMessageTypeEnum.Success));
                         else
                             EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(Elnovex.Uhf.UhfManager.Properties.Resources.AssignIPSucceeded, StatusMessageTypeEnum.Success));
@@ -693,7 +693,7 @@ using Elnovex.Uhf.UhfManager.Forms.Status;
                     else
                     {
                         string fail_txt = Elnovex.Uhf.UhfManager.Properties.Resources.AssignIPFailed + "\n{" + exc.Message + "}";
-                        if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.EASYFIND)
+                        if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007)
                             fail_txt = fail_txt + "\n" + Elnovex.Uhf.UhfManager.Properties.Resources.AssignIPFailed_Hint;
 
                         EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(fail_txt, StatusMessageTypeEnum.Failure));
@@ -801,7 +801,7 @@ using Elnovex.Uhf.UhfManager.Forms.Status;
                 XPortDevicePresentationModel tmp_selected_DevicePresenter = SelectedXPortDevice;
                 if (is_connected == true)
                 {
-                    if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.EASYFIND)
+                    if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007)
                     {
                         Set_BIS_61xx_NetworkParams();
                     }
@@ -820,14 +820,14 @@ using Elnovex.Uhf.UhfManager.Forms.Status;
             }
             else
             {
-                if (ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.Serial ||
-                    ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.Uhf02)
+                if (ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.Rs232 ||
+                    ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.UdpIp)
                 {
                     IsConnectedTcpIp = false;
 
                     if (is_connected == true)
                     {
-                        if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.EASYFIND)
+                        if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007)
                         {
                             Set_BIS_61xx_NetworkParams();
                         }

@@ -531,9 +531,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.Interface
             if (isConnected)
                 Program.Curr_ProtocolType = this.ConfigurationService_obj.UhfVersionInfo.Curr_ProtocolType;
 
-            // With RS232 or no interface, UDP never counts as connected, and its connect button is
+            // With RS232 or TCP/IP, UDP never counts as connected, and its connect button is
             // disabled only while the other link is up.
-            if (this.ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.Rs232 || this.ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.None)
+            if (this.ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.Rs232 || this.ConfigurationService_obj.InterfaceSettings.Type == InterfaceTypeEnum.TcpIp)
             {
                 this.IsConnectedUdpIp = false;
 

@@ -63,11 +63,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.SystemSetup
             // model value is still carried.
             Utility.DataBinding.AddBinding(textBox14ListenBT_Thershold, () => textBox14ListenBT_Thershold.Text, PresentationModel, () => PresentationModel.TextBoxListenBeforeTalk_Threshold, DataSourceUpdateMode.OnPropertyChanged);
 
-            // Only SensorMode and ReaderMode are laid out here. Any other mode reaches default and
-            // keeps the designer layout unless the DIO check below applies.
+            // Only BIS_V_007 and BIS_U_61xx_007 are laid out here. Any other mode reaches default and
+            // keeps the designer layout unless the UHF_IOL check below applies.
             switch (Program.Curr_ProtocolType)
             {
-                case ENum_ProtocolType.SensorMode:
+                case ENum_ProtocolType.BIS_V_007:
                     //System Parameters
                     textBox1SerNum.Show();
                     label1SerNum.Show();
@@ -112,9 +112,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.SystemSetup
                     this.Size = new System.Drawing.Size(450, 495);
                     break;
 
-                // Reader mode hides all antenna and TX adjustment rows, keeping only the system
+                // BIS_U_61xx_007 hides all antenna and TX adjustment rows, keeping only the system
                 // fields and the last three rows.
-                case ENum_ProtocolType.ReaderMode:
+                case ENum_ProtocolType.BIS_U_61xx_007:
                     //System Parameters
                     textBox1SerNum.Show();
                     label1SerNum.Show();
@@ -153,16 +153,16 @@ namespace Elnovex.Uhf.UhfManager.Forms.SystemSetup
                     textBox13FollowUp.Location = new System.Drawing.Point(135, 280);
                     label13ms.Location = new System.Drawing.Point(185, 283);
 
-                    // The panel shrinks by 120 px compared with sensor mode.
+                    // The panel shrinks by 120 px compared with BIS_V_007.
                     this.Size = new System.Drawing.Size(450, 375);
                     break;
 
                 default:
                     break;
             }
-            // This check runs after the switch, so for DIO its visibility and positions are the
+            // This check runs after the switch, so for UHF_IOL its visibility and positions are the
             // final ones. It is the only mode that hides the serial number.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.DIO)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 //System Parameters
                 textBox1SerNum.Hide();

@@ -497,21 +497,21 @@ namespace Elnovex.Uhf.UhfManager.Forms.SystemSetup
       // Progress per step is 100 divided by the step count of the protocol's branch. Defaults to
       // 13 steps for protocols not named here.
       double pStep = 100.0 / 13.0;
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.r200)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
       {
         pStep = 100.0 / 14.0;
       }
-      else if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+      else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
       {
         pStep = 100.0 / 13.0;
       }
-      else if (Program.Curr_ProtocolType == ENum_ProtocolType.j200)
+      else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
       {
         pStep = 100.0 / 8.0;
       }
 
-      // Each step adds pStep and reports the rounded total. For IOL, 13 steps of 7.69 end at 100.
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+      // Each step adds pStep and reports the rounded total. For BIS_V_007, 13 steps of 7.69 end at 100.
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
       {
         fStep = fStep + pStep;
         SendParameter(delegate() { Program.Controller.SYS_Write_SerialNumber(TextBox1SerNum); },
@@ -592,9 +592,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.SystemSetup
           Program.Controller.SYS_Write_FollowUpTime(followUpTime);
         }, Convert.ToInt32(fStep), "Carrier Follow-Up-Time");
       }
-      else if (Program.Curr_ProtocolType == ENum_ProtocolType.j200)
+      else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
       {
-        // j200 writes only these 8 parameters, matching pStep = 100/8. It has no TX, antenna gain,
+        // BIS_U_61xx_007 writes only these 8 parameters, matching pStep = 100/8. It has no TX, antenna gain,
         // cable, polarization or angle steps.
         fStep = fStep + pStep;
         SendParameter(delegate() { Program.Controller.SYS_Write_SerialNumber(TextBox1SerNum); },
@@ -635,9 +635,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.SystemSetup
           Program.Controller.SYS_Write_FollowUpTime(followUpTime);
         }, Convert.ToInt32(fStep), "Carrier Follow-Up-Time");
       }
-      else if (Program.Curr_ProtocolType == ENum_ProtocolType.r200)
+      else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
       {
-        // r200 writes production mode in place of the serial number, giving 14 steps. The mode
+        // UHF_IOL writes production mode in place of the serial number, giving 14 steps. The mode
         // step runs first, before the other writes.
         fStep = fStep + pStep;
         SendParameter(delegate() { Program.Controller.SYS_Set_ProductionMode(); }, Convert.ToInt32(fStep), "ProductionMode");
@@ -764,9 +764,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.SystemSetup
                              double power = Converters.CalcPower(Program.Controller.SYS_Read_MaxPower());
                              TextBox5aMaxPower = power.ToString("F2");
                            }, Convert.ToInt32(fStep), "Maximum TX Power");
-        // TX adjustment, antenna gain, cable loss, polarization and angle exist only for IOL and
-        // r200.
-        if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL || Program.Curr_ProtocolType == ENum_ProtocolType.r200)
+        // TX adjustment, antenna gain, cable loss, polarization and angle exist only for BIS_V_007 and
+        // UHF_IOL.
+        if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
         {
           fStep = fStep + pStep;
           ReceiveParameter(delegate()
@@ -831,8 +831,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.SystemSetup
           followUpTime = Program.Controller.SYS_Read_FollowUpTime();
           TextBox13FollowUp = followUpTime.ToString();
         }, Convert.ToInt32(fStep), "Carrier Follow-Up-Time");
-        // Every protocol except r200 reads the listen-before-talk threshold. Send never writes it.
-        if (Program.Curr_ProtocolType != ENum_ProtocolType.r200)
+        // Every protocol except UHF_IOL reads the listen-before-talk threshold. Send never writes it.
+        if (Program.Curr_ProtocolType != ENum_ProtocolType.UHF_IOL)
         {
           fStep = fStep + pStep;
           ReceiveParameter(delegate()
