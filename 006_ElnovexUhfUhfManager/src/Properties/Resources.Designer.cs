@@ -1049,6 +1049,12 @@ namespace Elnovex.Uhf.UhfManager.Properties {
             }
         }
         
+        internal static string NO_PORT_AVAILABLE {
+            get {
+                return ResourceManager.GetString("NO_PORT_AVAILABLE", resourceCulture);
+            }
+        }
+        
         internal static string No {
             get {
                 return ResourceManager.GetString("No", resourceCulture);
