@@ -25,11 +25,13 @@ namespace Elnovex.Tests.Uhf
 
         protected UhfReader Reader;
         protected Controller C;
+        protected int Port;
 
         protected Controller Open(params string[] lines)
         {
             Reader = new UhfReader(lines);
-            C = new Controller(new IPEndPoint(IPAddress.Loopback, Reader.Start(0)));
+            Port = Reader.Start(0);
+            C = new Controller(new IPEndPoint(IPAddress.Loopback, Port));
             C.Open();
             return C;
         }
