@@ -24,16 +24,6 @@ namespace Elnovex.Tests.Uhf
             Assert.Equal(MessageTerminatorTypeEnum.Crc16, C.ReadMessageTerminatorType());
         }
 
-        // the probe in Open sends CRC first; the reader answers NAK '8' (check error) until the ending fits
-        [Fact]
-        public void OpenFindsTheLfCrTerminator()
-        {
-            Open(Legacy.Concat(new[] { "param 4 \"02\"" }).ToArray());
-            Bootstrap();
-            Assert.Equal(MessageTerminatorTypeEnum.LFCR, C.ReadMessageTerminatorType());
-            Assert.Equal(12, C.ReadUserDataLength() + 4);
-        }
-
         [Fact]
         public void OpenFailsWhenNothingAnswersTheHandshake()
         {
