@@ -175,27 +175,15 @@ namespace UhfReaderStub
             if (Encoding.ASCII.GetString(m) == "Jxx")
             {
                 lock (this)
-                    Write(c, AsyncFlags != null ? Cat(Nak('R'), Nak('R'), Nak('R')) : Is007 ? Cat(Pattern, new[] { Bcc(Pattern) }) : Pattern);
+                    Write(c, AsyncFlags != null ? Cat(Nak('R'), Nak('R'), Nak('R')) : Is007 ? Cat(Pattern, Ending(Pattern)) : Pattern);
                 return;
             }
-            byte[] body, reply;
-            if (Is007)
+            // the ending is checked as the reader is set; a lone STX (second phase of a 007 command) has none
+            byte[] body = Is007 && m.Length == 1 && m[0] == STX ? m : Sub(m, 0, Math.Max(0, m.Length - Ending(m).Length)), reply;
+            if (body != m && (body.Length == 0 || !Ending(body).SequenceEqual(Sub(m, body.Length))))
             {
-                body = m.Length == 1 && m[0] == STX ? m : Sub(m, 0, m.Length - 1);
-                if (body != m && Bcc(body) != m[m.Length - 1])
-                {
-                    Write(c, Nak('8'));
-                    return;
-                }
-            }
-            else
-            {
-                body = Sub(m, 0, Math.Max(0, m.Length - 2));
-                if (m.Length < 3 || !Ending(body).SequenceEqual(Sub(m, m.Length - 2)))
-                {
-                    Write(c, Nak('8'));   // not ended the way parameter 4 says
-                    return;
-                }
+                Write(c, Nak('8'));
+                return;
             }
             lock (this)
                 reply = Is007 ? Command007(c, body) : CommandLegacy(c, body);
@@ -605,7 +593,7 @@ namespace UhfReaderStub
 
         byte[] Reply(params byte[] body)
         {
-            return Cat(body, Is007 ? new[] { Bcc(body) } : Ending(body));
+            return Cat(body, Ending(body));
         }
 
         byte[] Nak(char code)
@@ -615,11 +603,14 @@ namespace UhfReaderStub
             return Is007 ? nak : Reply(nak);
         }
 
-        // the terminator parameter 4 asks for: "02" LF CR, else the CRC-16 KERMIT low octet first
+        // the 007 protocol ends with a BCC; the others as parameter 4 says: "02" LF CR, "03" BCC, else the
+        // CRC-16 KERMIT low octet first
         byte[] Ending(byte[] body)
         {
             byte[] v;
-            if (Params.TryGetValue("4", out v) && Encoding.ASCII.GetString(v) == "02") return new byte[] { 10, 13 };
+            string term = Params.TryGetValue("4", out v) && !Is007 ? Encoding.ASCII.GetString(v) : "";
+            if (term == "02") return new byte[] { 10, 13 };
+            if (Is007 || term == "03") return new[] { body.Aggregate((byte)0, (x, y) => (byte)(x ^ y)) };
             int crc = Crc(body, body.Length, 0x8408, true);
             return new[] { (byte)crc, (byte)(crc >> 8) };
         }
@@ -634,11 +625,6 @@ namespace UhfReaderStub
                     crc = reflected ? ((crc & 1) != 0 ? crc >> 1 ^ poly : crc >> 1) : ((crc & 0x8000) != 0 ? crc << 1 ^ poly : crc << 1) & 0xFFFF;
             }
             return crc;
-        }
-
-        static byte Bcc(byte[] d)
-        {
-            return d.Aggregate((byte)0, (x, y) => (byte)(x ^ y));
         }
 
         // ---- helpers ----
