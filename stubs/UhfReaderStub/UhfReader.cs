@@ -1,8 +1,8 @@
 // Stand-in for the UHF reader (a device, not rebuilt): listens on TCP 127.0.0.1 only and speaks the byte
 // protocol of the Elnovex.Uhf.Driver (004 Communication/ and Parameters/): the "Jxx" handshake, the ASCII
-// commands PRV/PW, V, CS/CA/QS, R, W, QP, IR, OS, QH, ME ended by CRC-16 KERMIT (low octet first) or LF CR as
-// parameter 4 says ("01"/"02"), the 007 commands of a BIS U-61xx (ended by a BCC) and the reader-module frames
-// (0x5A ...). It holds the tags and parameters it is given and those written to it and computes every answer
+// commands PRV/PW, V, CS/CA/QS, R, W, QP, IR, OS, QH, ME ended as parameter 4 says ("01" CRC-16 KERMIT, low
+// octet first; "02" LF CR; "03" BCC), the 007 commands of a BIS U-61xx (ended by a BCC) and the reader-module
+// frames (0x5A ...). It holds the tags and parameters it is given and those written to it and computes every answer
 // from them.
 //
 //   UhfReaderStub <port> [<line> | @<file>] ...      (port 0: a free port; a file holds lines)
@@ -41,7 +41,7 @@ namespace UhfReaderStub
             { 39, 38 }, { 129, 128 }, { 131, 130 }, { 133, 132 }, { 135, 134 } };
         static readonly int[] PortKeyed = { 5, 13, 15 }, SetOnly = { 31, 34, 65, 66, 67, 68, 514, 515, 516, 519 };
 
-        public readonly List<Tag> Tags = new List<Tag>();
+        readonly List<Tag> Tags = new List<Tag>();
         readonly Dictionary<string, byte[]> Params = new Dictionary<string, byte[]>(), Seeds = new Dictionary<string, byte[]>();
         Dictionary<string, byte[]> Module;
         readonly Dictionary<string, string> Users = new Dictionary<string, string>();
