@@ -1,4 +1,7 @@
+using System;
 using System.Linq;
+using Elnovex.Uhf.Driver.Parameters.Advanced;
+using Elnovex.Uhf.UhfManager.Forms;
 using Elnovex.Uhf.UhfManager.Forms.AdvancedOptions;
 using Xunit;
 
@@ -33,6 +36,125 @@ namespace Elnovex.Tests.UhfManager.Advanced
             Assert.Equal(150m, again.CarrierFollowUpTime);
             Assert.Equal(new[] { 4, 7, 13 }, again.EtsiChannelPresentationModels[0].GetAvailableChannels());
             Assert.True(again.IsMode1Selected);
+        }
+    
+        [Fact]
+        public void AntennaSettingsAreSentAndReadBack()
+        {
+            Connect(LegacyParams.Concat(new[] { Legacy }).ToArray());
+            var model = Resolve<AntennaSettingsPresentationModel>();
+            model.SingleAntennaSettingsPresentationModels[0].AntennaPowerInDBm = 20.25m;
+            model.SingleAntennaSettingsPresentationModels[0].Gain = 6;
+            model.SingleAntennaSettingsPresentationModels[0].Loss = 1.5m;
+            model.SingleAntennaSettingsPresentationModels[0].IsActive = true;
+            model.MSAETs[0].SelectedAntennaIndex = 1;
+            model.MSAETs[0].TimeInMs = 200;
+            model.ChangeSyncModeAntenna(AntennaModeEnum.Antenna1, true);
+            model.ChangeAsyncModeAntenna(AntennaModeEnum.All, true);
+            Assert.Null(Send(model).Error);
+
+            var again = Resolve<AntennaSettingsPresentationModel>();
+            Assert.Null(Receive(again).Error);
+            var port1 = again.SingleAntennaSettingsPresentationModels[0];
+            Assert.True(port1.IsActive);
+            Assert.Equal(20.25m, port1.AntennaPowerInDBm);
+            Assert.Equal(6m, port1.Gain);
+            Assert.Equal(1.5m, port1.Loss);
+            Assert.False(again.SingleAntennaSettingsPresentationModels[1].IsActive);
+            Assert.Equal(1, again.MSAETs[0].SelectedAntennaIndex);
+            Assert.Equal(200, again.MSAETs[0].TimeInMs);
+            Assert.True(again.IsSyncAntennaModeSetTo1);
+            Assert.True(again.IsAsyncAntennaModeSetToAll);
+        }
+
+        [Fact]
+        public void AirInterfaceIsSentAndReadBackAndChecksItsCounters()
+        {
+            Connect(LegacyParams.Concat(new[] { Legacy }).ToArray());
+            var model = Resolve<AirInterfacePresentationModel>();
+            model.SelectedInitialQ = 5;
+            model.SelectedSession = model.Sessions[2];
+            model.SelectedTarget = model.Targets[1];
+            model.ObservedThreshold = "3";
+            model.ObservedTimeout = "40";
+            model.GlimpsedTimeout = "7";
+            model.MaxAirCommErrors = "12";
+            Assert.True(model.Validate());
+            Assert.Null(Send(model).Error);
+
+            var again = Resolve<AirInterfacePresentationModel>();
+            Assert.Null(Receive(again).Error);
+            Assert.Equal(5, again.SelectedInitialQ);
+            Assert.Equal(2, again.SelectedSession.Value);
+            Assert.Equal(TargetEnum.B, again.SelectedTarget.Value);
+            Assert.Equal(new[] { "3", "40", "7", "12" }, new[] { again.ObservedThreshold, again.ObservedTimeout, again.GlimpsedTimeout, again.MaxAirCommErrors });
+
+            again.ObservedTimeout = "256";
+            again.MaxAirCommErrors = "x";
+            Assert.False(again.Validate());
+            Assert.NotEmpty(again["ObservedTimeout"]);
+            Assert.NotEmpty(again["MaxAirCommErrors"]);
+            Assert.Empty(again["ObservedThreshold"] ?? "");
+        }
+
+        [Fact]
+        public void ParameterIsSetByIdWithoutAskingOnceTheWarningsAreOff()
+        {
+            Connect(LegacyParams.Concat(new[] { Legacy, "param 104 \"01\"", "module 27 01", "module 29 01" }).ToArray());
+            var warnings = Resolve<ConfirmationSettingsPresentationModel>();
+            warnings.ConfirmSavingActiveParamsetAtSetParameterById = false;
+            warnings.ConfirmSettingDeviceModeAtSetParameterById = false;
+            warnings.Save();
+            Assert.False(Config.UhfManagerSettings.Confirmations.ConfirmSettingDeviceModeAtSetParameterById);
+            Assert.False(Resolve<ConfirmationSettingsPresentationModel>().ConfirmSavingActiveParamsetAtSetParameterById);
+
+            var model = Resolve<ParameterPresentationModel>();
+            model.SelectedParameter = ParameterList.Parameters.First(p => p.ParameterName == "cnfMaxPwr");
+            Assert.Equal("00008003", model.ParameterId);
+            model.ParameterValue = "1A";
+            model.SetParameter();
+            model.ParameterValue = "";
+            Assert.False(model.IsParameterValueValid);
+            model.ReadParameter();
+            Assert.Equal(0x1A, Convert.ToInt64(model.ParameterValue, 16));
+            Assert.True(model.IsParameterValueValid);
+
+            Assert.Null(Receive(model).Error);
+            Assert.True(model.IsAdvancedPrioritySelected);
+            Assert.Equal(1m, model.ActiveParamset);
+        }
+
+        [Fact]
+        public void RFDiagnosticSwitchesTheCarrierAndShowsTheMeasurements()
+        {
+            Connect(LegacyParams.Concat(new[] { Legacy, "module 520 0000D841", "module 521 000022C2", "module 522 0000C03F", "module 24 B5", "module 523 A0" }).ToArray());
+            var model = Resolve<RFDiagnosticPresentationModel>();
+            model.FrequencyInMHz = (866.5).ToString("F1");
+            model.IsCarrierOn = true;
+            model.Measure();
+            Assert.Equal(866500, model.FrequencyInKHz);
+            Assert.Equal((27.0).ToString("F2"), model.TxPower);
+            Assert.Equal((-40.5).ToString("F2"), model.RxPower);
+            Assert.Equal((1.5).ToString("F2"), model.Vswr);
+            Assert.Equal("181", model.EtsiReferenceNoise);
+            Assert.Equal("160", model.Noise);
+        }
+
+        [Fact]
+        public void SystemTimeIsSentAndTheReaderInfoReadBack()
+        {
+            Connect(LegacyParams.Concat(new[] { Legacy, "module 40 2E092E09", "module 41 0100020000002A000000", "module 42 \"CPU-3\"00\"PA-2\"00" }).ToArray());
+            var model = Resolve<SystemPresentationModel>();
+            var time = new DateTime(2024, 5, 6, 7, 8, 9);
+            model.SystemTime = time;
+            Assert.Null(Send(model).Error);
+
+            Assert.Null(Receive(model).Error);
+            Assert.Equal(time, model.SystemTime);
+            Assert.Equal((23.5).ToString("F2"), model.Temperature);
+            Assert.Equal("CPU-3", model.CpuModule);
+            Assert.Equal("PA-2", model.PAModule);
+            Assert.NotEmpty(model.FirmwareVersion);
         }
     }
 }
