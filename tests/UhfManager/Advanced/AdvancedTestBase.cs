@@ -21,7 +21,9 @@ namespace Elnovex.Tests.UhfManager.Advanced
         protected const string Legacy = "version ELNOVEX BIS U-6027-053-101 V1.20;V2.30;HW1.0";
         protected const string U61xx = "version ELNOVEX BIS U-6127-053-101 V1.10;V2.00;HW3";
         protected static readonly string[] LegacyParams = { "param 4 \"01\"", "param 101 \"000000\"", "param 102 \"000012\"", "param 103 \"01\"", "param 105 \"01\"", "param 106 \"000008\"" };
-        protected static readonly string[] U61xxParams = { "param 0x2003 0120", "param 2 04", "param 3 01", "param 4 04", "user admin admin" };
+        protected static readonly string[] U61xxParams = { "param 0x2003 0120", "param 0x19 C0A8010A", "param 0x1A FFFFFF00", "param 0x1D C0A80101",
+            "param 0x1B 00", "param 2 04", "param 3 01", "param 4 04", "param 28 \"reader-1\"", "param 4097 4C", "param 1:8 4C", "param 1:9 08", "param 1:19 7F00",
+            "param 1:20 0A00", "param 1:21 0100", "param 1:22 6801", "user admin admin" };
 
         // SyriLin.Program is internal: its members are reached by name
         protected static readonly Type Program = typeof(IControllerFactory).Assembly.GetType("SyriLin.Program");
