@@ -621,6 +621,9 @@ namespace SyriLin
 
                 Application.ApplicationExit += OnApplicationExit;
                 Application.Run(mainWindow);
+                // Mono raises ApplicationExit (settings saved, disconnect) only through Application.Exit,
+                // not when the main window closes; the splash thread's loop also ends here.
+                Application.Exit();
             }
 
             TraceMessDateTime(TraceEventType.Stop, new string[] { "Program", "ProgInit", "" });
