@@ -1055,6 +1055,12 @@ namespace Elnovex.Uhf.UhfManager.Properties {
             }
         }
         
+        internal static string NO_PORT_AVAILABLE {
+            get {
+                return ResourceManager.GetString("NO_PORT_AVAILABLE", resourceCulture);
+            }
+        }
+        
         internal static string None {
             get {
                 return ResourceManager.GetString("None", resourceCulture);

@@ -58,6 +58,23 @@ namespace Elnovex.Uhf.UhfManager.Utility
             // Adding a second binding for the same control property throws from the WinForms
             // binding collection.
             control.DataBindings.Add(binding);
+
+            // Mono's Binding follows only <Property>Changed events, not INotifyPropertyChanged, so
+            // there the control is refreshed here when the model reports the property changed.
+            var notifying = dataSource as System.ComponentModel.INotifyPropertyChanged;
+            if (notifying != null && Type.GetType("Mono.Runtime") != null)
+            {
+                string propertyName = binding.BindingMemberInfo.BindingField;
+                notifying.PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName != propertyName)
+                        return;
+                    if (control.InvokeRequired)
+                        control.BeginInvoke(new Action(binding.ReadValue));
+                    else
+                        binding.ReadValue();
+                };
+            }
         }
     }
 }
