@@ -30,7 +30,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
             // The protocol decides which equipment lists InitializeAntennaTypes and
             // InitializeCableTypes read. It must therefore be set before they run.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL) {
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) {
                 IsBIS_U_61xx = true;
             } else {
                 IsBIS_U_61xx = false;
@@ -82,15 +82,15 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     , v.ToString(CultureInfo.CurrentCulture)
                 );
                 _isEnabled = v;
-	            if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL) {
-		            if (Program.CurrentLoginLevel == LoginLevelEnum.Admin) {
+	            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) {
+		            if (Program.CurrentLoginLevel == LoginLevelEnum.admin) {
 			            IsEnabled_Expert    = value;
 			            IsEnabled_Admin     = value;
 			            // Gain and loss are editable only for the custom type or cable. Fixed
 			            // types supply their own values.
 			            IsGainEditable      = value && this.AntennaType.TypeName == customAntennaType.TypeName;
 			            IsLossEditable      = value && this.CableType.TypeName   == customCableType.TypeName;
-		            } else if (Program.CurrentLoginLevel == LoginLevelEnum.Expert) {
+		            } else if (Program.CurrentLoginLevel == LoginLevelEnum.expert) {
 			            IsEnabled_Expert    = value;
 			            IsEnabled_Admin     = false;
 			            IsGainEditable      = false;
@@ -403,7 +403,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 }
                 // Def_PortPower_InDBm always holds dBm, whatever unit is shown. Validate relies on
                 // that.
-                if (MeasUnit_en == PowerMeasurementUnitEnum.Dbm) {
+                if (MeasUnit_en == PowerMeasurementUnitEnum.dBm) {
                     Def_PortPower_InDBm = _def_PortPower;
                 } else {
                     Def_PortPower_InDBm = TConversion.ConvertToDBm(_def_PortPower);
@@ -490,7 +490,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 } else {
                     _def_AntPower = this.Sanitize_AntPow(v);
                 }
-                if (MeasUnit_en == PowerMeasurementUnitEnum.Dbm) {
+                if (MeasUnit_en == PowerMeasurementUnitEnum.dBm) {
                     Def_AntPower_InDBm = _def_AntPower;
                 } else {
                     Def_AntPower_InDBm = TConversion.ConvertToDBm(_def_AntPower);
@@ -688,8 +688,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
             //  needs to check whether is correct version info exists...
             if (this.ConfigurationService_obj.UhfVersionInfo != null && (
-                this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI_302208_1p4p1 ||
-                this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI_302208_2p1
+                this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI ||
+                this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI
                 )) {
                 def_anty.MinPower      = (double)Settings.Default.DefaultAntennaMinPowerETSI;
                 def_anty.MaxPower      = (double)Settings.Default.DefaultAntennaMaxPowerETSI;
@@ -699,7 +699,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 def_anty.Polarization  =         Settings.Default.DefaultAntennaPolarizationETSI;
 
             } else if (this.ConfigurationService_obj.UhfVersionInfo != null && 
-                this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.FCC_CFR47_15_C) {
+                this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.FCC) {
                 def_anty.MinPower      = (double)Settings.Default.DefaultAntennaMinPowerFCC;
                 def_anty.MaxPower      = (double)Settings.Default.DefaultAntennaMaxPowerFCC;
                 def_anty.DefaultPower  = (double)Settings.Default.DefaultAntennaPowerFCC;
@@ -755,13 +755,13 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
             //  needs to check whether is correct version info exists...
             if ((this.ConfigurationService_obj.UhfVersionInfo != null) &&
-                (this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI_302208_1p4p1
+                (this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI
             )) {
                 def_cabty.Length       = (double)Settings.Default.DefaultCableLengthETSI;
                 def_cabty.Loss         = (double)Settings.Default.DefaultCableLossETSI;
 
             } else if ((this.ConfigurationService_obj.UhfVersionInfo != null) &&
-                (this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.FCC_CFR47_15_C
+                (this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.FCC
             )) {
                 def_cabty.Length       = (double)Settings.Default.DefaultCableLengthFCC;
                 def_cabty.Loss         = (double)Settings.Default.DefaultCableLossFCC;
@@ -816,7 +816,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             this.Def_AntPower_InDBm = def_antpow_dbm;
             // Def_AntPower is kept in the display unit, so the dBm input is converted when mW is
             // shown. The dBm copy set just above is used as given.
-            if (MeasUnit_en == PowerMeasurementUnitEnum.Dbm) {
+            if (MeasUnit_en == PowerMeasurementUnitEnum.dBm) {
                 this.Def_AntPower = def_antpow_dbm;
                 this.PortPower_WriteAddOn = write_addonpow_dbm;
                 this.Curr_AntPower = read_currentpow_dbm;
@@ -842,7 +842,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         ) {
             double tmp_dbl = 0;
 
-	        if(this.MeasUnit_en == PowerMeasurementUnitEnum.Dbm) {
+	        if(this.MeasUnit_en == PowerMeasurementUnitEnum.dBm) {
                 tmp_dbl  = AntennaPortPowerPercentage.CalculateAntennaPower(
                      portpow_dbl
                     ,gainInDBi
@@ -929,7 +929,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         ) {
             double tmp_dbl = 0;
 
-	        if(MeasUnit_en == PowerMeasurementUnitEnum.Dbm) {
+	        if(MeasUnit_en == PowerMeasurementUnitEnum.dBm) {
                 tmp_dbl  = AntennaPortPowerPercentage.CalculatePortPower(
                     antpow_dbl,
                     gainInDBi,
@@ -1013,7 +1013,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             double def_portpow_tmp = this.Def_PortPower;
             double write_addonpow_tmp = this.PortPower_WriteAddOn;
             double curr_antpow_tmp = this.Curr_AntPower;
-            if (this.MeasUnit_en == PowerMeasurementUnitEnum.Dbm) {
+            if (this.MeasUnit_en == PowerMeasurementUnitEnum.dBm) {
                 Program.TraceMessDateTime(TraceEventType.Verbose, nameof(AntennaPresentationModel), nameof(TransformBetweenMeasurementUnits), "", "Start to ConvertToDBm");
                 def_portpow_tmp = TConversion.ConvertToDBm(def_portpow_tmp);
                 write_addonpow_tmp = TConversion.ConvertToDBm(write_addonpow_tmp);
@@ -1118,8 +1118,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 	        double 	min_tmp  = Math.Max(Convert.ToDouble(7), this.AntennaType.MinAntennaPower);	//   7 dBm
 	        double 	max_tmp  = Math.Min(Convert.ToDouble(36), this.AntennaType.MaxAntennaPower);	//  36 dBm
 
-	        double 	min_val = (MeasUnit_en == PowerMeasurementUnitEnum.Dbm) ? min_tmp : TConversion.ConvertToMW(min_tmp);
-	        double 	max_val = (MeasUnit_en == PowerMeasurementUnitEnum.Dbm) ? max_tmp : TConversion.ConvertToMW(max_tmp);
+	        double 	min_val = (MeasUnit_en == PowerMeasurementUnitEnum.dBm) ? min_tmp : TConversion.ConvertToMW(min_tmp);
+	        double 	max_val = (MeasUnit_en == PowerMeasurementUnitEnum.dBm) ? max_tmp : TConversion.ConvertToMW(max_tmp);
 
             min_dbl = min_val;
             max_dbl = max_val;

@@ -233,9 +233,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         public void CheckLoginLevel()
         {
 
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.ProtocolType_ASCII)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
-                if (Program.CurrentLoginLevel == LoginLevelEnum.Level_3)
+                if (Program.CurrentLoginLevel == LoginLevelEnum.admin)
                 {
                     this.chkIsEnabled.Enabled = true;
                 }

@@ -105,23 +105,23 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             IsAutoSetupActive = true;
             // Enable flags depend on the protocol and, for the first USB firmware, on the login
             // level. Other protocol types keep every flag true.
-            if (ENum_ProtocolType.UHF_USB_FW_V1_0 == Program.Curr_ProtocolType)
+            if (ENum_ProtocolType.BIS_U_61xx_007 == Program.Curr_ProtocolType)
             {
                 IsAutoSetupActive = false;
                 IsEnabled_Admin = false;
-                if (LoginLevelEnum.KBA == Program.CurrentLoginLevel)
+                if (LoginLevelEnum.admin == Program.CurrentLoginLevel)
                 {
                     IsEnabled_Admin = true;
                     IsEnabled_Expert = true;
                 }
-                else if (LoginLevelEnum.Expert == Program.CurrentLoginLevel)
+                else if (LoginLevelEnum.expert == Program.CurrentLoginLevel)
                 {
                     IsEnabled_Expert = true;
                 }
                 else IsEnabled_Expert = false;
             }
-            else if (ENum_ProtocolType.UHF_USB_FW_V2_1_Devices == Program.Curr_ProtocolType ||
-                ENum_ProtocolType.IO_Link == Program.Curr_ProtocolType)
+            else if (ENum_ProtocolType.BIS_V_007 == Program.Curr_ProtocolType ||
+                ENum_ProtocolType.UHF_Legacy == Program.Curr_ProtocolType)
             {
                 IsEnabled_Admin = true;
                 IsEnabled_Expert = true;
@@ -598,7 +598,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             double progr_d = 0;
             double iol_sectionDelay = 20;
             
-            if(ENum_ProtocolType.IO_Link == Program.Curr_ProtocolType)
+            if(ENum_ProtocolType.UHF_Legacy == Program.Curr_ProtocolType)
             {
                 // Four steps of 25 report 25, 50, 75 and 100; without ETSI the last report is 75.
                 iol_sectionDelay = 25;
@@ -641,7 +641,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     , Convert.ToInt32(progr_d), "ETSI channels");
                 }
             }
-            else if (ENum_ProtocolType.UHF_USB_FW_V2_1_Devices == Program.Curr_ProtocolType)
+            else if (ENum_ProtocolType.BIS_V_007 == Program.Curr_ProtocolType)
             {
                 // Each step advances progress by a sixth. Six steps report 17, 33, 50, 67, 83 and
                 // 100; without ETSI the last report is 83.
@@ -714,7 +714,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     , Convert.ToInt32(progr_d), "ETSI channels");
                 }
             }
-            else if (ENum_ProtocolType.UHF_USB_FW_V1_0 == Program.Curr_ProtocolType)
+            else if (ENum_ProtocolType.BIS_U_61xx_007 == Program.Curr_ProtocolType)
             {
                 // Only admin-enabled sessions write the scan time. Only expert-enabled sessions
                 // write the environment, tag count and channels.
@@ -832,7 +832,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             int tmp_i = 0;
             int tmp_ms_i = 0;
             decimal tmp_dec = 0.0M;
-            if (ENum_ProtocolType.IO_Link == Program.Curr_ProtocolType)
+            if (ENum_ProtocolType.UHF_Legacy == Program.Curr_ProtocolType)
             {
                 iol_sectionDelay = 25;
                 progr_d += iol_sectionDelay;
@@ -906,7 +906,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     , Convert.ToInt32(progr_d), "ETSI channels");
                 }
             }
-            else if (ENum_ProtocolType.UHF_USB_FW_V2_1_Devices == Program.Curr_ProtocolType)
+            else if (ENum_ProtocolType.BIS_V_007 == Program.Curr_ProtocolType)
             {
                 iol_sectionDelay = 16.66666666666; /*100/6 steps of auto save cherry picked workflow*/
                 double factor_db = 1;
@@ -1031,7 +1031,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     , Convert.ToInt32(progr_d), "ETSI channels");
                 }
             }
-            else if (ENum_ProtocolType.UHF_USB_FW_V1_0 == Program.Curr_ProtocolType)
+            else if (ENum_ProtocolType.BIS_U_61xx_007 == Program.Curr_ProtocolType)
             {
                 iol_sectionDelay = 25;
                 progr_d += iol_sectionDelay;

@@ -86,10 +86,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 PresentationModel_obj, () => PresentationModel_obj.DevEnvReads_str, DataSourceUpdateMode.OnPropertyChanged);
 
             //Hide the ETSI channel selection for non-ETSI devices
-            if (Program.Curr_ProtocolType != Elnovex.Uhf.Driver.ENum_ProtocolType.ISOModus &&
+            if (Program.Curr_ProtocolType != Elnovex.Uhf.Driver.ENum_ProtocolType.BIS_V_007 &&
                 PresentationModel_obj.ConfigurationService_obj.UhfVersionInfo != null &&
                 PresentationModel_obj.ConfigurationService_obj.UhfVersionInfo.ComStandard !=
-                ENum_ComStandards.ETSI302208)
+                ENum_ComStandards.ETSI)
             {
                 // The channel options are hidden only when the reader is not in ISOModus, version
                 // info is present, and the standard is not ETSI302208. If UhfVersionInfo is null,
@@ -102,7 +102,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             }
 
             //GUI Layout depending on current Profile
-            if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.Legic)
+            if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.UHF_Legacy)
             {
                 // Legic readers show the reads text without letting the user edit it. The other
                 // three protocols make it editable.
@@ -119,7 +119,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 lblFollowUpTime.Show();
                 numFollowUpTime.Show();
             }
-            else if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.ISOModus)
+            else if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.BIS_V_007)
             {
                 tbreads.ReadOnly = false;
 
@@ -140,7 +140,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 lblAutoScanResolution.Show();
                 numAutoScanResolution.Show();
             }
-            else if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.ISO)
+            else if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.BIS_U_61xx_007)
             {
                 tbreads.ReadOnly = false;
 
@@ -158,7 +158,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 numAutoScanTime.Increment = new decimal(new int[] { 1, 0, 0, 0x20000 });
                 numAutoScanTime.Show();
             }
-            else if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.LLRP)
+            else if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.UHF_IOL)
             {
                 tbreads.ReadOnly = false;
 

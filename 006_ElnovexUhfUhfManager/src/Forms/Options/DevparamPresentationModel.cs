@@ -210,8 +210,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
             // Editing needs both the ASCII protocol and an administrator login. In any other case
             // every field is read-only and Send transfers nothing.
-            if( Program.Curr_ProtocolType == Driver.ENum_ProtocolType.ASCII && 
-                Program.CurrentLoginLevel == Driver.Communication.LoginLevelEnum.Administrator )
+            if( Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007 && 
+                Program.CurrentLoginLevel == Driver.Communication.LoginLevelEnum.admin )
             {
                IsEnabled_Admin = true;
             }

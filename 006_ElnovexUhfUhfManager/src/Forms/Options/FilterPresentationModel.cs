@@ -138,12 +138,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             // Expert rights are decided once, here, and are never recomputed. They are true only
             // for the ISO_New protocol combined with setup or manufacture login. Every other
             // protocol or login level gets a read-only filter page.
-            if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.ISO_New)
+            if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.BIS_U_61xx_007)
             {
                 //login : 0 - operator, 1 - service, 2 - setup, 3 - manufacture
 
-                if (Program.CurrentLoginLevel == Elnovex.Uhf.Driver.Communication.LoginLevelEnum.LL_MANUFACTURE
-                 || Program.CurrentLoginLevel == Elnovex.Uhf.Driver.Communication.LoginLevelEnum.LL_SETUP)
+                if (Program.CurrentLoginLevel == Elnovex.Uhf.Driver.Communication.LoginLevelEnum.admin
+                 || Program.CurrentLoginLevel == Elnovex.Uhf.Driver.Communication.LoginLevelEnum.expert)
                 {
                     this.IsEnabled_Expert = true;
                 }

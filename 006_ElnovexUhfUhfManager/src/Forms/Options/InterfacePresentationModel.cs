@@ -60,7 +60,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
       SetDataBits(8);
       SetStopBits(System.IO.Ports.StopBits.One);
       SetParity(System.IO.Ports.Parity.Even);
-      SetMessageTerminatorType(MessageTerminatorTypeEnum.LF_CR);
+      SetMessageTerminatorType(MessageTerminatorTypeEnum.LFCR);
 
       Program.TraceMessDateTime(TraceEventType.Stop, "InterfacePresentationModel", "InterfacePresentationModel", "");
     }
@@ -229,23 +229,23 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
     public virtual bool IsMessageTerminatorTypeCrc16Selected
     {
-      get { return MessageTerminatorType_en == MessageTerminatorTypeEnum.CRC16; }
+      get { return MessageTerminatorType_en == MessageTerminatorTypeEnum.Crc16; }
 
       set
       {
         if (value)
-          MessageTerminatorType_en = MessageTerminatorTypeEnum.CRC16;
+          MessageTerminatorType_en = MessageTerminatorTypeEnum.Crc16;
       }
     }
 
     public virtual bool IsMessageTerminatorTypeLFCRSelected
     {
-      get { return MessageTerminatorType_en == MessageTerminatorTypeEnum.LF_CR; }
+      get { return MessageTerminatorType_en == MessageTerminatorTypeEnum.LFCR; }
 
       set
       {
         if (value)
-          MessageTerminatorType_en = MessageTerminatorTypeEnum.LF_CR;
+          MessageTerminatorType_en = MessageTerminatorTypeEnum.LFCR;
       }
     }
     #endregion
@@ -330,14 +330,14 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
       // For RS1xx and TCPIP units the requested type is ignored and LF/CR is forced. The CRC16
       // flag is not cleared here; LF/CR wins simply because it overwrites the shared field.
-      if ((CommInterface_IF == InterfaceEnum.RS1xx) || (CommInterface_IF == InterfaceEnum.TCPIP))
+      if ((CommInterface_IF == InterfaceEnum.EIP_6026) || (CommInterface_IF == InterfaceEnum.TCPIP_6027))
       {
         this.IsMessageTerminatorTypeLFCRSelected = true;
       }
       else
       {
-        this.IsMessageTerminatorTypeCrc16Selected = (type == MessageTerminatorTypeEnum.CRC16);
-        this.IsMessageTerminatorTypeLFCRSelected = (type == MessageTerminatorTypeEnum.LF_CR);
+        this.IsMessageTerminatorTypeCrc16Selected = (type == MessageTerminatorTypeEnum.Crc16);
+        this.IsMessageTerminatorTypeLFCRSelected = (type == MessageTerminatorTypeEnum.LFCR);
       }
 
       Program.TraceMessDateTime(TraceEventType.Stop, "InterfacePresentationModel", "SetMessageTerminatorType", "");
@@ -349,7 +349,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
     /// </summary>
     public bool IsUnitRS232
     {
-      get { return CommInterface_IF == InterfaceEnum.RS232; }
+      get { return CommInterface_IF == InterfaceEnum.RS232_6020; }
     }
 
 
@@ -493,7 +493,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
       double yOffset_dbl = 25.0;
       // 25% hard coded, baudrate, stopbits, parity, message terminator
 
-      if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BASIC)
+      if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.UHF_Legacy)
       {
         xOffset_dbl += yOffset_dbl;
         this.SendParameter(() =>
@@ -545,7 +545,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
       double xOffset_dbl = 0.0;
       double yOffset_dbl = 25.0;    // 25% hard coded
 
-      if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BASIC)
+      if (Program.Curr_ProtocolType == Driver.ENum_ProtocolType.UHF_Legacy)
       {
         xOffset_dbl += yOffset_dbl;
         this.ReceiveParameter(() =>

@@ -78,7 +78,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             rbParityEven.Tag = Parity.Even;
             rbParityOdd.Tag = Parity.Odd;
             rbCRC16.Tag = MessageTerminatorTypeEnum.Crc16;
-            rbLFCR.Tag = MessageTerminatorTypeEnum.LfCr;
+            rbLFCR.Tag = MessageTerminatorTypeEnum.LFCR;
 
 
             // With DataSourceUpdateMode.Never, the model only pushes values to the buttons. User
@@ -131,12 +131,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                                   () => PresentationModel.IsMessageTerminatorTypeCrc16Selected, DataSourceUpdateMode.Never);
 
             // USB doesn't need to determine protocol
-            if(PresentationModel.CommInterface_IF == InterfaceEnum.Elnovex_USBI_HID)
+            if(PresentationModel.CommInterface_IF == InterfaceEnum.TCPIP_6027)
             {
                 rbCRC16.Enabled = false;
                 rbLFCR.Enabled = false;
             }
-            else if (PresentationModel.CommInterface_IF == InterfaceEnum.Elnovex_USBI_HID_ASCII)
+            else if (PresentationModel.CommInterface_IF == InterfaceEnum.EIP_6026)
             {
                 rbCRC16.Enabled = false;
                 rbLFCR.Enabled = false;

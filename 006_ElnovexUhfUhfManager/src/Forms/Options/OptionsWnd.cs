@@ -140,25 +140,25 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             // The pages kept here must match the views passed to SetParameterSets in
             // btnSendToReader_Click and LoadParameters. BIS_UHF also sends interface settings, and
             // BIS_U61xx sends filter and device-parameter settings.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_UHF)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 this.tabPage4.Controls.Add(this.InterfaceView_obj);
                 MainTabControl.TabPages.Remove(this.tabPage5);
                 MainTabControl.TabPages.Remove(this.tabPage6);
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 MainTabControl.TabPages.Remove(this.tabPage4);              
                 MainTabControl.TabPages.Remove(this.tabPage5);
                 MainTabControl.TabPages.Remove(this.tabPage6);
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 MainTabControl.TabPages.Remove(this.tabPage4);
                 this.tabPage5.Controls.Add(this.FilterView_obj);
                 this.tabPage6.Controls.Add(this.DevparamView_obj);               
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_M)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 MainTabControl.TabPages.Remove(this.tabPage4);
                 MainTabControl.TabPages.Remove(this.tabPage5);
@@ -356,15 +356,15 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             {
                 bool bDiff_l = false;
 
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_UHF)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
                 {
                     bDiff_l = this.IsDiffParams_BIS_UHF();
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
                 {
                     bDiff_l = this.IsDiffParams_BIS_V();
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                 {
                     // The U61xx head is reselected on every close while connected, even though its
                     // diff check always reports no change.
@@ -372,7 +372,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
                     bDiff_l = this.IsDiffParams_BIS_U61xx();
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_M)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                 {
                     bDiff_l = false;
                 }
@@ -458,20 +458,20 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             // parameter sets.
             using (SaveOptionsView saveOptionsView_l = this.SaveOptionsViewFactory_obj.Create())
             {
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_UHF)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
                 {
                     saveOptionsView_l.SetParameterSets(this.DeviceSettingsView_obj.PresentationModel_obj,
                         this.TransmitPowerView_obj.PresentationModel,
                         this.ReadWriteView_obj.PresentationModel,
                         this.InterfaceView_obj.PresentationModel);
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
                 {
                     saveOptionsView_l.SetParameterSets(this.DeviceSettingsView_obj.PresentationModel_obj,
                         this.TransmitPowerView_obj.PresentationModel,
                         this.ReadWriteView_obj.PresentationModel);                    
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                 {
                     saveOptionsView_l.SetParameterSets(this.DeviceSettingsView_obj.PresentationModel_obj,
                         this.TransmitPowerView_obj.PresentationModel, 
@@ -479,7 +479,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                         this.DevparamView_obj.PresentationModel,
                         this.FilterView_obj.PresentationModel_obj);
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_M)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                 {
                     saveOptionsView_l.SetParameterSets(this.DeviceSettingsView_obj.PresentationModel_obj,
                         this.TransmitPowerView_obj.PresentationModel,
@@ -511,20 +511,20 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             DialogResult res_l = DialogResult.None;
             using (LoadOptionsView loadOptionsView_l = this.LoadOptionsViewFactory_obj.Create())
             {
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_UHF)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
                 {
                     loadOptionsView_l.SetParameterSets(this.DeviceSettingsView_obj.PresentationModel_obj,
                         this.TransmitPowerView_obj.PresentationModel,
                         this.ReadWriteView_obj.PresentationModel,
                         this.InterfaceView_obj.PresentationModel);
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
                 {
                     loadOptionsView_l.SetParameterSets(this.DeviceSettingsView_obj.PresentationModel_obj,
                         this.TransmitPowerView_obj.PresentationModel,
                         this.ReadWriteView_obj.PresentationModel);
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U61xx)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                 {
                     loadOptionsView_l.SetParameterSets(this.DeviceSettingsView_obj.PresentationModel_obj,
                         this.TransmitPowerView_obj.PresentationModel,
@@ -532,7 +532,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                         this.DevparamView_obj.PresentationModel,
                         this.FilterView_obj.PresentationModel_obj);
                 }
-                else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_M)
+                else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                 {
                     loadOptionsView_l.SetParameterSets(this.DeviceSettingsView_obj.PresentationModel_obj,
                         this.TransmitPowerView_obj.PresentationModel,

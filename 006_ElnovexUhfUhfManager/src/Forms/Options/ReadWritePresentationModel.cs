@@ -49,20 +49,20 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             this.UserDataLength = 1;
             // TID length is counted in bytes. 12 bytes gives SelectedTidLength_words = 6.
             this.SelectedTidLength = 12;
-            this.SelectedEpcType = EpcTypeEnum.Length_96Bits;
+            this.SelectedEpcType = EpcTypeEnum.Epc96;
             this.SetFiltering(false);
 
             // Only the BIS switch protocol limits fields by login level. Every other protocol
             // enables both groups. IsEnabled_Admin and IsEnabled_Expert also decide which
             // parameters Send writes and how its progress is split.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.Elnovex_BISSwitch_TCP)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
-                if (Program.CurrentLoginLevel == LoginLevelEnum.Administrator)
+                if (Program.CurrentLoginLevel == LoginLevelEnum.admin)
                 {
                     this.IsEnabled_Admin = true;
                     this.IsEnabled_Expert = true;
                 }
-                else if (Program.CurrentLoginLevel == LoginLevelEnum.Expert)
+                else if (Program.CurrentLoginLevel == LoginLevelEnum.expert)
                 {
                     this.IsEnabled_Admin = false;
                     this.IsEnabled_Expert = true;
@@ -350,19 +350,19 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             TidLengths = new List<int>();
             TidLengths_words = new List<int>();
 
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.Modbus_RTU)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 tidLen_MaxBytes = 6;//USBOEM
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.Modbus_TCP)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 tidLen_MaxBytes = 31;//BIS U6-xxx
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.Elnovex_BISSwitch_TCP)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 tidLen_MaxBytes = 31;//BIS U6-xxx
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.IO_Link)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 tidLen_MaxBytes = 31;//BIS U6-xxx
             }
@@ -384,8 +384,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         {
             EpcTypes = new List<EpcTypeEnum>
             {
-                EpcTypeEnum.Length_96Bits,
-                EpcTypeEnum.Length_128Bits
+                EpcTypeEnum.Epc96,
+                EpcTypeEnum.Epc496
             };
         }
 
@@ -400,11 +400,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
             CommInterface_IF = ConfigurationService_obj.UhfVersionInfo.CommInterface_IF;
 
-            if (CommInterface_IF == InterfaceEnum.if_BIS_USB)
+            if (CommInterface_IF == InterfaceEnum.EIP_6026)
             {
                 IsFilteringOn = false;
             }
-            else if (CommInterface_IF == InterfaceEnum.if_BIS_ETH)
+            else if (CommInterface_IF == InterfaceEnum.TCPIP_6027)
             {
                 IsFilteringOn = false;
             }
@@ -436,7 +436,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             // TCP and IO-Link have 2 × 50.
             double stepSize = 20;
 
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.Modbus_RTU)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 stepSize = 20;
 
@@ -479,7 +479,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 }, Convert.ToInt32(progress), "Filtering");
 
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.Modbus_TCP)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 stepSize = 50; 
 
@@ -497,7 +497,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     ConfigurationService_obj.UhfManagerSettings.Parameters.ReadWriteSettings.EpcType = SelectedEpcType;
                 }, Convert.ToInt32(progress), Properties.Resources.optTabReadWriteLblEPCFormatTxt);
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.Elnovex_BISSwitch_TCP)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 // On the BIS switch, an expert writes 4 steps × 25 and an administrator writes 8
                 // steps × 12.5, which is 100 in both cases. With neither level, stepSize stays 100
@@ -594,7 +594,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 }
 
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.IO_Link)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 stepSize = 50; 
 
@@ -638,7 +638,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             // lambda, so each step uses its own read.
             int v = 0;
 
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.Modbus_RTU)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 stepSize = 20;
 
@@ -701,7 +701,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     }, Convert.ToInt32(progress), Properties.Resources.optTabReadWriteLblStartAddrTxt);
                 
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.Modbus_TCP)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 stepSize = 50;
 
@@ -728,7 +728,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     , null);
                 }, Convert.ToInt32(progress), Properties.Resources.optTabReadWriteLblEPCFormatTxt);
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.Elnovex_BISSwitch_TCP)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 // Nine BIS switch steps of 100/9 each. The progress passed on is rounded, for
                 // example 11, 22, 33, …, 100.
@@ -849,7 +849,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 }, Convert.ToInt32(progress), "Default - Suffix");
 
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.IO_Link)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 // Integer division, so exactly 50 per step for the 2 IO-Link steps.
                 stepSize = (100 / 2);
@@ -935,7 +935,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
             try
             {
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.IO_Link)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                 {
                     SelectedTidLength = Properties.Settings.Default.DefaultTidLength_IOL;
                     SelectedEpcType = Properties.Settings.Default.DefaultEpcFormat_IOL;

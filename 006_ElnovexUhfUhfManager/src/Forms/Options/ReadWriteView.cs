@@ -197,7 +197,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
             // Each reader type decides which control groups are shown and editable. A protocol
             // type that matches none of these branches leaves every control in its designer state.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Reader)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 // hide objects
                 foreach (Control ctrl in CtrlObjects_BIS_U_61xx_only)
@@ -219,12 +219,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 // On either CP3010 IP interface both filtering buttons are disabled. In the other
                 // branch only rdFilteringOn is enabled explicitly, and rdFilteringOff keeps
                 // whatever Enabled state it already has.
-                if (PresentationModel.CommInterface_IF == InterfaceEnum.IP_SOCKETS_CP3010_TCP)
+                if (PresentationModel.CommInterface_IF == InterfaceEnum.TCPIP_6027)
                 {
                     rdFilteringOn.Enabled = false;
                     rdFilteringOff.Enabled = false;
                 }
-                else if (PresentationModel.CommInterface_IF == InterfaceEnum.IP_UDP_CP3010_UDP)
+                else if (PresentationModel.CommInterface_IF == InterfaceEnum.EIP_6026)
                 {
                     rdFilteringOn.Enabled = false;
                     rdFilteringOff.Enabled = false;
@@ -236,7 +236,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
                 cbTidLength.Enabled = true;
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.HF_Reader)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
                 pictureBox1.Hide();
 
@@ -258,7 +258,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
                 cbTidLength.Enabled = true;
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_UHF_Reader)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
                 lblLengthEPC.Show();
                 cbEPCFormat.Show();
@@ -284,7 +284,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 // everything, user level cannot edit the scan time or the tag data format, prefix
                 // and suffix, and any other level gets all of these disabled, including the TID
                 // length.
-                if (Program.CurrentLoginLevel == LoginLevelEnum.ACCESS_LEVEL_USER)
+                if (Program.CurrentLoginLevel == LoginLevelEnum.expert)
                 {
                     cbTidLength.Enabled = true;
                     numDefNumOfReadsIn.Enabled = true;
@@ -295,7 +295,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     tbPrefix.Enabled = false;
                     tbSuffix.Enabled = false;
                 }
-                else if (Program.CurrentLoginLevel == LoginLevelEnum.ACCESS_LEVEL_SERVICE)
+                else if (Program.CurrentLoginLevel == LoginLevelEnum.admin)
                 {
                     cbTidLength.Enabled = true;
                     numDefNumOfReadsIn.Enabled = true;
@@ -318,7 +318,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     tbSuffix.Enabled = false;
                 }
             }
-            else if (Program.Curr_ProtocolType == ENum_ProtocolType.LF_Reader)
+            else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 pictureBox1.Hide();
 

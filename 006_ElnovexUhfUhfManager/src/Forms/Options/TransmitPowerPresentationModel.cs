@@ -78,7 +78,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
       // BIS_U is the only family that reads the enabled antennas from the active-antenna bitmask
       // in Receive. It is also the only family that publishes that bitmask after Send.
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
       { IsBIS_U_61xx = true; }
       else
       { IsBIS_U_61xx = false; }
@@ -105,14 +105,14 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
       // Only BIS_U gates the controls by login level. Admin gets both flags, Expert gets only
       // IsEnabled_Expert, and any other level gets neither. All other families always get both
       // flags.
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
       {
-        if (Program.CurrentLoginLevel == Driver.Communication.LoginLevelEnum.Admin)
+        if (Program.CurrentLoginLevel == Driver.Communication.LoginLevelEnum.admin)
         {
           IsEnabled_Admin = true;
           IsEnabled_Expert = true;
         }
-        else if (Program.CurrentLoginLevel == Driver.Communication.LoginLevelEnum.Expert)
+        else if (Program.CurrentLoginLevel == Driver.Communication.LoginLevelEnum.expert)
         {
           IsEnabled_Admin = false;
           IsEnabled_Expert = true;
@@ -305,7 +305,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
           {
             // For BIS_M and BIS_U, each antenna model converts its own values. For BIS_V and IOL,
             // the three TX_Power values and their limits are converted here instead.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_M || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
               Antennas[0].MeasUnit_en = _measUnit_SelItem_en;
               Antennas[1].MeasUnit_en = _measUnit_SelItem_en;
@@ -378,7 +378,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
       try
       {
-        if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V || Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+        if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
         {
           tmp_dbl = parameters.DeviceSettings.BIS_V_PWR_cnfAntRdPwrDef;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
@@ -454,7 +454,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
       try
       {
-        if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+        if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
         {
           tmp_dbl = (double)Properties.Settings.Default.DEF_IOL_TX_Power_Default;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
@@ -477,7 +477,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
           { result_dbl = TConversion.ConvertToMW(tmp_dbl); }
           TX_Power_Current = result_dbl;
         }
-        else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V)
+        else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
         {
           tmp_dbl = (double)Properties.Settings.Default.DEF_TX_Power_Default;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
@@ -568,7 +568,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
       try
       {
-        if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V || Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+        if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
         {
           tmp_dbl = TX_Power_Default;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
@@ -790,7 +790,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
       double waitValue = 0.0;
       double sleepInterval = 12.5;
 
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_M)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
       {
         sleepInterval = 12.5;
 
@@ -867,7 +867,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         }
       }
 
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
       {
         sleepInterval = 33.333333333333336;
 
@@ -929,7 +929,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         );
       }
 
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
       {
         if (IsEnabled_Admin)
         {
@@ -1024,7 +1024,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         }
       }
 
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
       {
         sleepInterval = 33.333333333333336;
 
@@ -1125,13 +1125,13 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
       int count_i;
       string tmp_Antenna_str, tmp_Cable_str;
 
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_M)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
       {
         sleepInterval = 12.5;
 
         PortParameters portParameters;
         AntennaTypeCableTypeAndRange antennaData = null;
-        PolarizationEnum polarization = PolarizationEnum.Unknown;
+        PolarizationEnum polarization = PolarizationEnum.Linear;
         double gain = 0;
         double loss = 0;
         double def_antpow = 0;
@@ -1247,7 +1247,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         }
       }
 
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
       {
         // Four reads of 25 each give a final wait value of 100.
         sleepInterval = 25.0;
@@ -1321,14 +1321,14 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
       }
 
 
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
       {
         // One bitmask read plus two reads per antenna gives 9 steps of 11.11 = 100.
         sleepInterval = 11.11111111111111;
 
         PortParameters portParameters;
         AntennaTypeCableTypeAndRange antennaData = null;
-        PolarizationEnum polarization = PolarizationEnum.Unknown;
+        PolarizationEnum polarization = PolarizationEnum.Linear;
         double gain = 0;
         double loss = 0;
         double def_antpow = 0;
@@ -1455,7 +1455,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         }
       }
 
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
       {
         sleepInterval = 33.333333333333336;
 
@@ -1646,7 +1646,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
     {
       Program.TraceMessDateTime(TraceEventType.Start, new[] { "TransmitPowerPresentationModel", "TransformBetweenMeasurementUnits", "" });
 
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_M || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
       { return; }
 
       double TX_Power_Default_Tmp = TX_Power_Default;
@@ -1716,18 +1716,18 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
       int tmp_i = 0;
 
-      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U)
+      if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
       {
         int indx = Program.Controller.Get_Current_UHF_Head() - 1;
         TX_Power_Current_Tmp = System.Convert.ToDouble(Antennas[indx].Curr_AntPower);
       }
       else
-        if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V)
+        if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
       {
         TX_Power_Current_Tmp = TX_Power_Current;
       }
       else
-        if (Program.Curr_ProtocolType == ENum_ProtocolType.IOL)
+        if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
       {
         TX_Power_Current_Tmp = TX_Power_Current;
       }

@@ -152,11 +152,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             }
             // ERP is used for ETSI and for the obsolete standard value. FCC gets EIRP. Any other
             // standard leaves text2 empty, and the label is then blanked.
-            if (PresentationModel.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ECS_ETSI || PresentationModel.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ECS_OBSOLETE_RedunzdantValueKeep)
+            if (PresentationModel.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI || PresentationModel.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI)
             {
                 text2 = text.Substring(0, num + 1) + "ERP" + text.Substring(num2, text.Length - num2);
             }
-            if (PresentationModel.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ECS_FCC)
+            if (PresentationModel.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.FCC)
             {
                 text2 = text.Substring(0, num + 1) + "EIRP" + text.Substring(num2, text.Length - num2);
             }
@@ -164,7 +164,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             // These two protocols use the single default/write/current panel instead of the
             // per-antenna rows. Every control is shown or hidden explicitly, so this runs on each
             // load whatever state was there before.
-            if (Program.Curr_ProtocolType == ENum_ProtocolType.EPT_ISOXXXXX || Program.Curr_ProtocolType == ENum_ProtocolType.EPT_EPCGlobalClass1Gen2)
+            if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
                 antennaView1.Hide();
                 antennaView2.Hide();
@@ -188,7 +188,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 buttonPwrRead.Show();
                 // Gen2 gets read and set but no auto-setup. Only the ISO protocol shows the
                 // auto-setup button.
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.EPT_EPCGlobalClass1Gen2)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                 {
                     buttonAutoSetup.Hide();
                 }
@@ -313,7 +313,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             {
                 // Only these two protocols pass the model as the parameter set. For other
                 // protocols the dialog opens with whatever sets it already has.
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.EPT_ISOXXXXX || Program.Curr_ProtocolType == ENum_ProtocolType.EPT_EPCGlobalClass1Gen2)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                 {
                     // The current power is taken into the model before the model is handed to the
                     // dialog.
@@ -334,7 +334,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             Program.TraceMessDateTime(TraceEventType.Start, new string[] { "TransmitPowerView", "buttonPwrRead_Click", "" });
             using (LoadOptionsView loadOptionsView = LoadOptionsViewFactory_obj.Create())
             {
-                if (Program.Curr_ProtocolType == ENum_ProtocolType.EPT_ISOXXXXX || Program.Curr_ProtocolType == ENum_ProtocolType.EPT_EPCGlobalClass1Gen2)
+                if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                 {
                     PresentationModel.Set_Current_TXPower();
                     loadOptionsView.SetParameterSets(new ParameterSet[1] { PresentationModel });
