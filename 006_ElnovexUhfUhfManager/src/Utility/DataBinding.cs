@@ -41,6 +41,10 @@ namespace Elnovex.Uhf.UhfManager.Utility
             // Formatting is turned on only when a format or parse handler is given; otherwise the
             // binding copies values unchanged.
             Boolean formatParse = (format != null || parse != null);
+            // Mono disables the owner's controls (Control.Enabled) while a modal dialog is open;
+            // that must not be written back into the model.
+            if (Type.GetType("Mono.Runtime") != null && ReflectionHelper.PropertyOf(controllerProperty).Name == "Enabled")
+                updateMode = DataSourceUpdateMode.Never;
             // Only the property names are taken from the expressions; the objects they refer to
             // are ignored, so the control and data source must be passed explicitly.
             Binding binding = new Binding(ReflectionHelper.PropertyOf(controllerProperty).Name, dataSource, ReflectionHelper.PropertyOf(dataSourceProperty).Name, formatParse, updateMode, nullValue);
