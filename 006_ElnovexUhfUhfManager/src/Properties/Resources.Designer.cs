@@ -1061,12 +1061,6 @@ namespace Elnovex.Uhf.UhfManager.Properties {
             }
         }
         
-        internal static string NO_PORT_AVAILABLE {
-            get {
-                return ResourceManager.GetString("NO_PORT_AVAILABLE", resourceCulture);
-            }
-        }
-        
         internal static string None {
             get {
                 return ResourceManager.GetString("None", resourceCulture);
