@@ -41,6 +41,10 @@ namespace Elnovex.Uhf.UhfManager.Utility
             // Formatting is turned on only when a format or parse handler is given; otherwise the
             // binding copies values unchanged.
             Boolean formatParse = (format != null || parse != null);
+            // Mono disables the owner's controls (Control.Enabled) while a modal dialog is open;
+            // that must not be written back into the model.
+            if (Type.GetType("Mono.Runtime") != null && ReflectionHelper.PropertyOf(controllerProperty).Name == "Enabled")
+                updateMode = DataSourceUpdateMode.Never;
             // Only the property names are taken from the expressions; the objects they refer to
             // are ignored, so the control and data source must be passed explicitly.
             Binding binding = new Binding(ReflectionHelper.PropertyOf(controllerProperty).Name, dataSource, ReflectionHelper.PropertyOf(dataSourceProperty).Name, formatParse, updateMode, nullValue);
@@ -58,6 +62,23 @@ namespace Elnovex.Uhf.UhfManager.Utility
             // Adding a second binding for the same control property throws from the WinForms
             // binding collection.
             control.DataBindings.Add(binding);
+
+            // Mono's Binding follows only <Property>Changed events, not INotifyPropertyChanged, so
+            // there the control is refreshed here when the model reports the property changed.
+            var notifying = dataSource as System.ComponentModel.INotifyPropertyChanged;
+            if (notifying != null && Type.GetType("Mono.Runtime") != null)
+            {
+                string propertyName = binding.BindingMemberInfo.BindingField;
+                notifying.PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName != propertyName)
+                        return;
+                    if (control.InvokeRequired)
+                        control.BeginInvoke(new Action(binding.ReadValue));
+                    else
+                        binding.ReadValue();
+                };
+            }
         }
     }
 }
