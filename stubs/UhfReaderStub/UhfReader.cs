@@ -284,7 +284,7 @@ namespace UhfReaderStub
                 case 'z':
                     {
                         int len = b[3];
-                        byte[] id = Sub(b, 67 - len, len);
+                        byte[] id = Rev(Sub(b, 67 - len, len));   // the ID comes in wire order (reversed), as the scan sends it
                         Selected = Tags.FirstOrDefault(x => (b[2] == 'T' ? x.Tid : b[2] == 'U' ? Fit(x.User, len) : x.Epc).SequenceEqual(id));
                         return Selected == null ? Nak('1') : Ack2;
                     }

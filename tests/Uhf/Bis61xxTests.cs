@@ -63,7 +63,7 @@ namespace Elnovex.Tests.Uhf
             Assert.Equal(Hex("11CAFE44"), C.ReadTagUserData(byEpc, 1, 4).GetUserData());
             // two tags in the field: the commands without a tag ID need a selection
             Assert.Equal('e', Assert.Throws<ElnovexProtocolException>(() => C.ReadEPC_007(1)).ErrorCode);
-            C.Select_007(1, TagDataTypeEnum.ConformantEpc, 12, Hex(Epc1), 0, 0, null);
+            C.Select_007(1, TagDataTypeEnum.ConformantEpc, 12, Hex(Epc1).Reverse().ToArray(), 0, 0, null);   // wire order
             Assert.Equal(Hex(Epc1), C.ReadEPC_007(1));
             Assert.Equal(Hex(Tid1).Take(8), C.ReadTID_007(1));
             C.WriteUserData_007(1, 8, 3, Hex("A1A2A3"));
