@@ -7,7 +7,8 @@
 //
 //   UhfReaderStub <port> [<line> | @<file>] ...      (port 0: a free port; a file holds lines)
 //   version <text>                     the V answer; "BIS U-61" in it makes the reader speak the 007 protocol
-//   tag <EPC hex> <TID hex> [<user memory hex>]
+//   tag <EPC hex> <TID hex> [<user memory hex> [lock <access password, 8 hex digits>]]
+//                                      (a locked tag refuses 007 writes with NAK 'h' unless parameter 4098 holds that password)
 //   param [<head>:]<number> <value>    number decimal or 0x hex; value: hex digits and "quoted ASCII" parts
 //   module <id>[:<port>] <value>       the value a reader-module get command <id> answers
 //   user <name> <password>             a login of the BIS U-61xx (the first one is logged in at start)
@@ -28,6 +29,7 @@ namespace UhfReaderStub
     public class Tag
     {
         public byte[] Epc, Tid, User;
+        public uint? Lock;
     }
 
     public sealed class UhfReader : IDisposable
@@ -302,6 +304,7 @@ namespace UhfReaderStub
                     return Ack2;
                 case 'v':
                     if ((t = Target()) == null) return Nak(Tags.Count == 0 ? '1' : 'e');
+                    if (Locked(t)) return Nak('h');
                     c.Pending = d => { t.Epc = Sub(d, 0, int.Parse(Str(b, 2, 2))); return Ack2; };
                     return Ack2;
                 case 'L':
@@ -312,6 +315,7 @@ namespace UhfReaderStub
                         if ((t = Target()) == null) return Nak(Tags.Count == 0 ? '1' : 'e');
                         byte[] mem = b[14] == 'E' ? t.Epc : b[14] == 'T' ? t.Tid : t.User;
                         if (addr + len > mem.Length) return Nak('F');
+                        if (k == 'P' && Locked(t)) return Nak('h');
                         if (k == 'L') c.Pending = d => Reply(Sub(mem, addr, len));
                         else c.Pending = d => { Array.Copy(d, 0, mem, addr, Math.Min(len, d.Length)); return Ack2; };
                         return Ack2;
@@ -629,10 +633,18 @@ namespace UhfReaderStub
 
         // ---- helpers ----
 
+        // the access password the program last wrote (parameter 4098, four octets low first) must open a locked tag
+        bool Locked(Tag t)
+        {
+            byte[] pw;
+            return t.Lock != null && !(Params.TryGetValue("4098", out pw) && pw.Length == 4 && BitConverter.ToUInt32(pw, 0) == t.Lock);
+        }
+
         static Tag ParseTag(string line)
         {
             string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            return new Tag { Epc = Value(w[1]), Tid = Value(w[2]), User = w.Length > 3 ? Value(w[3]) : new byte[0] };
+            return new Tag { Epc = Value(w[1]), Tid = Value(w[2]), User = w.Length > 3 ? Value(w[3]) : new byte[0],
+                             Lock = w.Length > 5 && w[4] == "lock" ? Convert.ToUInt32(w[5], 16) : (uint?)null };
         }
 
         static string Key(string s)
