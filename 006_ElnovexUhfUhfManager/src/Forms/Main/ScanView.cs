@@ -119,6 +119,17 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             rdReadEpcTid.AddBinding(() => rdReadEpcTid.Enabled, PresentationModel_obj, () => PresentationModel_obj.IsEpcTidEnabled, DataSourceUpdateMode.Never);
 
             chkEpcConformance.AddBinding(() => chkEpcConformance.Visible, PresentationModel_obj, () => PresentationModel_obj.IsEpcStandardConformantVisible, DataSourceUpdateMode.Never);
+
+            // Mono's DataGridView never raises CellContextMenuStripNeeded, so there a right click on a cell asks for the menu itself.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                dgListOfTags.CellMouseClick += (sender, e) =>
+                {
+                    var args = new DataGridViewCellContextMenuStripNeededEventArgs(e.ColumnIndex, e.RowIndex);
+                    if (e.Button == MouseButtons.Right) OnCellContextMenuStripNeeded(sender, args);
+                    if (args.ContextMenuStrip != null) args.ContextMenuStrip.Show(Cursor.Position);
+                };
+            }
             SyriLin.Program.TraceMessDateTime(TraceEventType.Stop, "ScanView", MethodBase.GetCurrentMethod().Name, "");
         }
 
