@@ -13,6 +13,7 @@ using Elnovex.Uhf.UhfManager.Events;
 using Elnovex.Uhf.UhfManager.Forms.LedRow;
 using Elnovex.Uhf.UhfManager.Forms.Main;
 using Elnovex.Uhf.UhfManager.Forms.Status;
+using Elnovex.Uhf.UhfManager.Infrastructure;
 using Elnovex.Uhf.UhfManager.Services;
 using Elnovex.Uhf.UhfManager.Utility;
 using Microsoft.Practices.Unity;
@@ -75,12 +76,12 @@ namespace Elnovex.Tests.UhfManager.Main
         }
 
         // as ReadWriteView's constructor hands the model its data buffer; identifiers come from a scan
-        private ReadWritePresentationModel ReadWrite()
+        private ReadWritePresentationModel ReadWrite(int tags = 2)
         {
             var rw = Resolve<ReadWritePresentationModel>();
             rw.RW_Data_FieldContent = new ByteCollection();
             Scan(ScanTargetEnum.Epc);
-            WaitFor(() => rw.EpcIdentifiers.Count == 2);
+            WaitFor(() => rw.EpcIdentifiers.Count == tags);
             return rw;
         }
 
@@ -391,6 +392,31 @@ namespace Elnovex.Tests.UhfManager.Main
             Assert.Equal(Hex("B1B2B3"), Read(rw, TagFieldEnum.UserData));
             rw.EpcIdentifier = Epc1;
             Assert.Equal(Hex("A1A2A3"), Read(rw, TagFieldEnum.UserData));
+        }
+
+        [Fact]
+        public void IoLinkConnectionOverUdpScansAndReadsTheHeadsTag()
+        {
+            using (var master = new IolMasterStub.IolMaster(Tags.Take(1).Concat(new[] { "param 85 0 0001", "param 19 0 \"BIS U-401-001-IOL\"",
+                "param 23 0 \"V1.02\"", "param 134 1 00", "param 132 3 01", "param 132 4 04", "port 0" })))
+            {
+                master.Start();
+                Config.InterfaceSettings.Type = InterfaceTypeEnum.UdpIp;
+                Config.InterfaceSettings.UdpIpSettings.SenderIpdAddress = System.Net.IPAddress.Loopback;
+                Config.InterfaceSettings.UdpIpSettings.ListenerIpdAddress = System.Net.IPAddress.Loopback;
+                Assert.True(Resolve<IControllerFactory>().Connect());
+                Set("Curr_ProtocolType", Config.UhfVersionInfo.Curr_ProtocolType);
+                Assert.Equal("BIS U-401-001-IOL", Config.UhfVersionInfo.BIS_V_Head_List[0].ProductName);
+
+                var rw = ReadWrite(1);
+                Assert.Equal(new[] { Epc1 }, rw.EpcIdentifiers);
+                rw.SetSelectedSubject(TagFieldEnum.UserData);
+                rw.RW_Data_Length = 4;
+                rw.Read();
+                WaitFor(() => Status.Any(s => s.StartsWith("Read")) && rw.RW_Data_FieldContent.Count == 4);
+                Assert.Equal(Hex("00010203"), rw.RW_Data_FieldContent.GetBytes());
+                Resolve<IControllerFactory>().Disconnect();
+            }
         }
 
         [Fact]
