@@ -330,7 +330,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
       // For RS1xx and TCPIP units the requested type is ignored and LF/CR is forced. The CRC16
       // flag is not cleared here; LF/CR wins simply because it overwrites the shared field.
-      if ((CommInterface_IF == InterfaceEnum.EIP_6026) || (CommInterface_IF == InterfaceEnum.TCPIP_6027))
+      if ((CommInterface_IF == InterfaceEnum.PROFINET_6028) || (CommInterface_IF == InterfaceEnum.EIP_6026))
       {
         this.IsMessageTerminatorTypeLFCRSelected = true;
       }

@@ -131,7 +131,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                                   () => PresentationModel.IsMessageTerminatorTypeCrc16Selected, DataSourceUpdateMode.Never);
 
             // USB doesn't need to determine protocol
-            if(PresentationModel.CommInterface_IF == InterfaceEnum.TCPIP_6027)
+            if(PresentationModel.CommInterface_IF == InterfaceEnum.PROFINET_6028)
             {
                 rbCRC16.Enabled = false;
                 rbLFCR.Enabled = false;

@@ -400,11 +400,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
             CommInterface_IF = ConfigurationService_obj.UhfVersionInfo.CommInterface_IF;
 
-            if (CommInterface_IF == InterfaceEnum.EIP_6026)
+            if (CommInterface_IF == InterfaceEnum.PROFINET_6028)
             {
                 IsFilteringOn = false;
             }
-            else if (CommInterface_IF == InterfaceEnum.TCPIP_6027)
+            else if (CommInterface_IF == InterfaceEnum.EIP_6026)
             {
                 IsFilteringOn = false;
             }

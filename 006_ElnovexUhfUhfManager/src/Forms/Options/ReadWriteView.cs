@@ -219,12 +219,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 // On either CP3010 IP interface both filtering buttons are disabled. In the other
                 // branch only rdFilteringOn is enabled explicitly, and rdFilteringOff keeps
                 // whatever Enabled state it already has.
-                if (PresentationModel.CommInterface_IF == InterfaceEnum.TCPIP_6027)
+                if (PresentationModel.CommInterface_IF == InterfaceEnum.EIP_6026)
                 {
                     rdFilteringOn.Enabled = false;
                     rdFilteringOff.Enabled = false;
                 }
-                else if (PresentationModel.CommInterface_IF == InterfaceEnum.EIP_6026)
+                else if (PresentationModel.CommInterface_IF == InterfaceEnum.PROFINET_6028)
                 {
                     rdFilteringOn.Enabled = false;
                     rdFilteringOff.Enabled = false;
