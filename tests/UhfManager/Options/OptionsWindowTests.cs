@@ -22,31 +22,31 @@ using Xunit;
 
 namespace Elnovex.Tests.UhfManager.Options
 {
-    // The options window's jobs for a BIS U-61xx, through the presentation models as the program's container joins
-    // them, against the UHF reader stand-in. Controller keeps its protocol in static members, so these tests join the
-    // UHF tests' collection and never run beside them.
+    // The program's container connected by its ControllerFactory to the UHF reader stand-in (data file next to this
+    // source); the options window's presentation models are resolved from it and driven as the window and its
+    // load/save dialogs drive them. Controller keeps its protocol in static members, so these tests join the UHF
+    // tests' collection and never run beside them.
     [Collection("IolMaster")]
-    public class OptionsWindowTests : IDisposable
+    public abstract class OptionsTestBase : IDisposable
     {
-        static readonly Type Program = typeof(OptionsWnd).Assembly.GetType("SyriLin.Program");
+        protected static readonly Type Program = typeof(OptionsWnd).Assembly.GetType("SyriLin.Program");
         readonly UhfReader reader;
         readonly IUnityContainer container;
 
-        public OptionsWindowTests()
+        protected OptionsTestBase(string dataFile, [CallerFilePath] string source = "")
         {
             // ConfigurationService opens the configuration of the running program: here the UHF Manager's App.config
             AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UhfManager.App.config"));
-            reader = new UhfReader(File.ReadAllLines(DataFile()));
+            reader = new UhfReader(File.ReadAllLines(Path.Combine(Path.GetDirectoryName(source), dataFile)));
             int port = reader.Start(0);
             container = (IUnityContainer)Program.GetMethod("GetConfiguredUnityContainer", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             Assert.True(container.Resolve<IControllerFactory>().Connect(IPAddress.Loopback, port));
-            // what the main window and the login window set after connecting and logging in
+            // what the main window sets after connecting
             Set("Curr_ProtocolType", container.Resolve<IConfigurationService>().UhfVersionInfo.Curr_ProtocolType);
-            Login("admin");
         }
 
         // as the login window does
-        static void Login(string user)
+        protected static void Login(string user)
         {
             Assert.True(Controller.Login_BIS_U61xx(user, user));
             Set("CurrentLoginLevel", Controller.GetLoginLevel_BIS_U61xx(user));
@@ -58,19 +58,12 @@ namespace Elnovex.Tests.UhfManager.Options
             reader.Dispose();
         }
 
-        // the stand-in's data file lies next to this source file
-        static string DataFile([CallerFilePath] string source = "") => Path.Combine(Path.GetDirectoryName(source), "reader61xx-options.txt");
         static void Set(string property, object value) => Program.GetProperty(property).SetValue(null, value);
-        static object Setting(string name)
-        {
-            object settings = typeof(OptionsWnd).Assembly.GetType("Elnovex.Uhf.UhfManager.Properties.Settings").GetProperty("Default").GetValue(null);
-            return settings.GetType().GetProperty(name).GetValue(settings);
-        }
-        static IController Controller => (IController)Program.GetProperty("Controller").GetValue(null);
-        T Resolve<T>() => container.Resolve<T>();
+        protected static IController Controller => (IController)Program.GetProperty("Controller").GetValue(null);
+        protected T Resolve<T>() => container.Resolve<T>();
 
         // what LoadOptionsView / SaveOptionsView do with the sets the window hands them; returns when the chain ended
-        DataTransferPresentationModel Transfer(bool send, bool expectSuccess, params ParameterSet[] sets)
+        protected DataTransferPresentationModel Transfer(bool send, bool expectSuccess, params ParameterSet[] sets)
         {
             var transfer = Resolve<DataTransferPresentationModel>();
             var ended = new ManualResetEventSlim();
@@ -82,6 +75,21 @@ namespace Elnovex.Tests.UhfManager.Options
             Assert.True(ended.Wait(60000));
             Assert.True(transfer.ForeColor_cl == Color.Green || !expectSuccess, transfer.SupplementalInstruction);
             return transfer;
+        }
+    }
+
+    // The options window's jobs for a BIS U-61xx (logged in as admin unless a test says otherwise).
+    public class OptionsWindowTests : OptionsTestBase
+    {
+        public OptionsWindowTests() : base("reader61xx-options.txt")
+        {
+            Login("admin");
+        }
+
+        static object Setting(string name)
+        {
+            object settings = typeof(OptionsWnd).Assembly.GetType("Elnovex.Uhf.UhfManager.Properties.Settings").GetProperty("Default").GetValue(null);
+            return settings.GetType().GetProperty(name).GetValue(settings);
         }
 
         // the five sets of a 61xx window (in the order it passes them on) after it has read the reader on opening
@@ -239,6 +247,31 @@ namespace Elnovex.Tests.UhfManager.Options
             antenna.Def_PortPower = 1000;
             Assert.Equal(antenna.AntennaType.MaxAntennaPower, antenna.Def_AntPower_InDBm, 2);
             Assert.Equal(MessageTypeEnum.None, antenna.AntennaPowerMessageType);
+        }
+    }
+
+    // The interface tab, which the window shows for a legacy BIS U-60xx only.
+    public class LegacyInterfaceTests : OptionsTestBase
+    {
+        public LegacyInterfaceTests() : base("reader-legacy-options.txt") { }
+
+        [Fact]
+        public void SendToReaderThenRetrieveShowsTheSentSerialSettings()
+        {
+            // the legacy window's four sets; the reader ends its messages with a CRC-16
+            var s = (device: Resolve<DeviceSettingsPresentationModel>(), power: Resolve<TransmitPowerPresentationModel>(),
+                readWrite: Resolve<ReadWritePresentationModel>(), iface: Resolve<InterfacePresentationModel>());
+            Transfer(false, true, s.device, s.power, s.readWrite, s.iface);
+            Assert.True(s.iface.IsMessageTerminatorTypeCrc16Selected);
+            s.iface.SetParity(System.IO.Ports.Parity.Even);
+            s.iface.SetStopBits(System.IO.Ports.StopBits.Two);
+            Transfer(true, true, s.device, s.power, s.readWrite, s.iface);
+
+            var r = Resolve<InterfacePresentationModel>();
+            Transfer(false, true, r);
+            Assert.True(r.IsParityEvenSelected);
+            Assert.True(r.IsStopBits2Selected);
+            Assert.True(r.IsMessageTerminatorTypeCrc16Selected);
         }
     }
 }
