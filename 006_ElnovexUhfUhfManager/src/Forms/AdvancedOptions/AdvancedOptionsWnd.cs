@@ -46,7 +46,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             AddTab(tabControl, "System", systemView);
             AddTab(tabControl, "RF diagnostic", rfDiagnosticView);
 
-            var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+            var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
             var btnSend = new ElnovexButton { ButtonText = "Send", Size = new Size(90, 23), Location = new Point(12, 6) };
             var btnRetrieve = new ElnovexButton { ButtonText = "Retrieve", Size = new Size(90, 23), Location = new Point(108, 6) };
             var btnClose = new ElnovexButton { ButtonText = "Close", DialogResult = DialogResult.OK, Size = new Size(90, 23), Anchor = AnchorStyles.Top | AnchorStyles.Right };

@@ -32,7 +32,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Interface
                 default: tabControl.SelectedIndex = 0; break;
             }
 
-            var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+            var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
             var btnClose = new ElnovexButton { ButtonText = "Close", DialogResult = DialogResult.OK, Size = new Size(90, 23), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             btnClose.Location = new Point(ClientSize.Width - btnClose.Width - 12, 6);
             buttonPanel.Controls.Add(btnClose);
