@@ -8,7 +8,8 @@ using Xunit;
 
 namespace Elnovex.Tests.Configuration
 {
-    // Opens the UHF Manager's App.config merged with per-user files, as ConfigurationService does.
+    // Opens the UHF Manager's App.config (the tests' own config file) merged with per-user files, as
+    // ConfigurationService does.
     public class ConfigurationTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "uhfcfg-" + Guid.NewGuid().ToString("N"));
@@ -27,7 +28,7 @@ namespace Elnovex.Tests.Configuration
         {
             var map = new ExeConfigurationFileMap
             {
-                ExeConfigFilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UhfManager.App.config"),
+                ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile,
                 RoamingUserConfigFilename = Path.Combine(folder, "roaming.config"),
                 LocalUserConfigFilename = Path.Combine(folder, "user.config")
             };

@@ -32,14 +32,6 @@ namespace Elnovex.Tests.UhfManager.Advanced
             .GetMethod("GetConfiguredUnityContainer", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         protected UhfReader Reader;
 
-        static AdvancedTestBase()
-        {
-            // The container's ConfigurationService opens the test assembly's own config file; without one it gets 006's
-            // App.config (copied next to the tests as UhfManager.App.config), which declares the sections.
-            string own = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-            if (!File.Exists(own)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UhfManager.App.config"), own);
-        }
-
         protected AdvancedTestBase()
         {
             SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());

@@ -35,8 +35,6 @@ namespace Elnovex.Tests.UhfManager.Options
 
         protected OptionsTestBase(string dataFile, [CallerFilePath] string source = "")
         {
-            // ConfigurationService opens the configuration of the running program: here the UHF Manager's App.config
-            AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UhfManager.App.config"));
             reader = new UhfReader(File.ReadAllLines(Path.Combine(Path.GetDirectoryName(source), dataFile)));
             int port = reader.Start(0);
             container = (IUnityContainer)Program.GetMethod("GetConfiguredUnityContainer", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
