@@ -116,8 +116,17 @@ namespace Elnovex.Tests.UhfManager.Main
             return Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(2 * i, 2), 16)).ToArray();
         }
 
+        // Mono's WindowsFormsSynchronizationContext posts to one control, made on the first thread that built a window;
+        // xunit may run this test on another thread, and WaitFor pumps only this thread's loop
         private object NewWindow(string name)
         {
+            var post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            if (post != null && ((Control)post.GetValue(null)).InvokeRequired)
+            {
+                var control = new Control();
+                control.CreateControl();
+                post.SetValue(null, control);
+            }
             return Container.Resolve(Program.Assembly.GetType(name));
         }
 
