@@ -432,12 +432,12 @@ namespace Elnovex.Tests.UhfManager.Main
         public void NoTagInTheFieldIsAnEmptyScanAndAFailedRead()
         {
             ConnectLegacy(false);
+            var rw = Resolve<ReadWritePresentationModel>();   // before the scan: its handlers may run meanwhile
             var scan = Scan(ScanTargetEnum.Epc);
             WaitFor(() => !scan.IsScanning);
             Assert.Empty(scan.Tags_List);
             Assert.Equal("0 tags found", WaitForStatus("0 tags"));
 
-            var rw = Resolve<ReadWritePresentationModel>();
             rw.RW_Data_FieldContent = new ByteCollection();
             rw.IsEpcIdentifier_Enabled = true;
             rw.EpcIdentifier = Epc1;
