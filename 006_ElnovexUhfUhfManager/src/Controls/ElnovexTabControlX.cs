@@ -13,5 +13,16 @@ namespace Elnovex.Uhf.UhfManager.Controls
             get { return BackColor; }
             set { BackColor = value; }
         }
+
+        /// <summary>
+        /// Adds a page with the given text that the view fills.
+        /// </summary>
+        public void AddTab(string text, Control view)
+        {
+            var page = new TabPage(text);
+            view.Dock = DockStyle.Fill;
+            page.Controls.Add(view);
+            TabPages.Add(page);
+        }
     }
 }

@@ -39,12 +39,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             ClientSize = new Size(820, 640);
 
             var tabControl = new ElnovexTabControlX { Dock = DockStyle.Fill };
-            AddTab(tabControl, "RF settings", rfSettingsView);
-            AddTab(tabControl, "Antennas", antennaSettingsView);
-            AddTab(tabControl, "Air interface", airInterfaceView);
-            AddTab(tabControl, "Parameter", parameterView);
-            AddTab(tabControl, "System", systemView);
-            AddTab(tabControl, "RF diagnostic", rfDiagnosticView);
+            tabControl.AddTab("RF settings", rfSettingsView);
+            tabControl.AddTab("Antennas", antennaSettingsView);
+            tabControl.AddTab("Air interface", airInterfaceView);
+            tabControl.AddTab("Parameter", parameterView);
+            tabControl.AddTab("System", systemView);
+            tabControl.AddTab("RF diagnostic", rfDiagnosticView);
 
             var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
             var btnSend = new ElnovexButton { ButtonText = "Send", Size = new Size(90, 23), Location = new Point(12, 6) };
@@ -61,14 +61,6 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             Controls.Add(tabControl);
             Controls.Add(buttonPanel);
             CancelButton = btnClose;
-        }
-
-        private static void AddTab(TabControl tabControl, string text, Control view)
-        {
-            var page = new TabPage(text);
-            view.Dock = DockStyle.Fill;
-            page.Controls.Add(view);
-            tabControl.TabPages.Add(page);
         }
 
         protected override void OnLoad(EventArgs e)

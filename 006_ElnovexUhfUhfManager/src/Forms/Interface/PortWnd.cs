@@ -22,9 +22,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.Interface
             ClientSize = new Size(640, 520);
 
             var tabControl = new ElnovexTabControlX { Dock = DockStyle.Fill };
-            AddTab(tabControl, "RS232", rs232View);
-            AddTab(tabControl, "TCP/IP", tcpIpView);
-            AddTab(tabControl, "UDP/IP", udpIpView);
+            tabControl.AddTab("RS232", rs232View);
+            tabControl.AddTab("TCP/IP", tcpIpView);
+            tabControl.AddTab("UDP/IP", udpIpView);
             switch (configurationService.InterfaceSettings.Type)
             {
                 case InterfaceTypeEnum.TcpIp: tabControl.SelectedIndex = 1; break;
@@ -40,14 +40,6 @@ namespace Elnovex.Uhf.UhfManager.Forms.Interface
             Controls.Add(tabControl);
             Controls.Add(buttonPanel);
             CancelButton = btnClose;
-        }
-
-        private static void AddTab(TabControl tabControl, string text, Control view)
-        {
-            var page = new TabPage(text);
-            view.Dock = DockStyle.Fill;
-            page.Controls.Add(view);
-            tabControl.TabPages.Add(page);
         }
     }
 }
