@@ -189,7 +189,7 @@ namespace Elnovex.BISCockpit
             last_connect_options.BISSystem = Properties.Settings.Default.Current_BISSystem;
             last_connect_options.BISDeviceCategory = Properties.Settings.Default.Current_BISCategory;
 
-            // Each head's system index is restored from the setting named on the right.
+            // Each BIS V head's system index is restored from its own setting.
             App.ViewModel_MainWindow.CurrentSysV0_Index = Properties.Settings.Default.Current_HeadV0_SysIndex;
             App.ViewModel_MainWindow.CurrentSysV1_Index = Properties.Settings.Default.Current_HeadV1_SysIndex;
             App.ViewModel_MainWindow.CurrentSysV2_Index = Properties.Settings.Default.Current_HeadV2_SysIndex;

@@ -262,8 +262,8 @@ namespace Elnovex.BISCockpit.Helpers
         #endregion
         #region
         /// <summary>
-        /// BIS_M_300_015 uses the block size of the currently selected head. BIS_L_300_003 and
-        /// BIS_L_300_008 are fixed to BL03, and all other systems use the main window value.
+        /// BIS V uses the block size of the currently selected head, BIS L the small block size,
+        /// and all other systems the main window value.
         /// </summary>
         public static BlockSize DetermineCurrent_BlockSize()
         {
@@ -273,8 +273,7 @@ namespace Elnovex.BISCockpit.Helpers
                 int hnum = App.ViewModel_MainWindow.CurrentHeadIndex;
                 bs = App.UCViewModel_Head_List[hnum].HeadBlockSize;
             }
-            else if (App.ViewModel_MainWindow.SystemType == BISSystem.BIS_L ||
-                App.ViewModel_MainWindow.SystemType == BISSystem.BIS_L)
+            else if (App.ViewModel_MainWindow.SystemType == BISSystem.BIS_L)
             {
                 bs = BlockSize._small;
             }
