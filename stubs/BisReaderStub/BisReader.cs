@@ -3,10 +3,11 @@
 // CR / CR_E / LFCR endings). It holds the heads' tags it is given and the parameters written to
 // it, and computes every answer from them.
 //
-//   BisReaderStub <port> <C|L|M|V> <BCC|CR|CR_E|LFCR> [head=family[,type,id,size[,hexdata]]] ... [@file]
+//   BisReaderStub <port> <C|L|M|V> <BCC|CR|CR_E|LFCR> [head=family[,type,id,size[,hexdata]]] ... [version=text] [@file]
 //   e.g. BisReaderStub 10001 M CR 1=M,04,E0040101,256 2=M
 // type is the two hex digits of the tag type code, id the tag ID text, size the memory in bytes.
-// A file named with @ holds the same head specifications, one a line.
+// version=text is the answer to the version command (default: "BIS <system> reader stand-in" and,
+// for BIS V, a part per head). A file named with @ holds the same specifications, one a line.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,7 +26,7 @@ namespace BisReaderStub
         public byte[] Memory = new byte[0];
         public string LConfig = "00000000", Param;
         public bool LConfigReadOnly;
-        public int Protected;          // write-protected areas (16 per tag), set by the lock command
+        public int Protected;          // bytes 0 .. Protected-1 are write-protected, set by the lock command
     }
 
     public class BisReader
@@ -34,7 +35,7 @@ namespace BisReaderStub
         readonly char System_;
         readonly string Ending;
         readonly SortedDictionary<int, Head> Heads = new SortedDictionary<int, Head>();
-        string DeviceParam, NetworkParam, IoLinkParam = "0000000000" + "0000" + "000000" + "0000" + new string('\0', 16);
+        string VersionText, DeviceParam, NetworkParam, IoLinkParam = "0000000000" + "0000" + "000000" + "0000" + new string('\0', 16);
         readonly byte[] IoLinkData = new byte[256];   // the IO-Link device loops its outputs back to its inputs
         Func<string, string> Pending;                 // what the STX of a two-phase command gets
         TcpListener Listener;
@@ -52,7 +53,8 @@ namespace BisReaderStub
             this.Ending = Ending;
             foreach (string spec in HeadSpecs.Where(s => s.Trim().Length > 0))
             {
-                string[] kv = spec.Trim().Split('='), f = kv[1].Split(',');
+                string[] kv = spec.Trim().Split(new[] { '=' }, 2), f = kv[1].Split(',');
+                if (kv[0] == "version") { VersionText = kv[1]; continue; }
                 int n = int.Parse(kv[0]);
                 var h = new Head { Family = f[0][0], Param = n + new string('0', 20) };
                 if (f.Length > 3)
@@ -143,7 +145,7 @@ namespace BisReaderStub
                     if (!Heads.TryGetValue(a[2 * w] - '0', out h) || h.Type == null) return Nak(1);
                     if (addr + len > h.Memory.Length) return Nak(15);
                     if (c == 'L') return Then(Ack(), d => Frame(new string(h.Memory.Skip((int)addr).Take((int)len).Select(b => (char)b).ToArray())));
-                    for (uint i = addr; i < addr + len; i++) if ((h.Protected >> (int)(i * 16 / h.Memory.Length) & 1) != 0) return Nak(4);
+                    if (addr < h.Protected) return Nak(4);
                     return Then(Ack(), d => { for (int i = 0; i < len; i++) h.Memory[addr + i] = (byte)d[c == 'C' ? 0 : i]; return Ack(); });
                 case 'X': case 'Y':
                     if (a.Length == 6)                                         // IO-Link process data: address, length
@@ -169,10 +171,11 @@ namespace BisReaderStub
                 case 'g': Heads[a[0] - '0'].Param = a.Substring(0, 21); return Then(Ack(), d => Ack());
                 case '#': return Then(Ack(), d => Frame(STX + IoLinkParam));
                 case '$': IoLinkParam = a.Substring(0, 40); return Then(Ack(), d => Ack());
-                case 'l':                                                      // lock: head, mask, action (16 bits each)
+                case 'l':                                                      // lock: head, range code, action (16 bits each)
                     h = Heads[a[0] - '0'];
-                    int mask = Convert.ToInt32(a.Substring(1, 4), 16), action = Convert.ToInt32(a.Substring(5, 4), 16);
-                    h.Protected = (h.Protected & ~mask) | (mask & action);
+                    int code = Convert.ToInt32(a.Substring(1, 4), 16), action = Convert.ToInt32(a.Substring(5, 4), 16);
+                    if (code > 3) return Nak(7);
+                    h.Protected = code == 0 || action == 0 ? 0 : 2 << code;   // off or code 0 unlocks; 1-3: bytes 0-3, 0-7, 0-15
                     return Then(Ack(), d => Ack());
                 default: return Nak(7);
             }
@@ -189,7 +192,7 @@ namespace BisReaderStub
 
         string Version()
         {
-            return "BIS " + System_ + " reader stand-in" + (System_ != 'V' ? "" :
+            return VersionText ?? "BIS " + System_ + " reader stand-in" + (System_ != 'V' ? "" :
                 string.Concat(Heads.Where(p => p.Key <= 4).Select(p => "|" + p.Value.Family + "0BIS " + p.Value.Family + " head " + p.Key)));
         }
 
