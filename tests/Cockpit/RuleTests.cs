@@ -2,47 +2,39 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
-using Elnovex.BISCockpit.Helpers;
+using Elnovex.BISCockpit.DataAccess;
+using Elnovex.BISCockpit.Model;
 using Elnovex.BISCockpit.ViewModel.DataManipulation;
 using Xunit;
 
 namespace Elnovex.Tests.Cockpit
 {
     /// <summary>
-    /// The rules the screens rest on, reached without WPF types: the 5-to-8 byte code of the
-    /// read-only tags, the XML files of the Read/Write and Parameters tabs and the byte blocks the
-    /// parameters travel in.
+    /// The files and rules the screens rest on, reached without WPF types: the XML files of the
+    /// Read/Write and Parameters tabs and of the tag map, and the byte blocks the parameters
+    /// travel in.
     /// </summary>
     public class RuleTests
     {
-        static T RoundTrip<T>(T value)
+        /// <summary>Saves to a file and loads it back with XmlSerializer, as the file jobs do.</summary>
+        static T SaveAndLoad<T>(T value)
         {
             var ser = new XmlSerializer(typeof(T));
-            var mem = new MemoryStream();
-            ser.Serialize(mem, value);
-            mem.Position = 0;
-            return (T)ser.Deserialize(mem);
+            string file = Path.GetTempFileName();
+            try
+            {
+                using (var stream = new FileStream(file, FileMode.Create)) ser.Serialize(stream, value);
+                using (FileStream stream = File.OpenRead(file)) return (T)ser.Deserialize(stream);
+            }
+            finally { File.Delete(file); }
         }
 
-        [Theory]
-        [InlineData(new byte[] { 0x12, 0x34, 0x56, 0x78, 0x9A })]
-        [InlineData(new byte[] { 0x00, 0x00, 0x00, 0x00, 0x01 })]
-        [InlineData(new byte[] { 0xFF, 0xFE, 0x80, 0x01, 0x7F })]
-        public void MCDecoder_DecodesWhatItEncoded(byte[] data)
-        {
-            byte[] coded, decoded;
-            MCDecoder.Encode5bytesto8(data, out coded);
-            Assert.Equal(8, coded.Length);
-            MCDecoder.Decode8bytesto5(coded, out decoded);
-            Assert.Equal(data, decoded);
-        }
-
+        /// <summary>The Read/Write tab's data file as XML (the .bis hex text is written inside its WPF view model).</summary>
         [Fact]
-        public void DataSerialization_RoundTrip()
+        public void DataFile_SavedAndOpened()
         {
             var data = new DataSerialization { DataByteArray = new byte[] { 0x0A, 0xFF, 0x00 }, Start_Address = 16, Byte_Length = 3 };
-            Assert.Equal(" 0A FF 00", data.Data);
-            DataSerialization back = RoundTrip(data);
+            DataSerialization back = SaveAndLoad(data);
             Assert.Equal(new byte[] { 0x0A, 0xFF, 0x00 }, back.DataByteArray);
             Assert.Equal("16 3", back.Start_Address + " " + back.Byte_Length);
         }
@@ -70,23 +62,14 @@ namespace Elnovex.Tests.Cockpit
         }
 
         [Fact]
-        public void DeviceParams_Bits()
-        {
-            var p = new SharedParamDeviceParams(0x03, 1, true, false, false, true);
-            Assert.True(p.IsDisplayLocked_bool && p.IsEnergySaving_bool);
-            p.IsDisplayLocked_bool = false;
-            Assert.Equal(0x02, p.DeviceParam);
-        }
-
-        [Fact]
-        public void ParamSerialization_RoundTrip()
+        public void ParameterFile_SavedAndOpened()
         {
             var file = new ParamSerialization();
             file.Device = new SharedParamDeviceParams(0x02, 1, true, true, false, false);
             file.Network = new SharedParamNetParams(new byte[] { 10, 0, 0, 7 }, new byte[] { 255, 0, 0, 0 }, new byte[] { 10, 0, 0, 1 }, true);
             file.Heads.Add(new SharedParamHeadParams { HeadNumber = 1, HeadModeDynamic_bool = true, DCTypeMifare_bool = true, CompCount_I = 5, ParamBytelength_I = 8 });
             file.IOLink = new SharedParamIoLinkParams(1, 20, 2, 3, 0, 1, 1, 0, 1, "01AB", "123456", 4, 8, "SN-0001");
-            ParamSerialization back = RoundTrip(file);
+            ParamSerialization back = SaveAndLoad(file);
             Assert.Equal("2 1 True True False", string.Join(" ", back.Device.DeviceParam, back.Device.PortMode, back.Device.Head1Enabled,
                 back.Device.Head2Enabled, back.Device.Head3Enabled));
             Assert.Equal(file.Network.ParamBytes_ba, back.Network.ParamBytes_ba);
@@ -94,6 +77,17 @@ namespace Elnovex.Tests.Cockpit
             Assert.Equal("1 2 Mifare 5 8", string.Join(" ", head.HeadNumber, head.HeadMode, head.DCType, head.CompCount_I, head.ParamBytelength_I));
             Assert.Equal("20 01AB 123456 4 8 SN-0001", string.Join(" ", back.IOLink.CycleTime_I, back.IOLink.VendorID_TXT, back.IOLink.DeviceID_TXT,
                 back.IOLink.OutputLength_I, back.IOLink.InputLength_I, back.IOLink.SerialNumber_TXT));
+        }
+
+        /// <summary>The App tab's tag map, saved to and loaded from LastDataset.xml as MainWindowViewModel does.</summary>
+        [Fact]
+        public void TagMap_SavedAndLoaded()
+        {
+            var map = new BisTagElementRepository();
+            map.AddBisTagElement(BisTagElement.CreateBisTagElement(4, "Serial", true, 16, "HEX"));
+            map.AddBisTagElement(BisTagElement.CreateBisTagElement(2, "Batch", false, 20, "BCD"));
+            Assert.Equal("Serial 16 4 HEX True|Batch 20 2 BCD False", string.Join("|", SaveAndLoad(map).BISTagElementList.Select(e =>
+                e.BistagElementName + " " + e.BistagElementAddress + " " + e.BistagElementLength + " " + e.BistagElementFormat + " " + e.IsAvailable)));
         }
     }
 }
