@@ -24,19 +24,23 @@ namespace Elnovex.BISCockpit.View.InterfaceWindow
             ipaddressbox = new UCIPaddressBox();
             //Register TCP_ViewModel | TCPAddressChanged for UCIPaddressBox.TCPAddressChanged
             stackPanelTCP.Children.Add(ipaddressbox);
+            // Fills the network interface list once, when the control is built, not on each load;
+            // before the data context, as clearing the list drops a bound adapter choice.
+            App.TCP_ViewModel.PopulateNetworkInterfaces();
             this.DataContext = App.TCP_ViewModel;
             // Set on the child directly so it shares the TCP view model even if moved elsewhere.
             ipaddressbox.DataContext = App.TCP_ViewModel;
             // The view model holds this box through the event; Dispose removes the handler again.
             ipaddressbox.TCPAddressChanged += App.TCP_ViewModel.OnTCPAddressChanged;
-            // Fills the network interface list once, when the control is built, not on each load.
-            App.TCP_ViewModel.PopulateNetworkInterfaces();
         TraceMaster.TraceMessDateTime(TraceEventType.Stop, typeof(UCTCPView).Name, "UCTCPView", "");
         }
         public void Dispose()
         {
         TraceMaster.TraceMessDateTime(TraceEventType.Start, typeof(UCTCPView).Name, "Dispose", "");
             ipaddressbox.TCPAddressChanged -= App.TCP_ViewModel.OnTCPAddressChanged;
+            // Unbinds the adapter choice, or the next window's refill of the list would clear it
+            // through this closed window's list.
+            System.Windows.Data.BindingOperations.ClearBinding(comboBoxTCPNICs, ComboBox.SelectedItemProperty);
         TraceMaster.TraceMessDateTime(TraceEventType.Stop, typeof(UCTCPView).Name, "Dispose", "");
         }
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
