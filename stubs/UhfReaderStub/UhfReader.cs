@@ -44,6 +44,8 @@ namespace UhfReaderStub
         static readonly int[] PortKeyed = { 5, 13, 15 }, SetOnly = { 31, 34, 65, 66, 67, 68, 514, 515, 516, 519 };
 
         readonly List<Tag> Tags = new List<Tag>();
+        /// <summary>The firmware octets sent since the last update prepare, in order.</summary>
+        public readonly List<byte> Firmware = new List<byte>();
         readonly Dictionary<string, byte[]> Params = new Dictionary<string, byte[]>(), Seeds = new Dictionary<string, byte[]>();
         Dictionary<string, byte[]> Module;
         readonly Dictionary<string, string> Users = new Dictionary<string, string>();
@@ -564,6 +566,13 @@ namespace UhfReaderStub
                 bool known = Module.TryGetValue("32:" + BitConverter.ToString(a), out v);
                 r.Add((byte)(known ? 0 : 4));   // out of range
                 if (known) r.AddRange(Cat(a, v));
+            }
+            else if (id >= 65 && id <= 67)
+            {
+                // firmware update: prepare starts a new image, data adds its octets, flash takes them
+                if (id == 65) Firmware.Clear();
+                if (id == 66) Firmware.AddRange(a);
+                r.Add(0);
             }
             else if (id == 64)
             {
