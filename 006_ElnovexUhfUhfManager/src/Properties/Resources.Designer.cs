@@ -715,6 +715,12 @@ namespace Elnovex.Uhf.UhfManager.Properties {
             }
         }
         
+        internal static string FirmwareFile {
+            get {
+                return ResourceManager.GetString("FirmwareFile", resourceCulture);
+            }
+        }
+        
         internal static string FirmwareFlashing {
             get {
                 return ResourceManager.GetString("FirmwareFlashing", resourceCulture);
@@ -730,6 +736,12 @@ namespace Elnovex.Uhf.UhfManager.Properties {
         internal static string FirmwareRestarting {
             get {
                 return ResourceManager.GetString("FirmwareRestarting", resourceCulture);
+            }
+        }
+        
+        internal static string FirmwareUpdate {
+            get {
+                return ResourceManager.GetString("FirmwareUpdate", resourceCulture);
             }
         }
         

@@ -21,7 +21,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
         public AdvancedOptionsWnd(RFSettingsView rfSettingsView, AntennaSettingsView antennaSettingsView,
             AirInterfaceView airInterfaceView, ParameterView parameterView, SystemView systemView,
-            RFDiagnosticView rfDiagnosticView,
+            RFDiagnosticView rfDiagnosticView, FirmwareUpdateView firmwareUpdateView,
             Factory<LoadOptionsView> loadOptionsViewFactory, Factory<SaveOptionsView> saveOptionsViewFactory)
         {
             LoadOptionsViewFactory_obj = loadOptionsViewFactory;
@@ -45,6 +45,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             tabControl.AddTab("Parameter", parameterView);
             tabControl.AddTab("System", systemView);
             tabControl.AddTab("RF diagnostic", rfDiagnosticView);
+            tabControl.AddTab(Properties.Resources.FirmwareUpdate, firmwareUpdateView);
 
             var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
             var btnSend = new ElnovexButton { ButtonText = "Send", Size = new Size(90, 23), Location = new Point(12, 6) };
