@@ -70,9 +70,13 @@ namespace Elnovex.Uhf.Driver.Communication
         data_offset += availableCount; // data_offset counts the data which were processed 
         this.frameBufferPosition += availableCount;
 
-        // Only one frame is extracted per pass, so two whole frames arriving in one chunk that
-        // fits entirely leave the second in the buffer until more data arrives.
-        this.CheckFrameBuffer();
+        // Every whole frame in the buffer is taken, e.g. an acknowledgement and the answer after
+        // it arriving in one chunk.
+        for (int before = -1; this.frameBufferPosition != before; )
+        {
+          before = this.frameBufferPosition;
+          this.CheckFrameBuffer();
+        }
       }
 
       return recBufferState;
