@@ -223,7 +223,7 @@ namespace SyriLin
         private static Factory<MainWindow> MainWindowFactory_obj;
         private static IControllerFactory ControllerFactory_obj;
         private static volatile bool HasMinSplashTimeElapsed_bln = false;
-        private static SynchronizationContext SplashSyncContext_ctx;
+        private static ApplicationContext SplashContext_obj;
         private const int MIN_SPLASH_TIME = 2000; // milliseconds
         private static System.Threading.Timer SplashTimer_obj;
         private static object Lock_IsTryConnect = new object();
@@ -492,6 +492,10 @@ namespace SyriLin
 
             string aMess = "";
 
+            // Mono's WindowsFormsSynchronizationContext marshals to one control, made by the first thread that builds
+            // a control: this thread, which runs the main window, rather than the splash's
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+
             // Display the splash screen on a background thread
             var splashThread = new Thread(StartSplash);
             splashThread.Start();
@@ -622,7 +626,7 @@ namespace SyriLin
                 Application.ApplicationExit += OnApplicationExit;
                 Application.Run(mainWindow);
                 // Mono raises ApplicationExit (settings saved, disconnect) only through Application.Exit,
-                // not when the main window closes; the splash thread's loop also ends here.
+                // not when the main window closes.
                 Application.Exit();
             }
 
@@ -637,14 +641,14 @@ namespace SyriLin
             splash.FormClosed += OnSplashScreenClosed;
 
             // Exit the message loop when the splash screen gets a FormClosed event - see http://msdn.microsoft.com/en-US/library/ms818574.aspx
-            SplashSyncContext_ctx = SynchronizationContext.Current;
+            SplashContext_obj = new NonExitingApplicationContext(splash);
 
             SplashTimer_obj = new System.Threading.Timer((state) =>
             {
                 HasMinSplashTimeElapsed_bln = true;
             }, null, MIN_SPLASH_TIME, Timeout.Infinite);
 
-            Application.Run(new NonExitingApplicationContext(splash));
+            Application.Run(SplashContext_obj);
 
             TraceMessDateTime(TraceEventType.Stop, new string[] { "Program", "StartSplash", "" });
         }
@@ -677,10 +681,14 @@ namespace SyriLin
         {
             TraceMessDateTime(TraceEventType.Start, new string[] { "Program", "ExitSplashThread", "" });
 
-            SplashSyncContext_ctx.Send(_ =>
+            // Run on the splash's thread through the splash itself (under Mono no SynchronizationContext leads there);
+            // Mono's Application.ExitThread disposes the splash before it posts the quit message to it, so the
+            // splash's loop would run on beside the main window's: the splash's context posts it first.
+            SplashContext_obj.MainForm.Invoke(new Action(() =>
             {
+                SplashContext_obj.ExitThread();
                 Application.ExitThread();
-            }, null);
+            }));
 
             TraceMessDateTime(TraceEventType.Stop, new string[] { "Program", "ExitSplashThread", "" });
         }
