@@ -64,17 +64,23 @@ namespace Elnovex.Uhf.UhfManager.Utility
             control.DataBindings.Add(binding);
 
             // Mono's Binding follows only <Property>Changed events, not INotifyPropertyChanged, so
-            // there the control is refreshed here when the model reports the property changed.
+            // there the control is refreshed here when the model reports the property changed, but
+            // not from the write-back of its own value (Parse starts it, the model's PropertyChanged
+            // of it follows at once): rewriting it there would raise its change event again.
             var notifying = dataSource as System.ComponentModel.INotifyPropertyChanged;
             if (notifying != null && Type.GetType("Mono.Runtime") != null)
             {
                 string propertyName = binding.BindingMemberInfo.BindingField;
+                bool writingBack = false;
+                binding.Parse += (sender, e) => writingBack = true;
                 notifying.PropertyChanged += (sender, e) =>
                 {
                     if (e.PropertyName != propertyName)
                         return;
                     if (control.InvokeRequired)
                         control.BeginInvoke(new Action(binding.ReadValue));
+                    else if (writingBack)
+                        writingBack = false;
                     else
                         binding.ReadValue();
                 };

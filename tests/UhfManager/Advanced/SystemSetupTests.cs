@@ -49,6 +49,23 @@ namespace Elnovex.Tests.UhfManager.Advanced
             Assert.Equal(1, again.ComboBox4RadStandard_index);
         }
 
+        // the model normalises the box's text ("2" becomes "2.00"), which must not be written back into the box being typed in
+        [Fact]
+        public void TheMaxPowerBoxKeepsWhatIsTyped()
+        {
+            var view = Resolve<UCSysParams>();
+            using (var window = new Form())
+            {
+                window.Controls.Add(view);
+                window.Show();   // OnLoad binds the boxes
+                var box = (TextBox)typeof(UCSysParams).GetField("textBox5aMaxPower", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                box.Text = "2";
+                box.Text = "22";
+                Assert.Equal("22", box.Text);
+                Assert.Equal((22.0).ToString("F2"), view.PresentationModel.TextBox5aMaxPower);
+            }
+        }
+
         [Fact]
         public void AParameterTheReaderLacksEndsTheReadWithItsName()
         {
