@@ -29,6 +29,12 @@ namespace Microsoft.Practices.Unity
         internal override global::Unity.Lifetime.ITypeLifetimeManager Create() => new global::Unity.Lifetime.ContainerControlledLifetimeManager();
     }
 
+    /// <summary>A new instance at each Resolve.</summary>
+    public class TransientLifetimeManager : LifetimeManager
+    {
+        internal override global::Unity.Lifetime.ITypeLifetimeManager Create() => new global::Unity.Lifetime.TransientLifetimeManager();
+    }
+
     public abstract class InjectionMember
     {
         internal virtual VirtualMethodInterceptor TypeInterceptor => null;

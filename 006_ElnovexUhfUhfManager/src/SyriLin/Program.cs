@@ -736,7 +736,7 @@ namespace SyriLin
                      .RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager())
                      .RegisterType<IPlatformService, PlatformService>(new ContainerControlledLifetimeManager())
                      .RegisterType<IWindowService, WindowService>(new ContainerControlledLifetimeManager())
-                     .RegisterType<IMessageView, MessageWnd>(new ContainerControlledLifetimeManager());
+                     .RegisterType<IMessageView, MessageWnd>(new TransientLifetimeManager());
 
             // Register presentation models with interceptors for property changes 
             container.AddNewExtension<Microsoft.Practices.Unity.InterceptionExtension.Interception>();

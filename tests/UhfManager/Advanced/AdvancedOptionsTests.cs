@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Elnovex.Uhf.Driver.Parameters.Advanced;
 using Elnovex.Uhf.UhfManager.Forms;
 using Elnovex.Uhf.UhfManager.Forms.AdvancedOptions;
@@ -122,6 +124,32 @@ namespace Elnovex.Tests.UhfManager.Advanced
             Assert.Null(Receive(model).Error);
             Assert.True(model.IsAdvancedPrioritySelected);
             Assert.Equal(1m, model.ActiveParamset);
+        }
+
+        // each Set asks in a message box of its own (SetParameter disposes the box it was given); Cancel on it
+        [Fact]
+        public void EverySetByIdAsksInANewMessageBox()
+        {
+            Config.UhfManagerSettings.Confirmations.ConfirmSavingActiveParamsetAtSetParameterById = true;
+            var model = Resolve<ParameterPresentationModel>();
+            model.ParameterValue = "1A";
+            var boxes = new HashSet<Form>();
+            EventHandler cancel = (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.OfType<MessageWnd>().Where(boxes.Add).ToArray())
+                    box.DialogResult = DialogResult.Cancel;
+            };
+            Application.Idle += cancel;
+            try
+            {
+                model.SetParameter();
+                model.SetParameter();
+            }
+            finally
+            {
+                Application.Idle -= cancel;
+            }
+            Assert.Equal(2, boxes.Count);
         }
 
         [Fact]
