@@ -463,7 +463,7 @@ namespace SyriLin
             TraceMessDateTime(TraceEventType.Start, new string[] { "Program", "Form_UIThreadException", "" });
 
             string aMess = "get UI exception, object: ";
-            aMess += sender.ToString();
+            aMess += sender;   // Mono raises ThreadException with a null sender
             aMess += ", ThreadExceptionEventArgs: ";
             aMess += t.GetType().Attributes.ToString();
 
