@@ -66,22 +66,25 @@ namespace Elnovex.Uhf.UhfManager.Utility
             // Mono's Binding follows only <Property>Changed events, not INotifyPropertyChanged, so
             // there the control is refreshed here when the model reports the property changed, but
             // not from the write-back of its own value (Parse starts it, the model's PropertyChanged
-            // of it follows at once): rewriting it there would raise its change event again.
+            // of it follows at once, before the next message): rewriting it there would raise its
+            // change event again.
             var notifying = dataSource as System.ComponentModel.INotifyPropertyChanged;
             if (notifying != null && Type.GetType("Mono.Runtime") != null)
             {
                 string propertyName = binding.BindingMemberInfo.BindingField;
                 bool writingBack = false;
-                binding.Parse += (sender, e) => writingBack = true;
+                binding.Parse += (sender, e) =>
+                {
+                    writingBack = true;
+                    control.BeginInvoke(new Action(() => writingBack = false));
+                };
                 notifying.PropertyChanged += (sender, e) =>
                 {
                     if (e.PropertyName != propertyName)
                         return;
                     if (control.InvokeRequired)
                         control.BeginInvoke(new Action(binding.ReadValue));
-                    else if (writingBack)
-                        writingBack = false;
-                    else
+                    else if (!writingBack)
                         binding.ReadValue();
                 };
             }
