@@ -280,10 +280,7 @@ namespace SyriLin
             }
 
             //Open file or create it with the header is file doesn't exist
-            string longFilePath_str = ScanToFilePath_Text;
-
-            int iLast_i = longFilePath_str.LastIndexOf("\\");
-            if (iLast_i > 0) longFilePath_str = longFilePath_str.Substring(0, iLast_i);
+            string longFilePath_str = Path.GetDirectoryName(ScanToFilePath_Text);
 
             if (!Directory.Exists(longFilePath_str))
             {

@@ -199,7 +199,7 @@ namespace Elnovex.Tests.UhfManager.Main
             ConnectLegacy();
             var rw = Resolve<ReadWritePresentationModel>();   // one scan model only: each one logs the tags it lists
             string dir = Path.Combine(Path.GetTempPath(), "uhfmanager-" + Guid.NewGuid().ToString("N"));
-            rw.ScanToFilePath_Text = dir + "\\scan.tsv";   // the program splits the folder off at the last backslash
+            rw.ScanToFilePath_Text = Path.Combine(dir, "scan.tsv");   // a path without a backslash
             var scan = Resolve<ScanPresentationModel>();
             scan.IsLogToFileEnabled = true;
             scan.StartScan();
