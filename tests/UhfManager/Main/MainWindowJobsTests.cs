@@ -383,8 +383,10 @@ namespace Elnovex.Tests.UhfManager.Main
         [Fact]
         public void BisU61xxSelectsTheTagAndALockedAreaRefusesAWriteWithoutItsAccessPassword()
         {
+            Set("Current_UHF_HeadIndex", -1);   // as at the program's start
+            var window = (Form)NewWindow("Elnovex.Uhf.UhfManager.Forms.Main.MainWindow");
             Connect(U61xxParams.Concat(Tags).Concat(new[] { U61xx, "param 18 01" }).ToArray());
-            Set("Current_UHF_HeadIndex", 0);   // the "All" antenna
+            Assert.Equal("Current Head: 0", WaitForStatus("Current Head"));   // the ticked "All" antenna
             var rw = ReadWrite();
             rw.EpcIdentifier = Epc1;
             rw.SetSelectedSubject(TagFieldEnum.UserData);
@@ -401,6 +403,9 @@ namespace Elnovex.Tests.UhfManager.Main
             Assert.Equal(Hex("B1B2B3"), Read(rw, TagFieldEnum.UserData));
             rw.EpcIdentifier = Epc1;
             Assert.Equal(Hex("A1A2A3"), Read(rw, TagFieldEnum.UserData));
+            Dispose();   // the window takes the disconnection before it goes
+            WaitFor(() => Status.Last() == "UHF system offline");
+            window.Dispose();
         }
 
         [Fact]

@@ -1526,6 +1526,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 // is sent.
                 if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                 {
+                    Program.Current_UHF_HeadIndex = Array.FindIndex(new[] { rbAntAll, rbAnt1, rbAnt2, rbAnt3, rbAnt4 }, rb => rb.Checked);
                     SetAnt_UHF6127();
                 }
             }
