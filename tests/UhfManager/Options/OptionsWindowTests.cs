@@ -156,6 +156,7 @@ namespace Elnovex.Tests.UhfManager.Options
             s.device.ExpectedTagCount = 32;
             s.readWrite.DefSuffix_BIS_U61xx = "#";
             s.devParam.DeviceLoc_str = "dock 4";
+            s.device.AutoScanTime_sec = 0.5m;
             string file = Path.GetTempFileName();
             try
             {
@@ -169,6 +170,7 @@ namespace Elnovex.Tests.UhfManager.Options
                 Assert.Equal(32m, r.device.ExpectedTagCount);
                 Assert.Equal("#", r.readWrite.DefSuffix_BIS_U61xx);
                 Assert.Equal("dock 4", r.devParam.DeviceLoc_str);
+                Assert.Equal(0.5m, r.device.AutoScanTime_sec);
             }
             finally
             {

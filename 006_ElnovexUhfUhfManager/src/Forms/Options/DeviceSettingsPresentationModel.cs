@@ -457,7 +457,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 ExpectedTagCount = Convert.ToDecimal(parameters.DeviceSettings.NumberOfTags);
                 DevEnv_SlidePos = Convert.ToDecimal(parameters.DeviceSettings.DeviceEnvironment);
                 IsAutoSetupActive = parameters.DeviceSettings.IsAutoSetupActive;
-                AutoScanTime_sec = Convert.ToDecimal(parameters.DeviceSettings.AutoScanTime);
+                AutoScanTime_sec = parameters.DeviceSettings.AutoScanTime / 1000M;
                 // Without version information, loading stops here and the channel flags keep their
                 // current values.
                 if (null == ConfigurationService_obj.UhfVersionInfo)
@@ -540,7 +540,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 // as a position.
                 parameters.DeviceSettings.DeviceEnvironment = Convert.ToInt32(DevEnv_SlidePos);
                 parameters.DeviceSettings.IsAutoSetupActive = IsAutoSetupActive;
-                tmp_ms_i = Convert.ToInt32(FollowUpTime * 1000);
+                tmp_ms_i = AutoScanTime_ms;
                 parameters.DeviceSettings.AutoScanTime = tmp_ms_i;
                 parameters.DeviceSettings.IsEtsiChannel4Available = IsAvailableChannel4;
                 parameters.DeviceSettings.IsEtsiChannel7Available = IsAvailableChannel7;
