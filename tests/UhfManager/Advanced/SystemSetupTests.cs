@@ -43,7 +43,11 @@ namespace Elnovex.Tests.UhfManager.Advanced
             Assert.Null(Send(model).Error);
 
             var again = Resolve<UCSysParamsPresentationModel>();
+            var changed = new System.Collections.Generic.List<string>();   // what the bound text boxes follow
+            again.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
             Assert.Null(Receive(again).Error);
+            Assert.Contains("TextBox2Key", changed);
+            Assert.Contains("TextBox3Standards", changed);
             Assert.Equal(new[] { "SN-0002", model.TextBox2Key, model.TextBox3Standards, model.TextBox5aMaxPower, model.TextBox11AntMarg, model.TextBox12AntDist, "25" },
                 new[] { again.TextBox1SerNum, again.TextBox2Key, again.TextBox3Standards, again.TextBox5aMaxPower, again.TextBox11AntMarg, again.TextBox12AntDist, again.TextBox13FollowUp });
             Assert.Equal(1, again.ComboBox4RadStandard_index);

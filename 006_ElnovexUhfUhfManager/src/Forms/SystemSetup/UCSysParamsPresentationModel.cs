@@ -739,10 +739,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.SystemSetup
                            {
                              byte[] readBytes = Program.Controller.SYS_Read_Key();
                              // Backing fields are set directly so that device bytes are kept
-                             // exactly and not passed through ValidateHexString. No change
-                             // notification is raised for these two fields.
+                             // exactly and not passed through ValidateHexString; the change is
+                             // then raised by hand for these two fields.
                              _textBox2Key = BytesToHexString(readBytes);
                              _key_b = readBytes;
+                             RaisePropertyChanged("TextBox2Key");
                            }, Convert.ToInt32(fStep), "Key");
         fStep = fStep + pStep;
         ReceiveParameter(delegate()
@@ -750,6 +751,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.SystemSetup
                              byte[] readBytes = Program.Controller.SYS_Read_AllowedStandard();
                              _textBox3Standards = BytesToHexString(readBytes);
                              _standards_b = readBytes;
+                             RaisePropertyChanged("TextBox3Standards");
                            }, Convert.ToInt32(fStep), "Allowed Standard");
         fStep = fStep + pStep;
         ReceiveParameter(delegate()
