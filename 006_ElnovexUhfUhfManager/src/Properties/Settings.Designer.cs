@@ -639,7 +639,7 @@ namespace Elnovex.Uhf.UhfManager.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("19.25")]
+        [global::System.Configuration.DefaultSettingValueAttribute("2")]
         public double DefaultAntennaPow_WriteAddon {
             get {
                 return ((double)(this["DefaultAntennaPow_WriteAddon"]));
@@ -648,7 +648,7 @@ namespace Elnovex.Uhf.UhfManager.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("2")]
+        [global::System.Configuration.DefaultSettingValueAttribute("19.25")]
         public double DefaultAntennaPow_ReadCurr {
             get {
                 return ((double)(this["DefaultAntennaPow_ReadCurr"]));

@@ -147,6 +147,7 @@ namespace Elnovex.Tests.UhfManager.Options
             Assert.Equal(Convert.ToDecimal(Setting("DefaultExpectedTagCount")), s.device.ExpectedTagCount);
             Assert.Equal(Setting("DefPrefix_BIS_U61xx"), s.readWrite.DefPrefix_BIS_U61xx);
             Assert.Equal(Setting("DeviceName_str"), s.devParam.DeviceName_str);
+            Assert.Equal(new[] { 2, 19.25 }, new[] { s.power.Antennas[0].PortPower_WriteAddOn, s.power.Antennas[0].Curr_AntPower });
         }
 
         [Fact]
