@@ -589,7 +589,7 @@ namespace UhfReaderStub
                 if (id == 523) r.Add(0);   // the noise value comes with a result
                 r.AddRange(v);
             }
-            else r.Add((byte)(SetOnly.Contains(id) ? 0 : 0x80));
+            else r.Add((byte)(SetOnly.Contains(id) ? 0 : 4));   // a get it holds no value for: out of range, as for a parameter (32)
             return r.ToArray();
         }
 
