@@ -412,7 +412,7 @@ namespace Elnovex.Tests.UhfManager.Main
         public void IoLinkConnectionOverUdpScansAndReadsTheHeadsTag()
         {
             using (var master = new IolMasterStub.IolMaster(Tags.Take(1).Concat(new[] { "param 85 0 0001", "param 19 0 \"BIS U-401-001-IOL\"",
-                "param 23 0 \"V1.02\"", "param 134 1 00", "param 132 3 01", "param 132 4 04", "port 0" })))
+                "param 23 0 \"1.02\"", "param 134 1 00", "param 132 3 01", "param 132 4 04", "port 0" })))
             {
                 master.Start();
                 Config.InterfaceSettings.Type = InterfaceTypeEnum.UdpIp;
