@@ -199,7 +199,7 @@ namespace Elnovex.Tests.UhfManager.Main
             ConnectLegacy();
             var rw = Resolve<ReadWritePresentationModel>();   // one scan model only: each one logs the tags it lists
             string dir = Path.Combine(Path.GetTempPath(), "uhfmanager-" + Guid.NewGuid().ToString("N"));
-            rw.ScanToFilePath_Text = dir + "\\scan.tsv";   // the program splits the folder off at the last backslash
+            rw.ScanToFilePath_Text = Path.Combine(dir, "scan.tsv");   // a path without a backslash
             var scan = Resolve<ScanPresentationModel>();
             scan.IsLogToFileEnabled = true;
             scan.StartScan();
@@ -383,8 +383,10 @@ namespace Elnovex.Tests.UhfManager.Main
         [Fact]
         public void BisU61xxSelectsTheTagAndALockedAreaRefusesAWriteWithoutItsAccessPassword()
         {
+            Set("Current_UHF_HeadIndex", -1);   // as at the program's start
+            var window = (Form)NewWindow("Elnovex.Uhf.UhfManager.Forms.Main.MainWindow");
             Connect(U61xxParams.Concat(Tags).Concat(new[] { U61xx, "param 18 01" }).ToArray());
-            Set("Current_UHF_HeadIndex", 0);   // the "All" antenna
+            Assert.Equal("Current Head: 0", WaitForStatus("Current Head"));   // the ticked "All" antenna
             var rw = ReadWrite();
             rw.EpcIdentifier = Epc1;
             rw.SetSelectedSubject(TagFieldEnum.UserData);
@@ -401,13 +403,16 @@ namespace Elnovex.Tests.UhfManager.Main
             Assert.Equal(Hex("B1B2B3"), Read(rw, TagFieldEnum.UserData));
             rw.EpcIdentifier = Epc1;
             Assert.Equal(Hex("A1A2A3"), Read(rw, TagFieldEnum.UserData));
+            Dispose();   // the window takes the disconnection before it goes
+            WaitFor(() => Status.Last() == "UHF system offline");
+            window.Dispose();
         }
 
         [Fact]
         public void IoLinkConnectionOverUdpScansAndReadsTheHeadsTag()
         {
             using (var master = new IolMasterStub.IolMaster(Tags.Take(1).Concat(new[] { "param 85 0 0001", "param 19 0 \"BIS U-401-001-IOL\"",
-                "param 23 0 \"V1.02\"", "param 134 1 00", "param 132 3 01", "param 132 4 04", "port 0" })))
+                "param 23 0 \"1.02\"", "param 134 1 00", "param 132 3 01", "param 132 4 04", "port 0" })))
             {
                 master.Start();
                 Config.InterfaceSettings.Type = InterfaceTypeEnum.UdpIp;

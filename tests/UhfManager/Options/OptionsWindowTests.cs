@@ -147,6 +147,7 @@ namespace Elnovex.Tests.UhfManager.Options
             Assert.Equal(Convert.ToDecimal(Setting("DefaultExpectedTagCount")), s.device.ExpectedTagCount);
             Assert.Equal(Setting("DefPrefix_BIS_U61xx"), s.readWrite.DefPrefix_BIS_U61xx);
             Assert.Equal(Setting("DeviceName_str"), s.devParam.DeviceName_str);
+            Assert.Equal(new[] { 2, 19.25 }, new[] { s.power.Antennas[0].PortPower_WriteAddOn, s.power.Antennas[0].Curr_AntPower });
         }
 
         [Fact]
@@ -156,6 +157,7 @@ namespace Elnovex.Tests.UhfManager.Options
             s.device.ExpectedTagCount = 32;
             s.readWrite.DefSuffix_BIS_U61xx = "#";
             s.devParam.DeviceLoc_str = "dock 4";
+            s.device.AutoScanTime_sec = 0.5m;
             string file = Path.GetTempFileName();
             try
             {
@@ -169,6 +171,7 @@ namespace Elnovex.Tests.UhfManager.Options
                 Assert.Equal(32m, r.device.ExpectedTagCount);
                 Assert.Equal("#", r.readWrite.DefSuffix_BIS_U61xx);
                 Assert.Equal("dock 4", r.devParam.DeviceLoc_str);
+                Assert.Equal(0.5m, r.device.AutoScanTime_sec);
             }
             finally
             {
