@@ -41,7 +41,7 @@ namespace UhfReaderStub
         static readonly Dictionary<int, int> SetOf = new Dictionary<int, int> { { 4, 3 }, { 6, 5 }, { 8, 7 }, { 10, 9 },
             { 12, 11 }, { 14, 13 }, { 16, 15 }, { 18, 17 }, { 21, 20 }, { 23, 22 }, { 26, 25 }, { 28, 27 }, { 30, 29 },
             { 39, 38 }, { 129, 128 }, { 131, 130 }, { 133, 132 }, { 135, 134 } };
-        static readonly int[] PortKeyed = { 5, 13, 15 }, SetOnly = { 31, 34, 65, 66, 67, 68, 514, 515, 516, 519 };
+        static readonly int[] PortKeyed = { 5, 13, 15 }, SetOnly = { 31, 34, 68, 514, 515, 516, 519 };
 
         readonly List<Tag> Tags = new List<Tag>();
         /// <summary>The firmware octets sent since the last update prepare, in order.</summary>
