@@ -688,7 +688,6 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
             //  needs to check whether is correct version info exists...
             if (this.ConfigurationService_obj.UhfVersionInfo != null && (
-                this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI ||
                 this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI
                 )) {
                 def_anty.MinPower      = (double)Settings.Default.DefaultAntennaMinPowerETSI;

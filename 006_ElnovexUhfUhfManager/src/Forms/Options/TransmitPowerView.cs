@@ -150,9 +150,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             {
                 return;
             }
-            // ERP is used for ETSI and for the obsolete standard value. FCC gets EIRP. Any other
+            // ERP is used for ETSI, EIRP for FCC. Any other
             // standard leaves text2 empty, and the label is then blanked.
-            if (PresentationModel.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI || PresentationModel.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI)
+            if (PresentationModel.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI)
             {
                 text2 = text.Substring(0, num + 1) + "ERP" + text.Substring(num2, text.Length - num2);
             }
@@ -186,7 +186,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 num_cnfAntRdPwr.Show();
                 buttonPwrSet.Show();
                 buttonPwrRead.Show();
-                // Gen2 gets read and set but no auto-setup. Only the ISO protocol shows the
+                // The IO-Link head gets read and set but no auto-setup. Only BIS V shows the
                 // auto-setup button.
                 if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
                 {
