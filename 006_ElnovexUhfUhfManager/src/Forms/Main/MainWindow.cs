@@ -86,7 +86,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
         /// <summary>
         /// Radio standard of each model, matched by index to UhfModuleTypes. For example, index 5
-        /// pairs "BIS U-6020-059-114" with FCC_2. Adding a model means adding an entry to both
+        /// pairs "BIS U-6020-059-114" with FCC. Adding a model means adding an entry to both
         /// arrays at the same position.
         /// </summary>
         private static readonly ENum_ComStandards[] CommStandardtype = new ENum_ComStandards[]
@@ -799,7 +799,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             {
                 return;
             }
-            // Maintenance users may open it, and BIS_U61xx_2 devices always may. On those devices,
+            // Maintenance users may open it, and BIS_U_61xx_007 devices always may. On those devices,
             // access is instead controlled by the menu item's Enabled state, which follows the
             // login.
             if (ConfigurationService_obj.CurrentRole == UserLevels.Maintenance ||
@@ -965,7 +965,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     return;
                 }
                 // Current_UHF_HeadIndex is 1-based for a selected head. Only heads of type
-                // BIS_U_61xx_10 are selectable; clicking any other head returns early.
+                // BIS_U are selectable; clicking any other head returns early.
                 Program.Current_UHF_HeadIndex=tmp_index;
 
                 if (ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[tmp_index].HeadType_e == ENum_BIS_System.BIS_U)
@@ -1244,7 +1244,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 state =>
                 {
                     // Wait after disconnect so the device can boot. UHF waits 28 s, BIS V 2 s, and
-                    // BIS_U61xx_2 50 s; any other protocol waits 0.
+                    // BIS_U_61xx_007 50 s; any other protocol waits 0.
                     int WakeUp_Timeout_value = 0;
                     try
                     {
@@ -1521,8 +1521,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 }
                 display_connect_message(isConnected);
 
-                // Sends the selected antenna to a BIS_U61xx_2 device. This reads the
-                // Curr_ProtocolType set above, so after a disconnect it is Undefined_0 and nothing
+                // Sends the selected antenna to a BIS_U_61xx_007 device. This reads the
+                // Curr_ProtocolType set above, so after a disconnect it is undefined and nothing
                 // is sent.
                 if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
                 {
@@ -1574,7 +1574,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         private void UnLoadImages()
         {
             Program.TraceMessDateTime(TraceEventType.Start,"MainWindow","UnLoadImages","");
-            // Standby is re-enabled here. The BIS V and BIS_U61xx_2 loaders disable it again for
+            // Standby is re-enabled here. The BIS V and BIS_U_61xx_007 loaders disable it again for
             // their devices.
             this.UHFSystem__StandBy.Enabled = true;
             this.pbUHFModuleBottom_BIG.Visible = false;
@@ -2044,7 +2044,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             Program.TraceMessDateTime(TraceEventType.Start,"MainWindow","display_connect_message","");
             lblConnectionState.Visible=true;
             linklblConnectionState.Visible=false;
-            // Starts with the plain label. Only TCP/IP to a BIS_U61xx_2 device and UDP switch to
+            // Starts with the plain label. Only TCP/IP to a BIS_U_61xx_007 device and UDP switch to
             // the clickable link.
             linklblConnectionState.IsAccessible=false;
             string tmp_sep="\n";
@@ -2303,7 +2303,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             }
             else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
-                // On BIS_U61xx_2 the items are always visible but usable only while logged in.
+                // On BIS_U_61xx_007 the items are always visible but usable only while logged in.
                 UHFSystem__AdvancedOptions.Visible = true;
                 UHFSystem__SystemSetup.Visible = true;
                 UHFSystem__AdvancedOptions.Enabled = IsLoggedIn;

@@ -170,10 +170,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
     {
       // New, RefreshUI will be used also after ProtocolType is changed
 
-      // ProtocolType is EPCC1G1, presentation like V3.5
+      // ProtocolType is UHF_Legacy, presentation like V3.5
       if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
       {
-        // For EPCC1G1 the password label and box are hidden here directly. In the other protocol
+        // For UHF_Legacy the password label and box are hidden here directly. In the other protocol
         // branches their visibility is left to the IsAccessPW_Control_Visible binding.
         chkAccessPW.Hide();
         labelPW.Hide();
@@ -187,7 +187,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         // leaves visibility as it was.
         return;
       }
-      // ProtocolType is ISOIEC18000p3M3, presentation like V3.7
+      // ProtocolType is BIS_U_61xx_007, presentation like V3.7
       if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
       {
         chkAccessPW.Show();
@@ -198,7 +198,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         rbResBank.Hide();
         return;
       }
-      // ProtocolType is ISOIEC18000p63, presentation according to Mantis UID-1148, Comment 0012059
+      // ProtocolType is BIS_V_007, presentation according to Mantis UID-1148, Comment 0012059
       if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
       {
         chkAccessPW.Show();
@@ -209,7 +209,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         rbResBank.Show();
         return;
       }
-      // ProtocolType is ISOIEC18k3m3, presentation according to Mantis UID-1148, Comment 0012059
+      // ProtocolType is UHF_IOL, presentation according to Mantis UID-1148, Comment 0012059
       if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
       {
         chkAccessPW.Show();

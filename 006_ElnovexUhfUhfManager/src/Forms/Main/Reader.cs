@@ -63,7 +63,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
         /// <summary>
         /// LED changes are published through the event aggregator from the worker thread. In this
-        /// file, TagOperating is yellow for the standard path and blue for the 007/008 path.
+        /// file, TagOperating is yellow for the standard path and blue for the 007 path.
         /// </summary>
         private void RaiseLedChangeEvent(LedTypeEnum ledType, LedColorEnum ledColor, LedStatusEnum ledStatus)
         {
@@ -90,7 +90,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             }
             this.IsRead_Proc = true;
             // The worker and its argument layout depend on the protocol type at this moment. The
-            // standard worker takes { id, conformant }, while the 007/008 and IOL workers take {
+            // standard worker takes { id, conformant }, while the 007 and IOL workers take {
             // head index, id, password enabled, password }. A protocol type matching none of these
             // branches starts no thread, and nothing here clears the busy flag.
             if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
@@ -190,7 +190,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         }
        
         /// <summary>
-        /// Reads the EPC on the 007/008 path: write the access password, select the tag on the
+        /// Reads the EPC on the 007 path: write the access password, select the tag on the
         /// current head, read, then always unselect. ReadCompleted may be raised twice, once for
         /// the read and once more if the unselect throws.
         /// </summary>
@@ -277,7 +277,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             try
             {
-                // Selection is locked for every id type except Uid.
+                // Selection is locked for every id type except Tid.
                 bool isLock = true;
                 if (id.TagIdType == TagDataTypeEnum.Tid)
                 {
@@ -423,7 +423,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         }
       
         /// <summary>
-        /// Reads the TID on the 007/008 path. The id is reversed in place, the unselect always
+        /// Reads the TID on the 007 path. The id is reversed in place, the unselect always
         /// runs, and ReadCompleted may be raised twice.
         /// </summary>
         private void ReadTidWorker_007(object parameter)
@@ -488,7 +488,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         }
      
         /// <summary>
-        /// Reads the TID on the IOL path. Selection is unlocked only for Uid ids, and no LED events
+        /// Reads the TID on the IOL path. Selection is unlocked only for Tid ids, and no LED events
         /// are published.
         /// </summary>
         private void ReadTidWorker_IOL(object parameter)
@@ -549,7 +549,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         }
 
         /// <summary>
-        /// Starts one memory read in the background. bank_str defaults to "U". On the 007/008 and
+        /// Starts one memory read in the background. bank_str defaults to "U". On the 007 and
         /// IOL paths, startAddress and length are cast to uint unchecked, so a negative value
         /// wraps: -1 becomes 4294967295. The standard worker receives only { id, start, length }.
         /// </summary>
@@ -669,7 +669,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         }
 
         /// <summary>
-        /// Reads memory on the 007/008 path. Unlike the EPC and TID reads, it passes startAddress
+        /// Reads memory on the 007 path. Unlike the EPC and TID reads, it passes startAddress
         /// to the select call as well as to the read. bank_str is handed to the controller
         /// unchanged.
         /// </summary>
@@ -702,7 +702,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 }
 
                 // This is the same in-place reversal of the caller's id bytes as in the other
-                // 007/008 workers.
+                // 007 workers.
                 Array.Reverse(id.IdData);
                 Program.Controller.Select_007(headIndex, id.TagIdType, id.IdData.Length, id.IdData, startAddress,
                                               (uint) 0, null);

@@ -170,7 +170,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             UserDataColumn.Visible = PresentationModel_obj.ScanTarget_en == ScanTargetEnum.EpcUser;
 
-            // IsBisU61xxASync is true only for an asynchronous scan on the BIS_U_ASCII protocol.
+            // IsBisU61xxASync is true only for an asynchronous scan on the BIS_U_61xx_007 protocol.
             // It must be set before the RSSI, count, cycles and last-seen columns below read it.
             if (PresentationModel_obj.IsAsynchronousScanSelected && SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_U_61xx_007)
             {
@@ -460,7 +460,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             bool ok = true;
 
-            // OLT_ADVANCED and VBP_PRO need a head index of 0 or more before scanning. On failure
+            // BIS_V_007 and UHF_IOL need a head index of 0 or more before scanning. On failure
             // a status message asks the user to select a head.
             if (SyriLin.Program.Curr_ProtocolType == Driver.ENum_ProtocolType.BIS_V_007 && SyriLin.Program.Current_UHF_HeadIndex < 0)
             {

@@ -150,7 +150,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             var epc = (byte[])args[1];
             var isEpcStandardConformant = (bool)args[2];
 
-            // Only reached while the protocol is ISO_18000_6B, so this block runs only if the
+            // Only reached while the protocol is UHF_Legacy, so this block runs only if the
             // protocol changes between thread start and this line.
             if (Program.Curr_ProtocolType != ENum_ProtocolType.UHF_Legacy)
             {
@@ -283,7 +283,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             try
             {
-                // Only E3h_EPC_bin IDs clear this flag; every other ID type is passed to
+                // Only Tid IDs clear this flag; every other ID type is passed to
                 // Select_IOL as true.
                 bool iol_epcReadType = true;
                 if (id.TagIdType == TagDataTypeEnum.Tid)
@@ -331,7 +331,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
 
         /// <summary>
-        /// bank_str is passed only to the 007 and IOL workers; the ISO_18000_6B worker ignores it.
+        /// bank_str is passed only to the 007 and IOL workers; the UHF_Legacy worker ignores it.
         /// </summary>
         public void WriteUserDataAsync(TagId id, int startAddress, int length, byte[] userData,
                 bool isaccessPWenabled, UInt32 pw_ui, string bank_str="U")

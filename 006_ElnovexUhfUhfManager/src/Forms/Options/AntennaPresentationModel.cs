@@ -65,8 +65,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         public virtual bool IsBIS_U_61xx {get; set;}
 
         /// <summary>
-        /// Sets which fields can be edited. IOL readers limit editing by login level: only Admin
-        /// can change gain and loss, Expert gets the expert fields only, and others get nothing.
+        /// Sets which fields can be edited. BIS_U_61xx_007 readers limit editing by login level: only admin
+        /// can change gain and loss, expert gets the expert fields only, and others get nothing.
         /// Other protocols enable everything that fits the selected type. When enabled, antenna
         /// power is recomputed.
         /// </summary>

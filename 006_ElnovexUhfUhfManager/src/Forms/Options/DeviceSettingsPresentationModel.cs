@@ -103,7 +103,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             AutoScanResolution = 50;
             ExpectedTagCount = 5;
             IsAutoSetupActive = true;
-            // Enable flags depend on the protocol and, for the first USB firmware, on the login
+            // Enable flags depend on the protocol and, for BIS_U_61xx_007, on the login
             // level. Other protocol types keep every flag true.
             if (ENum_ProtocolType.BIS_U_61xx_007 == Program.Curr_ProtocolType)
             {

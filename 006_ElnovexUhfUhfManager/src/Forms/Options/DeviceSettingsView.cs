@@ -91,8 +91,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 PresentationModel_obj.ConfigurationService_obj.UhfVersionInfo.ComStandard !=
                 ENum_ComStandards.ETSI)
             {
-                // The channel options are hidden only when the reader is not in ISOModus, version
-                // info is present, and the standard is not ETSI302208. If UhfVersionInfo is null,
+                // The channel options are hidden only when the reader is not BIS_V_007, version
+                // info is present, and the standard is not ETSI. If UhfVersionInfo is null,
                 // the channel boxes stay visible.
                 lblEtsiChannels.Hide();
                 cbChannel4.Hide();
@@ -104,7 +104,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             //GUI Layout depending on current Profile
             if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.UHF_Legacy)
             {
-                // Legic readers show the reads text without letting the user edit it. The other
+                // UHF_Legacy readers show the reads text without letting the user edit it. The other
                 // three protocols make it editable.
                 tbreads.ReadOnly = true;
 
@@ -166,8 +166,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 numFollowUpTime.Hide();
                 cbActivateASetup.Hide();
 
-                // Unlike ISO, LLRP leaves the auto-scan resolution controls visible, and they keep
-                // the same 0.1-step range as ISOModus.
+                // Unlike BIS_U_61xx_007, UHF_IOL leaves the auto-scan resolution controls visible, and they keep
+                // the same 0.1-step range as BIS_V_007.
                 lblAutoScan.Show();
                 numAutoScanTime.DecimalPlaces = 1;
                 numAutoScanTime.Maximum = new decimal(new int[] { 0x4fb, 0, 0, 0x10000 });

@@ -136,11 +136,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             EventToken3_obj = eventAggregator.GetEvent<LoadDefaultSettingsEvent>().Subscribe(OnLoadDefaultSettings);
 
             // Expert rights are decided once, here, and are never recomputed. They are true only
-            // for the ISO_New protocol combined with setup or manufacture login. Every other
+            // for the BIS_U_61xx_007 protocol combined with expert or admin login. Every other
             // protocol or login level gets a read-only filter page.
             if (Program.Curr_ProtocolType == Elnovex.Uhf.Driver.ENum_ProtocolType.BIS_U_61xx_007)
             {
-                //login : 0 - operator, 1 - service, 2 - setup, 3 - manufacture
+                //login : 0 - unknown, 1 - user, 2 - expert, 3 - admin
 
                 if (Program.CurrentLoginLevel == Elnovex.Uhf.Driver.Communication.LoginLevelEnum.admin
                  || Program.CurrentLoginLevel == Elnovex.Uhf.Driver.Communication.LoginLevelEnum.expert)

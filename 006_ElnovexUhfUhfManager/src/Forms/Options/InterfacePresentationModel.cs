@@ -328,7 +328,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
       // must be non-null here, or this throws. The constructor calls this method without a catch.
       this.CommInterface_IF = ConfigurationService_obj.UhfVersionInfo.CommInterface_IF;
 
-      // For RS1xx and TCPIP units the requested type is ignored and LF/CR is forced. The CRC16
+      // For PROFINET and EtherNet/IP units the requested type is ignored and LF/CR is forced. The CRC16
       // flag is not cleared here; LF/CR wins simply because it overwrites the shared field.
       if ((CommInterface_IF == InterfaceEnum.PROFINET_6028) || (CommInterface_IF == InterfaceEnum.EIP_6026))
       {
@@ -582,7 +582,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         }, (int)xOffset_dbl, "Message terminator type");
       }
 
-      // Completion is raised even when the protocol is not BASIC and nothing was read.
+      // Completion is raised even when the protocol is not UHF_Legacy and nothing was read.
       RaiseReceiveCompleted(null, null);
 
       Program.TraceMessDateTime(TraceEventType.Stop, "InterfacePresentationModel", "Receive", "");

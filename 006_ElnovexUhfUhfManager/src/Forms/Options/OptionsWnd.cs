@@ -138,8 +138,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             this.FilterView_obj.Name = "FilterView_obj";
 
             // The pages kept here must match the views passed to SetParameterSets in
-            // btnSendToReader_Click and LoadParameters. BIS_UHF also sends interface settings, and
-            // BIS_U61xx sends filter and device-parameter settings.
+            // btnSendToReader_Click and LoadParameters. UHF_Legacy also sends interface settings, and
+            // BIS_U_61xx_007 sends filter and device-parameter settings.
             if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
             {
                 this.tabPage4.Controls.Add(this.InterfaceView_obj);
@@ -225,7 +225,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         }
 
         /// <summary>
-        /// Reports whether any BIS_UHF setting edited since load differs from the snapshot taken in
+        /// Reports whether any UHF_Legacy setting edited since load differs from the snapshot taken in
         /// OnLoad. Returns false when there is no snapshot. It stops at the first difference, so
         /// the order of checks only affects speed, not the result.
         /// </summary>
@@ -288,8 +288,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         }
 
         /// <summary>
-        /// Same contract as IsDiffParams_BIS_UHF, for BIS_V. It also compares IsAutoSetupActive and
-        /// the two scalar BIS_V power values instead of per-antenna entries. Interface settings are
+        /// Same contract as IsDiffParams_BIS_UHF, for BIS_V_007. It also compares IsAutoSetupActive and
+        /// the two scalar BIS_V_007 power values instead of per-antenna entries. Interface settings are
         /// not part of this comparison.
         /// </summary>
         private Boolean IsDiffParams_BIS_V()
@@ -329,7 +329,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         }
 
         /// <summary>
-        /// Always false, so closing a BIS_U61xx dialog never publishes a ResetEvent.
+        /// Always false, so closing a BIS_U_61xx_007 dialog never publishes a ResetEvent.
         /// </summary>
         private Boolean IsDiffParams_BIS_U61xx()
         {

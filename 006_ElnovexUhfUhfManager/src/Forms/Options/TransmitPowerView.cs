@@ -16,7 +16,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 {
     /// <summary>
     /// Settings page for transmit power. It shows either four antenna rows with a reader diagram,
-    /// or a default/write/current power panel for the ISO and EPC Class 1 Gen2 protocols. The
+    /// or a default/write/current power panel for the BIS_V_007 and UHF_IOL protocols. The
     /// choice is made once, in OnLoad.
     /// </summary>
     public class TransmitPowerView : UserControl
