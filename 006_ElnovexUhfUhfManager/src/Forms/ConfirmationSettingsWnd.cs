@@ -22,13 +22,13 @@ namespace Elnovex.Uhf.UhfManager.Forms
 
             var cbSaving = new CheckBox
             {
-                Text = "Ask before saving the active parameter set (set parameter by ID)",
+                Text = Resources.ConfirmSavingActiveParamsetAtSetParameterById,
                 Checked = presentationModel.ConfirmSavingActiveParamsetAtSetParameterById,
                 Location = new Point(12, 12), Size = new Size(396, 24)
             };
             var cbDeviceMode = new CheckBox
             {
-                Text = "Ask before setting the device mode (set parameter by ID)",
+                Text = Resources.ConfirmSettingDeviceModeAtSetParameterById,
                 Checked = presentationModel.ConfirmSettingDeviceModeAtSetParameterById,
                 Location = new Point(12, 42), Size = new Size(396, 24)
             };

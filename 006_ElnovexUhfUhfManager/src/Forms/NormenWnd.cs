@@ -26,7 +26,7 @@ namespace Elnovex.Uhf.UhfManager.Forms
 
             var label = new Label
             {
-                Text = "The communication standard of the device differs from the standard in the settings.",
+                Text = Resources.normenWndTxt,
                 Location = new Point(12, 12),
                 Size = new Size(396, 70)
             };

@@ -149,6 +149,24 @@ namespace Elnovex.Uhf.UhfManager.Properties {
             }
         }
         
+        internal static string advOptTabAirInterfaceTxt {
+            get {
+                return ResourceManager.GetString("advOptTabAirInterfaceTxt", resourceCulture);
+            }
+        }
+        
+        internal static string advOptTabAntennasTxt {
+            get {
+                return ResourceManager.GetString("advOptTabAntennasTxt", resourceCulture);
+            }
+        }
+        
+        internal static string advOptTabParameterTxt {
+            get {
+                return ResourceManager.GetString("advOptTabParameterTxt", resourceCulture);
+            }
+        }
+        
         internal static string advOpttabRFDiagnosticCarrierOFFTxt {
             get {
                 return ResourceManager.GetString("advOpttabRFDiagnosticCarrierOFFTxt", resourceCulture);
@@ -173,6 +191,12 @@ namespace Elnovex.Uhf.UhfManager.Properties {
             }
         }
         
+        internal static string advOptTabRFDiagnosticTxt {
+            get {
+                return ResourceManager.GetString("advOptTabRFDiagnosticTxt", resourceCulture);
+            }
+        }
+        
         internal static string advOptTabRFSettingsModulationDSBTxt {
             get {
                 return ResourceManager.GetString("advOptTabRFSettingsModulationDSBTxt", resourceCulture);
@@ -182,6 +206,24 @@ namespace Elnovex.Uhf.UhfManager.Properties {
         internal static string advOptTabRFSettingsModulationPRTxt {
             get {
                 return ResourceManager.GetString("advOptTabRFSettingsModulationPRTxt", resourceCulture);
+            }
+        }
+        
+        internal static string advOptTabRFSettingsTxt {
+            get {
+                return ResourceManager.GetString("advOptTabRFSettingsTxt", resourceCulture);
+            }
+        }
+        
+        internal static string advOptTabSystemTxt {
+            get {
+                return ResourceManager.GetString("advOptTabSystemTxt", resourceCulture);
+            }
+        }
+        
+        internal static string advOptWndTitleTxt {
+            get {
+                return ResourceManager.GetString("advOptWndTitleTxt", resourceCulture);
             }
         }
         
@@ -493,6 +535,12 @@ namespace Elnovex.Uhf.UhfManager.Properties {
             }
         }
         
+        internal static string Close {
+            get {
+                return ResourceManager.GetString("Close", resourceCulture);
+            }
+        }
+        
         internal static string CommStandardAustralia {
             get {
                 return ResourceManager.GetString("CommStandardAustralia", resourceCulture);
@@ -580,6 +628,18 @@ namespace Elnovex.Uhf.UhfManager.Properties {
         internal static string CommStandardThailand {
             get {
                 return ResourceManager.GetString("CommStandardThailand", resourceCulture);
+            }
+        }
+        
+        internal static string ConfirmSavingActiveParamsetAtSetParameterById {
+            get {
+                return ResourceManager.GetString("ConfirmSavingActiveParamsetAtSetParameterById", resourceCulture);
+            }
+        }
+        
+        internal static string ConfirmSettingDeviceModeAtSetParameterById {
+            get {
+                return ResourceManager.GetString("ConfirmSettingDeviceModeAtSetParameterById", resourceCulture);
             }
         }
         
@@ -1067,6 +1127,12 @@ namespace Elnovex.Uhf.UhfManager.Properties {
             }
         }
         
+        internal static string normenWndTxt {
+            get {
+                return ResourceManager.GetString("normenWndTxt", resourceCulture);
+            }
+        }
+        
         internal static string Odd {
             get {
                 return ResourceManager.GetString("Odd", resourceCulture);
@@ -1187,6 +1253,18 @@ namespace Elnovex.Uhf.UhfManager.Properties {
             }
         }
         
+        internal static string Password {
+            get {
+                return ResourceManager.GetString("Password", resourceCulture);
+            }
+        }
+        
+        internal static string passwordSetupWndTitleTxt {
+            get {
+                return ResourceManager.GetString("passwordSetupWndTitleTxt", resourceCulture);
+            }
+        }
+        
         internal static string PleaseWait {
             get {
                 return ResourceManager.GetString("PleaseWait", resourceCulture);
@@ -1208,6 +1286,12 @@ namespace Elnovex.Uhf.UhfManager.Properties {
         internal static string portWndErrorProofIPAndMACAddressTxt {
             get {
                 return ResourceManager.GetString("portWndErrorProofIPAndMACAddressTxt", resourceCulture);
+            }
+        }
+        
+        internal static string portWndTitleTxt {
+            get {
+                return ResourceManager.GetString("portWndTitleTxt", resourceCulture);
             }
         }
         
@@ -1335,6 +1419,12 @@ namespace Elnovex.Uhf.UhfManager.Properties {
             }
         }
         
+        internal static string Retrieve {
+            get {
+                return ResourceManager.GetString("Retrieve", resourceCulture);
+            }
+        }
+        
         internal static string RetrievingSettings {
             get {
                 return ResourceManager.GetString("RetrievingSettings", resourceCulture);
@@ -1380,6 +1470,12 @@ namespace Elnovex.Uhf.UhfManager.Properties {
         internal static string ScanStarted {
             get {
                 return ResourceManager.GetString("ScanStarted", resourceCulture);
+            }
+        }
+        
+        internal static string Send {
+            get {
+                return ResourceManager.GetString("Send", resourceCulture);
             }
         }
         

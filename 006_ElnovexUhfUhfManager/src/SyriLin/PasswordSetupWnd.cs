@@ -17,7 +17,7 @@ namespace SyriLin
 
         public PasswordSetupWnd()
         {
-            Text = "System setup";
+            Text = Resources.passwordSetupWndTitleTxt;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = false;
@@ -25,7 +25,7 @@ namespace SyriLin
             ShowInTaskbar = false;
             ClientSize = new Size(320, 110);
 
-            var lblPassword = new Label { Text = "Password", Location = new Point(12, 15), Size = new Size(90, 20) };
+            var lblPassword = new Label { Text = Resources.Password, Location = new Point(12, 15), Size = new Size(90, 20) };
             tbPassword = new TextBox { UseSystemPasswordChar = true, Location = new Point(110, 12), Size = new Size(198, 20) };
             var btnOk = new ElnovexButton { ButtonText = Resources.Ok, Size = new Size(90, 23), Location = new Point(122, 75) };
             var btnCancel = new ElnovexButton { ButtonText = Resources.Cancel, DialogResult = DialogResult.Cancel, Size = new Size(90, 23), Location = new Point(218, 75) };

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Elnovex.Uhf.UhfManager.Controls;
 using Elnovex.Uhf.UhfManager.Domain;
 using Elnovex.Uhf.UhfManager.Forms.DataTransfer;
+using Elnovex.Uhf.UhfManager.Properties;
 using Elnovex.Uhf.UhfManager.Utility;
 using SyriLin;
 
@@ -32,24 +33,24 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 airInterfaceView.PresentationModel, parameterView.PresentationModel, systemView.PresentationModel
             };
 
-            Text = "Advanced options";
+            Text = Resources.advOptWndTitleTxt;
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = false;
             ShowInTaskbar = false;
             ClientSize = new Size(820, 640);
 
             var tabControl = new ElnovexTabControlX { Dock = DockStyle.Fill };
-            tabControl.AddTab("RF settings", rfSettingsView);
-            tabControl.AddTab("Antennas", antennaSettingsView);
-            tabControl.AddTab("Air interface", airInterfaceView);
-            tabControl.AddTab("Parameter", parameterView);
-            tabControl.AddTab("System", systemView);
-            tabControl.AddTab("RF diagnostic", rfDiagnosticView);
+            tabControl.AddTab(Resources.advOptTabRFSettingsTxt, rfSettingsView);
+            tabControl.AddTab(Resources.advOptTabAntennasTxt, antennaSettingsView);
+            tabControl.AddTab(Resources.advOptTabAirInterfaceTxt, airInterfaceView);
+            tabControl.AddTab(Resources.advOptTabParameterTxt, parameterView);
+            tabControl.AddTab(Resources.advOptTabSystemTxt, systemView);
+            tabControl.AddTab(Resources.advOptTabRFDiagnosticTxt, rfDiagnosticView);
 
             var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
-            var btnSend = new ElnovexButton { ButtonText = "Send", Size = new Size(90, 23), Location = new Point(12, 6) };
-            var btnRetrieve = new ElnovexButton { ButtonText = "Retrieve", Size = new Size(90, 23), Location = new Point(108, 6) };
-            var btnClose = new ElnovexButton { ButtonText = "Close", DialogResult = DialogResult.OK, Size = new Size(90, 23), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+            var btnSend = new ElnovexButton { ButtonText = Resources.Send, Size = new Size(90, 23), Location = new Point(12, 6) };
+            var btnRetrieve = new ElnovexButton { ButtonText = Resources.Retrieve, Size = new Size(90, 23), Location = new Point(108, 6) };
+            var btnClose = new ElnovexButton { ButtonText = Resources.Close, DialogResult = DialogResult.OK, Size = new Size(90, 23), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             btnClose.Location = new Point(ClientSize.Width - btnClose.Width - 12, 6);
             btnSend.Click += (s, e) => WriteParameters();
             btnRetrieve.Click += (s, e) => LoadParameters();

@@ -15,7 +15,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Interface
     {
         public PortWnd(Rs232View rs232View, TcpIpView tcpIpView, UdpIpView udpIpView, IConfigurationService configurationService)
         {
-            Text = "Interface";
+            Text = Resources.portWndTitleTxt;
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = false;
             ShowInTaskbar = false;
@@ -33,7 +33,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Interface
             }
 
             var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
-            var btnClose = new ElnovexButton { ButtonText = "Close", DialogResult = DialogResult.OK, Size = new Size(90, 23), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+            var btnClose = new ElnovexButton { ButtonText = Resources.Close, DialogResult = DialogResult.OK, Size = new Size(90, 23), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             btnClose.Location = new Point(ClientSize.Width - btnClose.Width - 12, 6);
             buttonPanel.Controls.Add(btnClose);
 
