@@ -154,7 +154,7 @@ namespace Elnovex.Tests.UhfManager.Advanced
             Assert.Equal((23.5).ToString("F2"), model.Temperature);
             Assert.Equal("CPU-3", model.CpuModule);
             Assert.Equal("PA-2", model.PAModule);
-            Assert.NotEmpty(model.FirmwareVersion);
+            Assert.Equal("main version is 1. common version is 2. custom version is 0. build is 42.", model.FirmwareVersion);   // module 41
         }
     }
 }
