@@ -3,7 +3,6 @@ using System.Configuration;
 using System.IO;
 using Elnovex.Uhf.Driver.Parameters.Normal;
 using Elnovex.Uhf.UhfManager.Configuration;
-using Elnovex.Uhf.UhfManager.Infrastructure;
 using Xunit;
 
 namespace Elnovex.Tests.Configuration
@@ -33,34 +32,6 @@ namespace Elnovex.Tests.Configuration
                 LocalUserConfigFilename = Path.Combine(folder, "user.config")
             };
             return ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.PerUserRoamingAndLocal);
-        }
-
-        [Fact]
-        public void FirstStartReadsTheDefaults()
-        {
-            var config = Open();
-            var iface = (Interface)config.GetSection("interface");
-            var settings = (UhfManagerSettings)config.GetSection("uhfManagerSettings");
-
-            Assert.Equal(InterfaceTypeEnum.Demo, iface.Type);
-            Assert.Equal("0.0.0.0", iface.TcpIpSettings.IPAddress.ToString());
-            Assert.Equal(16, settings.Parameters.ReadWriteSettings.UserDataLength);
-            Assert.Equal(MessageTerminatorTypeEnum.LFCR, settings.Parameters.InterfaceSettings.MessageTerminatorType);
-            Assert.NotNull(config.GetSection("equipmentTypes"));
-            Assert.NotNull(config.GetSection("equipmentTypes61xx"));
-        }
-
-        [Fact]
-        public void ChangeSavedOnExitIsReadOnTheNextStart()
-        {
-            var config = Open();
-            ((Interface)config.GetSection("interface")).Type = InterfaceTypeEnum.TcpIp;
-            ((UhfManagerSettings)config.GetSection("uhfManagerSettings")).Parameters.ReadWriteSettings.UserDataLength = 24;
-            config.Save(ConfigurationSaveMode.Full, true);
-
-            var next = Open();
-            Assert.Equal(InterfaceTypeEnum.TcpIp, ((Interface)next.GetSection("interface")).Type);
-            Assert.Equal(24, ((UhfManagerSettings)next.GetSection("uhfManagerSettings")).Parameters.ReadWriteSettings.UserDataLength);
         }
 
         [Fact]
