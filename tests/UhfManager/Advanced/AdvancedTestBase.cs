@@ -37,6 +37,13 @@ namespace Elnovex.Tests.UhfManager.Advanced
             SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
         }
 
+        protected static void WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            for (int i = 0; i < seconds * 10 && !condition(); i++)
+                Thread.Sleep(100);
+            Assert.True(condition());
+        }
+
         protected static void Set(string property, object value)
         {
             Program.GetProperty(property).SetValue(null, value);

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Threading;
 using Elnovex.Uhf.Driver.Parameters.Normal;
 using Elnovex.Uhf.UhfManager.Forms.Interface;
 using Elnovex.Uhf.UhfManager.Infrastructure;
@@ -14,12 +13,6 @@ namespace Elnovex.Tests.UhfManager.Advanced
     // not run; the IP assignment of a BIS U-61xx goes over the reader connection.
     public class InterfaceTests : AdvancedTestBase
     {
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 300 && !condition(); i++) Thread.Sleep(100);
-            Assert.True(condition());
-        }
-
         [Fact]
         public void ConnectWritesTheInterfaceSectionAndSecondClickDisconnects()
         {

@@ -41,13 +41,6 @@ namespace Elnovex.Tests.UhfManager.Start
             if (Directory.Exists(home)) Directory.Delete(home, true);
         }
 
-        private static void WaitFor(Func<bool> condition, int seconds = 30)
-        {
-            for (int i = 0; i < seconds * 10 && !condition(); i++)
-                Thread.Sleep(100);
-            Assert.True(condition());
-        }
-
         // runs get in the program's domain; get takes nothing from here but the domain's data
         private T In<T>(Func<T> get)
         {
