@@ -12,7 +12,7 @@ namespace Elnovex.Uhf.UhfManager.Forms
     {
         public AboutWnd()
         {
-            Text = "Info";
+            Text = Resources.Information;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = false;

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Elnovex.Uhf.UhfManager.Controls;
@@ -41,15 +40,7 @@ namespace SyriLin
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            bool enabled = false;
-            try
-            {
-                enabled = Program.Controller.SYS_Set_Writing_Enabled(tbPassword.Text);
-            }
-            catch (Exception ex)
-            {
-                Program.TraceMessDateTime(TraceEventType.Warning, new string[] { "PasswordSetupWnd", "btnOk_Click", "", ex.Message });
-            }
+            bool enabled = Program.Controller.SYS_Set_Writing_Enabled(tbPassword.Text);
             DialogResult = enabled ? DialogResult.OK : DialogResult.Abort;
             Close();
         }

@@ -282,7 +282,8 @@ namespace SyriLin
             //Open file or create it with the header is file doesn't exist
             string longFilePath_str = Path.GetDirectoryName(ScanToFilePath_Text);
 
-            if (!Directory.Exists(longFilePath_str))
+            // A name without a folder ("scan.tsv") lies in the working folder.
+            if (longFilePath_str.Length > 0 && !Directory.Exists(longFilePath_str))
             {
                 Directory.CreateDirectory(longFilePath_str);
             }

@@ -23,8 +23,8 @@ namespace Elnovex.Tests.UhfManager.Advanced
         {
             AsyncCompletedEventArgs completed = null;
             var shown = new ManualResetEvent(false);
-            Resolve<IFirmwareUpdateService>().UpdateCompleted += (s, e) => completed = e;
-            model.PropertyChanged += (s, e) => { if (completed != null && e.PropertyName == "Message") shown.Set(); };
+            // the model listens from its making on, before this handler, so it shows the outcome first
+            Resolve<IFirmwareUpdateService>().UpdateCompleted += (s, e) => { completed = e; shown.Set(); };
             model.FilePath = path;
             model.Update();
             Assert.True(shown.WaitOne(30000));

@@ -13,13 +13,16 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
     {
         private readonly IFirmwareUpdateService firmwareUpdateService;
         /// <summary>
-        /// Captured when an update starts; the service reports on its own thread.
+        /// Captured when an update of this model starts and cleared when it ends; the service
+        /// reports on its own thread.
         /// </summary>
         private SynchronizationContext UI_Context;
 
         public FirmwareUpdatePresentationModel(IFirmwareUpdateService firmwareUpdateService)
         {
             this.firmwareUpdateService = firmwareUpdateService;
+            firmwareUpdateService.ProgressChanged += OnProgressChanged;
+            firmwareUpdateService.UpdateCompleted += OnUpdateCompleted;
         }
 
         public virtual event PropertyChangedEventHandler PropertyChanged;
@@ -31,16 +34,14 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
         public virtual string Message { get; set; }
 
         /// <summary>
-        /// Must be called on the UI thread. The service is shared, so this model listens to it only
-        /// while its own update runs.
+        /// Must be called on the UI thread. The service is shared, so this model handles its events
+        /// only while its own update runs.
         /// </summary>
         public void Update()
         {
             UI_Context = SynchronizationContext.Current;
             Progress = 0;
             Message = "";
-            firmwareUpdateService.ProgressChanged += OnProgressChanged;
-            firmwareUpdateService.UpdateCompleted += OnUpdateCompleted;
             firmwareUpdateService.UpdateAsync(FilePath);
         }
 
@@ -51,7 +52,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
         private void OnProgressChanged(object sender, UpdateProgressChangedEventArgs e)
         {
-            UI_Context.Send(state => { Progress = e.ProgressPercentage; Message = e.Message; }, null);
+            var context = UI_Context;
+            if (context == null)
+                return;
+            context.Send(state => { Progress = e.ProgressPercentage; Message = e.Message; }, null);
         }
 
         /// <summary>
@@ -59,9 +63,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
         /// </summary>
         private void OnUpdateCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            firmwareUpdateService.ProgressChanged -= OnProgressChanged;
-            firmwareUpdateService.UpdateCompleted -= OnUpdateCompleted;
-            UI_Context.Send(state =>
+            var context = UI_Context;
+            if (context == null)
+                return;
+            UI_Context = null;
+            context.Send(state =>
             {
                 if (e.Error == null && !e.Cancelled)
                     Progress = 100;
