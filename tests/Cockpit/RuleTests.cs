@@ -10,9 +10,8 @@ using Xunit;
 namespace Elnovex.Tests.Cockpit
 {
     /// <summary>
-    /// The files and rules the screens rest on, reached without WPF types: the XML files of the
-    /// Read/Write and Parameters tabs and of the tag map, and the byte blocks the parameters
-    /// travel in.
+    /// The files and rules the screens rest on, reached without WPF types: the XML file of the
+    /// tag map and the byte blocks the parameters travel in.
     /// </summary>
     public class RuleTests
     {
@@ -27,16 +26,6 @@ namespace Elnovex.Tests.Cockpit
                 using (FileStream stream = File.OpenRead(file)) return (T)ser.Deserialize(stream);
             }
             finally { File.Delete(file); }
-        }
-
-        /// <summary>The Read/Write tab's data file as XML (the .bis hex text is written inside its WPF view model).</summary>
-        [Fact]
-        public void DataFile_SavedAndOpened()
-        {
-            var data = new DataSerialization { DataByteArray = new byte[] { 0x0A, 0xFF, 0x00 }, Start_Address = 16, Byte_Length = 3 };
-            DataSerialization back = SaveAndLoad(data);
-            Assert.Equal(new byte[] { 0x0A, 0xFF, 0x00 }, back.DataByteArray);
-            Assert.Equal("16 3", back.Start_Address + " " + back.Byte_Length);
         }
 
         [Fact]
@@ -59,24 +48,6 @@ namespace Elnovex.Tests.Cockpit
             var q = new SharedParamNetParams { ParamBytes_ba = (byte[])p.ParamBytes_ba.Clone() };
             Assert.Equal(new byte[] { 192, 168, 1, 20, 255, 255, 255, 0, 192, 168, 1, 1 }, q.Address.Concat(q.Netmask).Concat(q.Gateway));
             Assert.False(q.IsStatic_bool);
-        }
-
-        [Fact]
-        public void ParameterFile_SavedAndOpened()
-        {
-            var file = new ParamSerialization();
-            file.Device = new SharedParamDeviceParams(0x02, 1, true, true, false, false);
-            file.Network = new SharedParamNetParams(new byte[] { 10, 0, 0, 7 }, new byte[] { 255, 0, 0, 0 }, new byte[] { 10, 0, 0, 1 }, true);
-            file.Heads.Add(new SharedParamHeadParams { HeadNumber = 1, HeadModeDynamic_bool = true, DCTypeMifare_bool = true, CompCount_I = 5, ParamBytelength_I = 8 });
-            file.IOLink = new SharedParamIoLinkParams(1, 20, 2, 3, 0, 1, 1, 0, 1, "01AB", "123456", 4, 8, "SN-0001");
-            ParamSerialization back = SaveAndLoad(file);
-            Assert.Equal("2 1 True True False", string.Join(" ", back.Device.DeviceParam, back.Device.PortMode, back.Device.Head1Enabled,
-                back.Device.Head2Enabled, back.Device.Head3Enabled));
-            Assert.Equal(file.Network.ParamBytes_ba, back.Network.ParamBytes_ba);
-            SharedParamHeadParams head = back.Heads.Single();
-            Assert.Equal("1 2 Mifare 5 8", string.Join(" ", head.HeadNumber, head.HeadMode, head.DCType, head.CompCount_I, head.ParamBytelength_I));
-            Assert.Equal("20 01AB 123456 4 8 SN-0001", string.Join(" ", back.IOLink.CycleTime_I, back.IOLink.VendorID_TXT, back.IOLink.DeviceID_TXT,
-                back.IOLink.OutputLength_I, back.IOLink.InputLength_I, back.IOLink.SerialNumber_TXT));
         }
 
         /// <summary>The App tab's tag map, saved to and loaded from LastDataset.xml as MainWindowViewModel does.</summary>

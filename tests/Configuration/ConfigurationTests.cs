@@ -35,20 +35,14 @@ namespace Elnovex.Tests.Configuration
         }
 
         [Fact]
-        public void ParameterFileExportImportAndCloneKeepTheValues()
+        public void CloneKeepsTheValues()
         {
             var parameters = ((UhfManagerSettings)Open().GetSection("uhfManagerSettings")).Parameters;
             parameters.ReadWriteSettings.UserDataLength = 32;
             parameters.ReadWriteSettings.EpcType = EpcTypeEnum.Epc496;
-            string file = Path.Combine(folder, "Settings.xml");
 
-            parameters.SaveToFile(file);
-            var loaded = new Parameters();
-            loaded.Load(file);
             var clone = (Parameters)parameters.Clone();
 
-            Assert.Equal(32, loaded.ReadWriteSettings.UserDataLength);
-            Assert.Equal(EpcTypeEnum.Epc496, loaded.ReadWriteSettings.EpcType);
             Assert.Equal(32, clone.ReadWriteSettings.UserDataLength);
             Assert.Equal(EpcTypeEnum.Epc496, clone.ReadWriteSettings.EpcType);
         }

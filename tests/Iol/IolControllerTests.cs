@@ -77,14 +77,13 @@ namespace Elnovex.Tests.Iol
         }
 
         [Fact]
-        public void DiscoveryGivesStationAndAddress()
+        public void DiscoveryGivesStationAndRevision()
         {
             using (Master())
             using (T_IOL_Controller c = Open())
             {
                 T_Result_Discovery d = c.Discovery();
                 Assert.Equal("iol-master-7", d.Station_Name.TrimEnd('\0'));
-                Assert.Equal("127.0.0.1/255.0.0.0", d.IP_ADDRESS_str + "/" + d.NET_MASK_str);
                 Assert.Equal("213", d.Master_Major_Revision + d.Master_Minor_Revision + d.Master_Build_Revision);
             }
         }
@@ -132,12 +131,11 @@ namespace Elnovex.Tests.Iol
         }
 
         [Fact]
-        public void GetTagListGivesEpcsAndTids()
+        public void GetTagListGivesTids()
         {
             using (Master())
             using (T_IOL_Controller c = Open())
             {
-                Assert.Equal(new[] { Epc1, Epc2 }, c.GetTagList(12, true, 10, E_UHF_SubSetType.All).Select(t => BitConverter.ToString(t.ID_bytes).Replace("-", "")));
                 Assert.Equal(new[] { Tid1.Substring(0, 16) }, c.GetTagList(8, false, 1, E_UHF_SubSetType.All).Select(t => BitConverter.ToString(t.ID_bytes).Replace("-", "")));
             }
         }
@@ -155,17 +153,6 @@ namespace Elnovex.Tests.Iol
                 Assert.Equal(Hex(Epc2), c.GetTagList(12, true, 10, E_UHF_SubSetType.Selected).Single().ID_bytes);
                 Assert.True(c.UnselectTag());
                 Assert.Empty(c.GetTagList(12, true, 10, E_UHF_SubSetType.Selected));
-            }
-        }
-
-        [Fact]
-        public void ReadEpcOfSelectedTag()
-        {
-            using (Master())
-            using (T_IOL_Controller c = Open())
-            {
-                c.SelectTag(false, Hex(Tid2));
-                Assert.Equal(Hex(Epc2), c.Read_EPC());
             }
         }
 

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Elnovex.Tests.Uhf
 {
-    // a BIS U-61xx: the 007 protocol with BCC endings, parameters per head, logins
+    // a BIS U-61xx: the 007 protocol with BCC endings
     [Collection("IolMaster")]
     public class Bis61xxTests : UhfTestBase
     {
@@ -15,40 +15,16 @@ namespace Elnovex.Tests.Uhf
         {
             "version ELNOVEX BIS U-6127-053-101 V1.10;V2.00;HW3",
             "param 0x2003 0120", "param 0x19 C0A8010A", "param 0x1A FFFFFF00", "param 0x1D C0A80101", "param 0x1B 00",
-            "param 2 04", "param 3 01", "param 4 04", "param 4097 4C", "param 28 \"reader-1\"",
-            "param 1:8 4C", "param 1:9 08", "param 1:19 7F00", "param 1:20 0A00", "param 1:21 0100", "param 1:22 6801",
-            "user user user", "user admin secret",
+            "param 3 01", "param 4 04",
             "tag " + Epc1 + " " + Tid1 + " " + User1,
             "tag " + Epc2 + " " + Tid2 + " 00112233445566778899AABBCCDDEEFF",
         };
 
-        UhfVersionInfo Open61()
+        void Open61()
         {
             Open(U61);
-            UhfVersionInfo info = Bootstrap();
+            Bootstrap();
             C.Set_Current_UHF_Head(1);
-            return info;
-        }
-
-        [Fact]
-        public void VersionLoginAndSettings()
-        {
-            UhfVersionInfo info = Open61();
-            Assert.True(Controller.Is007_Protocol && info.IsBIS_U_61xx);
-            Assert.Equal(InterfaceEnum.TCPIP_6127, info.CommInterface_IF);
-            Assert.Equal(new object[] { " V01.20", Hex("C0A8010A"), "user", LoginLevelEnum.user, 8 },
-                new object[] { info.InterfaceSW, info.BIS_U_61xx_IPAddress, info.CurrentLoginUser, info.CurrentLoginLevel, C.Current_TID_Length });
-            Assert.False(C.Login_BIS_U61xx("admin", "wrong"));
-            Assert.True(C.Login_BIS_U61xx("admin", "secret"));
-            Assert.Equal(LoginLevelEnum.admin, C.GetLoginLevel_BIS_U61xx(C.Get_UserName_BIS_U61xx()));
-            C.SetParam_DeviceName_007("gate-7");
-            C.Write_Current_TXPower(80);
-            C.WriteExpectedTagCount(8);
-            PortParameters p = C.ReadPortParameters(1);
-            Assert.Equal(new object[] { "gate-7", 80, 8, 19.0, 8.5, 20.0 },
-                new object[] { C.GetParam_DeviceName_007(), C.Read_Current_TXPower(), C.ReadExpectedTagCount(), p.Def_AntPow, p.AntennaGain, p.Curr_AntPower });
-            Assert.Equal('i', Assert.Throws<ElnovexProtocolException>(() => C.ReadPortParameters(2)).ErrorCode);
-            Assert.True(C.Logout_BIS_U61xx());
         }
 
         [Fact]

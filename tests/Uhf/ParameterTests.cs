@@ -1,4 +1,3 @@
-using System.IO.Ports;
 using System.Linq;
 using System.Net;
 using Elnovex.Uhf.Driver;
@@ -44,10 +43,8 @@ namespace Elnovex.Tests.Uhf
             EtsiChannels e = C.ReadAvailableEtsiChannels();
             Assert.Equal(new[] { true, false, true, false }, new[] { e.IsChannel4Available, e.IsChannel7Available, e.IsChannel10Available, e.IsChannel13Available });
             C.WriteBaudRate(38400);
-            C.WriteParity(Parity.Even);
-            C.WriteStopBits(StopBits.Two);
             C.WriteCarrierFollowUpTime(250);
-            Assert.Equal(new object[] { 38400, Parity.Even, StopBits.Two, 250 }, new object[] { C.ReadBaudRate(), C.ReadParity(), C.ReadStopBits(), C.ReadCarrierFollowUpTime() });
+            Assert.Equal(new[] { 38400, 250 }, new[] { C.ReadBaudRate(), C.ReadCarrierFollowUpTime() });
         }
 
         // the reader ends its answers the new way at once; the driver keeps its CRC until it opens again

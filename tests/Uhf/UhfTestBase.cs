@@ -9,7 +9,7 @@ namespace Elnovex.Tests.Uhf
 {
     // Starts the UHF reader stand-in in-process on a free port and drives Controller as 006's ControllerFactory and
     // ControllerAdapter do. Controller keeps its protocol state in static members, so every UHF test class joins
-    // the collection "IolMaster" (one of them needs the IO-Link master's fixed ports) and they run one at a time.
+    // the collection "IolMaster" (that of the tests on the IO-Link master's fixed ports) and they run one at a time.
     public abstract class UhfTestBase : IDisposable
     {
         protected const string Epc1 = "E2801160600002054C2F7A11", Tid1 = "E2801160200012345678ABCD", Epc2 = "3005FB63AC1F3681EC880468", Tid2 = "E2003412013A1700";

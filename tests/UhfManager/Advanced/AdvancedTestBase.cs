@@ -49,6 +49,13 @@ namespace Elnovex.Tests.UhfManager.Advanced
             Program.GetProperty(property).SetValue(null, value);
         }
 
+        // a text of the program's resources, in the current UI culture
+        protected static string Text(string name)
+        {
+            return (string)Program.Assembly.GetType("Elnovex.Uhf.UhfManager.Properties.Resources")
+                .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
         protected static IController Controller
         {
             get { return (IController)Program.GetProperty("Controller").GetValue(null); }

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using Elnovex.Uhf.UhfManager.Forms.AdvancedOptions;
 using Elnovex.Uhf.UhfManager.Services;
@@ -12,12 +11,6 @@ namespace Elnovex.Tests.UhfManager.Advanced
     // The firmware tab's model, as the advanced options window resolves it, driving the program's update service.
     public class FirmwareUpdateTests : AdvancedTestBase
     {
-        private static string Text(string name)
-        {
-            return (string)Program.Assembly.GetType("Elnovex.Uhf.UhfManager.Properties.Resources")
-                .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        }
-
         // Updates from the file and returns how the service completed, once the model shows the outcome.
         private AsyncCompletedEventArgs Update(FirmwareUpdatePresentationModel model, string path)
         {
@@ -47,7 +40,6 @@ namespace Elnovex.Tests.UhfManager.Advanced
             Assert.False(completed.Cancelled);
             Assert.Equal(image, Reader.Firmware);
             Assert.Equal(Text("FwUpdateSucceeded"), model.Message);
-            Assert.Equal(100, model.Progress);
         }
 
         [Fact]

@@ -458,7 +458,7 @@ namespace Elnovex.Tests.UhfManager.Main
             rw.EpcIdentifier = "E2-80-11-XY";
             Assert.False(rw.Validate());
             Assert.False(rw.IsReadButtonEnabled);
-            Assert.NotNull(rw["EpcIdentifier"]);
+            Assert.Equal(Text("InvalidEpc96Format"), rw["EpcIdentifier"]);
             rw.EpcIdentifier = "E2-80-11";   // well formed, but not the 12 octets of a 96-bit EPC
             Assert.False(rw.Validate());
             rw.EpcIdentifier = Epc1;
