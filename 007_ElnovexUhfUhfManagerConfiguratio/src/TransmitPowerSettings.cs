@@ -82,6 +82,18 @@ namespace Elnovex.Uhf.UhfManager.Configuration {
         public void Add(AntennaSettings antennaSetting) {
             BaseAdd(((ConfigurationElement)(antennaSetting)));
         }
+
+        // Mono puts an entry read from the per-user file next to the one of the same antenna inherited from the
+        // exe's config, not in its place, and the Full save writes both; the inherited entry takes the values of the
+        // first entry read for its antenna instead.
+        protected override void BaseAdd(ConfigurationElement element) {
+            ConfigurationElement held = BaseGet(GetElementKey(element));
+            if (held == null)
+                base.BaseAdd(element);
+            else if (held.ElementInformation.Properties[AntennaSettings.AntennaNumberPropertyName].ValueOrigin == PropertyValueOrigin.Inherited)
+                foreach (PropertyInformation property in element.ElementInformation.Properties)
+                    held.ElementInformation.Properties[property.Name].Value = property.Value;
+        }
         
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
         public void Remove(AntennaSettings antennaSetting) {

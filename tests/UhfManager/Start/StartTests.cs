@@ -5,8 +5,10 @@ using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Elnovex.Tests.UhfManager.Advanced;
 using Elnovex.Uhf.Driver.Parameters.Normal;
+using Elnovex.Uhf.UhfManager.Configuration;
 using Elnovex.Uhf.UhfManager.Forms;
 using Elnovex.Uhf.UhfManager.Infrastructure;
 using Elnovex.Uhf.UhfManager.Services;
@@ -140,6 +142,21 @@ namespace Elnovex.Tests.UhfManager.Start
             StartConnected();
             Assert.True(In(() => Controller != null));
             WaitFor(() => In(() => Field<Label>(Main, "lblConnectionState").Text).StartsWith("Connected\n127.0.0.1:"));
+
+            // the gain and loss of antenna 2 as the options window keeps them; after a third start one entry per antenna
+            In(() =>
+            {
+                var antenna = Settings.UhfManagerSettings.Parameters.TransmitPowerSettings[1];
+                antenna.AntennaGain = 4.5;
+                antenna.CableLoss = 1.5;
+                return true;
+            });
+            Exit();
+            Assert.Equal(4, Directory.GetFiles(home, "user.config", SearchOption.AllDirectories).Sum(f => XDocument.Load(f).Descendants("antennaSetting").Count()));
+            Start();
+            Assert.Equal(new[] { 1, 2, 3, 4 }, In(() => Settings.UhfManagerSettings.Parameters.TransmitPowerSettings.Cast<AntennaSettings>().Select(a => a.AntennaNumber).ToArray()));
+            Assert.Equal(4.5, In(() => Settings.UhfManagerSettings.Parameters.TransmitPowerSettings[1].AntennaGain));
+            Assert.Equal(1.5, In(() => Settings.UhfManagerSettings.Parameters.TransmitPowerSettings[1].CableLoss));
         }
 
         [Fact]
