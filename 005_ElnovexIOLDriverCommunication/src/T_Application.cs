@@ -1141,13 +1141,14 @@ namespace Elnovex.IOL_Driver.Communication
             }
 
         //wait for confirmation
-        private bool WaitForConf()
+        private bool WaitForConf(bool isReset_b = true)
             {
-            // Command_OK is reset first and then set by any receive handler. The loop counts 1 ms
-            // sleeps up to TIMEOUT_ACK, so it waits at least about one second, and longer given
-            // the sleep granularity.
+            // Command_OK is reset first (unless the caller has reset it before sending) and then set
+            // by any receive handler. The loop counts 1 ms sleeps up to TIMEOUT_ACK, so it waits at
+            // least about one second, and longer given the sleep granularity.
             bool OK = false;
-            this.Command_OK = false;
+            if (isReset_b)
+                this.Command_OK = false;
             int i = 0;
             while (!this.Command_OK)
                 {
@@ -1261,8 +1262,11 @@ namespace Elnovex.IOL_Driver.Communication
             {
             T_TracerSlave.TraceMessDateTime(TraceEventType.Start, CL_Name_str, "Open", string.Empty);
             bool retval = false;
+            // Cleared before the connect command is sent, not by WaitForConf after it: a reply handled in
+            // between would otherwise be lost and the open reported as failed.
+            this.Command_OK = false;
             this.IOL_Session_obj.Open();
-            retval = this.WaitForConf();
+            retval = this.WaitForConf(false);
             T_TracerSlave.TraceMessDateTime(TraceEventType.Stop, CL_Name_str, "Open", String.Empty);
             return retval;
             } //Open
