@@ -113,12 +113,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
                 // SelectedItem is bound after DataSource is set, so the model's AntennaType can be
                 // matched against items that already exist in the list.
-                DataBinding.AddBinding(cmbAntennaType, () => cmbAntennaType.SelectedItem, PresentationModel, () => PresentationModel.AntennaType);
+                DataBinding.AddBinding(cmbAntennaType, () => cmbAntennaType.SelectedItem, PresentationModel, () => PresentationModel.AntennaType, DataSourceUpdateMode.OnPropertyChanged);
                 DataBinding.AddBinding(numPortPower, () => numPortPower.Value, PresentationModel, () => PresentationModel.Def_PortPower, DataSourceUpdateMode.OnPropertyChanged);
                 DataBinding.AddBinding(numWriteAdd, () => numWriteAdd.Value, PresentationModel, () => PresentationModel.PortPower_WriteAddOn, DataSourceUpdateMode.OnPropertyChanged);
                 DataBinding.AddBinding(numCurr, () => numCurr.Value, PresentationModel, () => PresentationModel.Curr_AntPower, DataSourceUpdateMode.OnPropertyChanged);
                 DataBinding.AddBinding(numDefAntPower, () => numDefAntPower.Value, PresentationModel, () => PresentationModel.Def_AntPower, DataSourceUpdateMode.OnPropertyChanged);
-                DataBinding.AddBinding(cmbCableType, () => cmbCableType.SelectedItem, PresentationModel, () => PresentationModel.CableType);
+                DataBinding.AddBinding(cmbCableType, () => cmbCableType.SelectedItem, PresentationModel, () => PresentationModel.CableType, DataSourceUpdateMode.OnPropertyChanged);
 
                 DataBinding.AddBinding(numLoss, () => numLoss.Enabled, presentationModel, () => presentationModel.IsLossEditable, DataSourceUpdateMode.Never);
                 // With no update mode given, this binding uses the DataBinding default, which may
