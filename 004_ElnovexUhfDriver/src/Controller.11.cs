@@ -306,11 +306,11 @@ namespace Elnovex.Uhf.Driver
                 string tmpCableTypeId = "";
 
                 bytes = ReadParameter(23, antindex_i);
-                tmpAntennaTypeId = Encoding.ASCII.GetString(bytes, 0, bytes.Length);
+                tmpAntennaTypeId = Encoding.ASCII.GetString(bytes, 0, bytes.Length).TrimEnd('\0');
                 Tracer.TraceMessDateTime(TraceEventType.Verbose, "Controller", "ReadAntennaTypeCableTypeAndRange", tmpAntennaTypeId, "cnfAntType");
 
                 bytes = ReadParameter(24, antindex_i);
-                tmpCableTypeId = Encoding.ASCII.GetString(bytes, 0, bytes.Length);
+                tmpCableTypeId = Encoding.ASCII.GetString(bytes, 0, bytes.Length).TrimEnd('\0');
                 Tracer.TraceMessDateTime(TraceEventType.Verbose, "Controller", "ReadAntennaTypeCableTypeAndRange", tmpCableTypeId, "cnfCableType");
 
                 parsedResonse = new AntennaTypeCableTypeAndRange();

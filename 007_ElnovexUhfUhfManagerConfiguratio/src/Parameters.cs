@@ -83,6 +83,12 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             BaseAdd(antennaType);
         }
 
+        protected override void BaseAdd(ConfigurationElement element)
+        {
+            if (!TransmitPowerSettings.TakeValues(BaseGet(GetElementKey(element)), element, AntennaType.NamePropertyName))
+                base.BaseAdd(element);
+        }
+
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
         public void Remove(AntennaType antennaType)
         {
@@ -184,6 +190,12 @@ namespace Elnovex.Uhf.UhfManager.Configuration
         public void Add(CableType cableType)
         {
             BaseAdd(cableType);
+        }
+
+        protected override void BaseAdd(ConfigurationElement element)
+        {
+            if (!TransmitPowerSettings.TakeValues(BaseGet(GetElementKey(element)), element, CableType.NamePropertyName))
+                base.BaseAdd(element);
         }
 
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]

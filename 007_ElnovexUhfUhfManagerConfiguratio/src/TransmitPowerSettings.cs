@@ -83,16 +83,21 @@ namespace Elnovex.Uhf.UhfManager.Configuration {
             BaseAdd(((ConfigurationElement)(antennaSetting)));
         }
 
-        // Mono puts an entry read from the per-user file next to the one of the same antenna inherited from the
+        // Mono puts an entry read from the per-user file next to the one of the same key inherited from the
         // exe's config, not in its place, and the Full save writes both; the inherited entry takes the values of the
-        // first entry read for its antenna instead.
+        // first entry read for its key instead (here and in AntennaTypes / CableTypes).
         protected override void BaseAdd(ConfigurationElement element) {
-            ConfigurationElement held = BaseGet(GetElementKey(element));
-            if (held == null)
+            if (!TakeValues(BaseGet(GetElementKey(element)), element, AntennaSettings.AntennaNumberPropertyName))
                 base.BaseAdd(element);
-            else if (held.ElementInformation.Properties[AntennaSettings.AntennaNumberPropertyName].ValueOrigin == PropertyValueOrigin.Inherited)
+        }
+
+        internal static bool TakeValues(ConfigurationElement held, ConfigurationElement element, string keyPropertyName) {
+            if (held == null)
+                return false;
+            if (held.ElementInformation.Properties[keyPropertyName].ValueOrigin == PropertyValueOrigin.Inherited)
                 foreach (PropertyInformation property in element.ElementInformation.Properties)
                     held.ElementInformation.Properties[property.Name].Value = property.Value;
+            return true;
         }
         
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
