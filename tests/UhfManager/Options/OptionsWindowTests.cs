@@ -238,7 +238,8 @@ namespace Elnovex.Tests.UhfManager.Options
         [Fact]
         public void AntennaPowerOutsideItsTypeIsWarnedAndATypedPortPowerIsKeptInsideIt()
         {
-            // another client left antenna 1 at 10 dBm; the default antenna type allows 17..30 dBm
+            // another client left antenna 1 at 10 dBm; its type, the custom one (the sample's gain is not the
+            // default type's), allows 17..30 dBm and notes a power above 27 dBm
             PortParameters port = Controller.ReadPortParameters(1);
             port.Def_AntPow = 10;
             Controller.WritePortParameters(1, port);
@@ -247,7 +248,7 @@ namespace Elnovex.Tests.UhfManager.Options
 
             antenna.Def_PortPower = 1000;
             Assert.Equal(antenna.AntennaType.MaxAntennaPower, antenna.Def_AntPower_InDBm, 2);
-            Assert.Equal(MessageTypeEnum.None, antenna.AntennaPowerMessageType);
+            Assert.Equal(MessageTypeEnum.Information, antenna.AntennaPowerMessageType);
         }
     }
 
