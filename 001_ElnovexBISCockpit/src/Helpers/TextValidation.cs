@@ -261,7 +261,7 @@ namespace Elnovex.BISCockpit.Helpers
                         else if (ValType == EValidationTypes.BCD)
                             UInt32.TryParse(text, NumberStyles.HexNumber, cultureInfo, out addr);
                         else if (ValType == EValidationTypes.HEX)
-                            UInt32.TryParse(text, NumberStyles.HexNumber, cultureInfo, out addr);
+                            textChanged |= !UInt32.TryParse(text, NumberStyles.HexNumber, cultureInfo, out addr);
                     }
                 }
                 catch (Exception e)
