@@ -60,13 +60,22 @@ namespace Elnovex.BISCockpit.Helpers
             for (i = 0; i < tokens.Length; i++)
             {
                 // Tokens are split on single spaces, so a double, leading or trailing space gives
-                // an empty token and throws here.
+                // an empty token, which is an error here.
                 if (tokens[i].Length != 2)
                 {
+                    if (onErrorInputAsOutput) return inputstr;
                     throw new Exception("2 digit HEX values are expected.");
                 }
-                // A non-hex digit makes Convert.ToUInt16 throw FormatException.
-                outstr += Convert.ToChar(Convert.ToUInt16(tokens[i], 16)).ToString();
+                // A non-hex digit makes Convert.ToUInt16 throw FormatException, a minus sign ArgumentException.
+                try
+                {
+                    outstr += Convert.ToChar(Convert.ToUInt16(tokens[i], 16)).ToString();
+                }
+                catch (Exception)
+                {
+                    if (onErrorInputAsOutput) return inputstr;
+                    throw;
+                }
             }
             return outstr;
         }
@@ -190,7 +199,7 @@ namespace Elnovex.BISCockpit.Helpers
                     if (i > 0) retval += " ";
 
                     if (i % 2 == 0)
-                        retval += bytes[i + 1].ToString("X2");
+                        retval += (i + 1 < bytes.Length ? bytes[i + 1] : (byte)0).ToString("X2");
                     else
                         retval += bytes[i - 1].ToString("X2");        //write back
                 }
