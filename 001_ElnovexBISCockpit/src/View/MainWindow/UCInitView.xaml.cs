@@ -805,8 +805,7 @@ namespace Elnovex.BISCockpit.View.MainWindow
                 return;
             }
 
-            // TryParse never throws, so these catch blocks are not reached. Text that cannot be
-            // parsed leaves the value at 0.
+            // Text that cannot be parsed throws, and the catch blocks show the error message.
             string startaddr_string = App.UCViewModel_CRCDataManip.CurrentStartAddress_Text;
             string bytelength_string = App.UCViewModel_CRCDataManip.CurrentBytelength_Text;
             uint startaddr = 0x00;
@@ -815,7 +814,7 @@ namespace Elnovex.BISCockpit.View.MainWindow
             // Start addr
             try
             {
-                UInt32.TryParse(startaddr_string, NumberStyles.Integer, CultureInfo.InvariantCulture, out startaddr);
+                startaddr = UInt32.Parse(startaddr_string, NumberStyles.Integer, CultureInfo.InvariantCulture);
             }
             catch (Exception e3)
             {
@@ -827,7 +826,7 @@ namespace Elnovex.BISCockpit.View.MainWindow
             // bytelength 
             try
             {
-                UInt32.TryParse(bytelength_string, NumberStyles.Integer, CultureInfo.InvariantCulture, out bytelength);
+                bytelength = UInt32.Parse(bytelength_string, NumberStyles.Integer, CultureInfo.InvariantCulture);
             }
             catch (Exception e3)
             {
@@ -855,9 +854,10 @@ namespace Elnovex.BISCockpit.View.MainWindow
             uint startaddr_out = 0x00;
             uint bytelength_out = 0x00;
 
-            // retval is null in Edit mode or on bad hex input, and that null is still passed to
-            // the view model.
+            // retval is null in Edit mode or on bad hex input, and then nothing is written.
             byte[] retval = FillUpC60R_HexBox(out startaddr_out, out bytelength_out);
+            if (retval == null)
+                return;
 
             App.UCViewModel_RWDataManip.CurrentStartAddress = (int)startaddr_out;
             App.UCViewModel_RWDataManip.CurrentBytelength = (int)bytelength_out;  
