@@ -280,9 +280,9 @@ namespace Elnovex.BISCockpit.ViewModel.DataManipulation
       set
       {
         _dCType = value;
-        // This only updates the flag bools; the block's bytes 3..4 are rewritten only when a
-        // DCType flag bool is set to true.
+        // This updates the flag bools and rewrites the block's bytes 3..4.
         IN_DCType_Handler(_dCType);
+        OUT_DCType_Handler(true, _dCType);
       }
     }
 
@@ -587,12 +587,13 @@ namespace Elnovex.BISCockpit.ViewModel.DataManipulation
     /// instance's encoding. Reserved bytes and Data_ba are not carried over.
     /// </summary>
     public SharedParamHeadParams(SharedParamHeadParams newData)
+      : this()
     {
       this.HeadNumber = newData.HeadNumber;
-      // The mode byte set here does not reach the block, so positions 1..2 stay "00" until a flag
-      // setter runs.
+      // The mode byte set here is then written to block positions 1..2.
       this.HeadMode = newData.HeadMode;
-      // DCType is likewise written only to the field and flag bools, not to block bytes 3..4.
+      OUT_HeadMode_Handler(false, ENum_HeadMode.None);
+      // DCType is written to the field, the flag bools and block bytes 3..4.
       this.DCType = newData.DCType;
       this.CompCount_I = newData.CompCount_I;
       this.CPStatus_On_bool = newData.CPStatus_On_bool;
@@ -612,6 +613,7 @@ namespace Elnovex.BISCockpit.ViewModel.DataManipulation
                                 uint _paramStartAddress,
                                 uint _paramBytelength
                               )
+      : this()
     {
       this.HeadNumber = _headNumber;
       this.HeadMode = _headMode;
@@ -651,6 +653,7 @@ namespace Elnovex.BISCockpit.ViewModel.DataManipulation
     /// Data_ba null.
     /// </summary>
     public SharedParamHeadParams(uint _headNumber, byte[] tmp_ba)
+      : this()
     {
       this.HeadNumber = _headNumber;
 
