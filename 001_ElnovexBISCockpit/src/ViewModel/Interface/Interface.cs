@@ -130,8 +130,9 @@ namespace Elnovex.BISCockpit.ViewModel.Interface
                     SharedFields._isSearching = value;
                     // The handler is raised inside the lock, so a subscriber that sets IsSearching
                     // again from another thread waits until this handler returns. With no
-                    // subscriber the event is null and this line throws.
-                    RequestIsSearchingChange(this, null);
+                    // subscriber the event is null and nothing is raised.
+                    EventHandler handler = RequestIsSearchingChange;
+                    if (handler != null) handler(this, null);
                 }
             }
         }
