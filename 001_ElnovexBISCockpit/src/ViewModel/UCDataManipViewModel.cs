@@ -658,12 +658,12 @@ namespace Elnovex.BISCockpit.ViewModel
                     int len = hextext.Length - 8;
                     if (hextext is null || len < 1)
                         throw new Exception("No data loaded!");
-                    string hexsubtext = hextext.Substring(0, 4);
-                    // Setting the address resizes the buffer to the previous length; this content
-                    // is replaced again below.
-                    this.CurrentStartAddress = Convert.ToInt32(hexsubtext, 10);
-                    hexsubtext = hextext.Substring(4, 4);
+                    string hexsubtext = hextext.Substring(4, 4);
+                    // Setting the length and then the address resizes the buffer to the stored
+                    // length; this content is replaced again below.
                     this.CurrentBytelength = Convert.ToInt32(hexsubtext, 10);
+                    hexsubtext = hextext.Substring(0, 4);
+                    this.CurrentStartAddress = Convert.ToInt32(hexsubtext, 10);
                     hexsubtext = hextext.Substring(8, len);
                     // Each byte takes two characters. With an odd count, the last character is
                     // ignored; for example, 7 characters give 3 bytes.
