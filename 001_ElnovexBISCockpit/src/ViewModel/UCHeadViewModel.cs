@@ -353,11 +353,11 @@ namespace Elnovex.BISCockpit.ViewModel
                 },
                 new BlockSizeElementViewModel()
                 {
-                    BlockName = "32 byte",
+                    BlockName = "16 byte",
                     IsEnabled = true,
                 Current_BlockSize = BlockSize._small,
                 },
-                new BlockSizeElementViewModel(){BlockName = "64 byte",
+                new BlockSizeElementViewModel(){BlockName = "32 byte",
                     IsEnabled = true,
                 Current_BlockSize = BlockSize._big,
                 }
