@@ -886,12 +886,18 @@ namespace Elnovex.BISCockpit.ViewModel
             App.UCViewModel_ParamIpGatewayBoxModel.Current_IP3str = newParam.Gateway3.ToString();
             App.UCViewModel_ParamIpGatewayBoxModel.Current_IP4str = newParam.Gateway4.ToString();
 
-            // Only one flag is set to true, and the other flag is not cleared. Both can be true
-            // after loading, and GetCurrentNetworkParameters uses only IPStatic_ON_bool.
+            // One flag is set to true and the other flag is cleared, so only one is true
+            // after loading. GetCurrentNetworkParameters uses only IPStatic_ON_bool.
             if (newParam.IsStatic_bool)
+            {
                 IPStatic_ON_bool = true;
+                DHCP_ON_bool = false;
+            }
             else
+            {
                 DHCP_ON_bool = true;
+                IPStatic_ON_bool = false;
+            }
 
             // Log
             Elnovex.BISCockpit.Helpers.TraceMaster.TraceMessDateTime(System.Diagnostics.TraceEventType.Stop, "UCParamViewModel", "SetCurrentNetworkParameters");
