@@ -368,7 +368,7 @@ namespace Elnovex.BISCockpit.ViewModel
                 OnPropertyChanged("CompCount_I");
             }
         }
-        private uint _compCount_I = 0;
+        private uint _compCount_I = 2;
                 
         public string CompCount_Txt
         {
@@ -408,8 +408,7 @@ namespace Elnovex.BISCockpit.ViewModel
             }
         }
         /// <summary>
-        /// The text starts as "2" while the number starts at 0. The two agree only after the first
-        /// assignment through either setter.
+        /// The text starts as "2" and the number starts at 2, so the two agree from the start.
         /// </summary>
         private string _compCount_Txt = "2";
 
