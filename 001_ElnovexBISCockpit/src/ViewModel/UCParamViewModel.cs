@@ -212,10 +212,9 @@ namespace Elnovex.BISCockpit.ViewModel
                     {
                         // Open document
                         string currLineInFile = string.Empty;
-                        // The file is decoded as ASCII, so any non-ASCII byte becomes '?'. Line
-                        // breaks are dropped when the lines are written back, so the XML reaches
-                        // the reader as a single line.
-                        IEnumerable<string> linesInFile = File.ReadLines(_filePath, Encoding.ASCII);
+                        // The file is decoded as UTF-8, the encoding the serializer writes. Each
+                        // line is written back followed by a line break.
+                        IEnumerable<string> linesInFile = File.ReadLines(_filePath, Encoding.UTF8);
                         // we repair wrong serialisation
                         foreach (string line in linesInFile)
                         {
@@ -224,9 +223,9 @@ namespace Elnovex.BISCockpit.ViewModel
                             // XmlReader would reject the whole document. Removing it lets such
                             // files still load.
                             currLineInFile = currLineInFile.Replace("&#x0;", "");
-                            // Because of the ASCII encoding, the string length equals the byte
-                            // count passed here.
-                            memoryStream.Write(Encoding.ASCII.GetBytes(currLineInFile), 0, currLineInFile.Length);
+                            // The byte count of the encoded line is passed here.
+                            byte[] lineBytes = Encoding.UTF8.GetBytes(currLineInFile + "\n");
+                            memoryStream.Write(lineBytes, 0, lineBytes.Length);
                         }
                         using (new StreamWriter(memoryStream))
                         {
