@@ -756,9 +756,9 @@ namespace Elnovex.BISCockpit.ViewModel
                     throw new Exception("Search canceled!");
                 if (baudrate == Baudrates.Not_set) continue;
 
-                // Post is asynchronous, so the speed shown and used by CurrentConnect only changes
-                // once the UI thread runs this setter.
-                uiSyncContext.Post(new SendOrPostCallback(st => Current_BaudRate = baudrate), null);
+                // Send blocks until the UI thread has run this setter, so CurrentConnect sees the
+                // new speed.
+                uiSyncContext.Send(new SendOrPostCallback(st => Current_BaudRate = baudrate), null);
                 foreach (ParitySet parity in Enum.GetValues(typeof(ParitySet)))
                 {
                     if (shared_in.DoSkipCycles)
@@ -772,7 +772,7 @@ namespace Elnovex.BISCockpit.ViewModel
                         if (parity != ParitySet.Even)
                         continue;
                     }
-                    uiSyncContext.Post(new SendOrPostCallback(st => Current_Parity = parity), null);
+                    uiSyncContext.Send(new SendOrPostCallback(st => Current_Parity = parity), null);
 
                     // The line ending is not searched. The value already selected is used for
                     // every attempt.
@@ -792,8 +792,8 @@ namespace Elnovex.BISCockpit.ViewModel
                     {
                         throw new Exception("Search canceled!");
                     }
-                    // The short pause gives the speed and parity setters posted above time to run
-                    // on the UI thread. CurrentConnect reads Current_BaudRate and Current_Parity
+                    // The speed and parity setters above have already run on the UI thread, because
+                    // Send waits for them. CurrentConnect reads Current_BaudRate and Current_Parity
                     // directly.
                     Thread.Sleep(50);
                     // CurrentConnect reports failure by returning false, not by throwing, so the
