@@ -137,6 +137,7 @@ namespace Elnovex.BIS
 
             while (i < _Devices.Count)
             {
+                i = 0;
                 // An ArrayList enumerator throws once the list is changed, so after each removal
                 // the foreach stops and starts over from the beginning.
                 foreach (ICommunication icomm in _Devices)
@@ -391,6 +392,7 @@ namespace Elnovex.BIS
                     // return null here.
                     if (BaudRate == Baudrates.Not_set || StopBit == Stopbit.Not_set || Parity == ParitySet.Not_set || DataBit == Databits.Not_set)
                     {
+                        _LastError = new Error(91, ElnovexProtocol.Elnovex_007, "");
                         TraceClient.TraceMessDateTime(TraceEventType.Warning, "Elnovex.BIS.DriverFunctions", "OpenDevice", "", "(Err 08) "+_LastError.ErrorString);
                         return null;
                     }
