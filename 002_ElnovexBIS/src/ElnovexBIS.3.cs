@@ -987,9 +987,15 @@ namespace Elnovex.BIS
 				Head = Heads.Head1;
 				// For a one-head answer the head digit sits at index 3 and five characters
 				// starting there are passed on; only '2' selects Head2, anything else counts as
-				// Head1. A 5- to 7-character answer makes Substring(3, 5) throw.
+				// Head1. A 5- to 7-character answer is too short for that and ends with error 2.
 				if ((returnBuffer.Length >= 5) && (returnBuffer.Length <= 10))
 				{
+					if (returnBuffer.Length < 8)
+					{	// Unknown error
+						_LastError.Clear();
+						_LastError.Add(new Error(77, ElnovexProtocol.Elnovex_007, ""));
+						return new Error(2, ElnovexProtocol.Elnovex_007, "");					// command can't be successfully completed
+					}
 					/* determine which head contains the tag */
 					if (returnBuffer[3] ==  '2') Head = Heads.Head2;
 					CommunicationStatus = ProcessElnovex_007UID(returnBuffer.Substring(3, 5),
