@@ -120,7 +120,7 @@ namespace Elnovex.BIS
                 {
                     // Builds the UID text as space-separated character pairs, for example
                     // "0123456789" gives "01 23 45 67 89 ".
-                    if (sReceive.Length >= 7)
+                    if (sReceive.Length >= 10)
                     {
                         string uni = "";
                         for (int i = 0; i < 5; i++)
@@ -130,6 +130,12 @@ namespace Elnovex.BIS
                         _LastError.Clear();
                         _UIDList.Add(new TagUID(StatusByte.StatusOK, true, CodeTagType.BIS_L_2xx_03, Heads.Head1, 1, uni,192, ""));
                         return eResult;
+                    }
+                    else if (sReceive.Length >= 7)
+                    {
+                        _LastError.Clear();
+                        _LastError.Add(new Error(ErrorList.MESSAGE_ERROR, ElnovexProtocol.Elnovex_007));
+                        return new Error(ErrorList.READ_TAG_ID_FAILED, ElnovexProtocol.Elnovex_007);
                     }
                     
 
@@ -213,15 +219,22 @@ namespace Elnovex.BIS
 
                 if ((eResult = CommObject.TransmitData(sTransmit, (uint)sTransmit.Length, out nTransmits)).ErrorNumber == 0)
                 {
-                    // Each pass checks first for the one-head length, then for the two-head
-                    // length, so either reply ends the wait. The limit is 1 s.
+                    // Each pass checks first for the two-head length, then for the one-head
+                    // length. A one-head reply ends the wait only when no more characters
+                    // arrive within one 50 ms sample. The limit is 1 s.
                     nTimeOut = Environment.TickCount + 1000;
                     do
                     {
-                        CheckRXStatus(nLengthH1, out nReceives, out eStatus);
+                        CheckRXStatus(nLengthH2, out nReceives, out eStatus);
                         if (eStatus != RXStatus.RX_Ready)
                         {
-                            CheckRXStatus(nLengthH2, out nReceives, out eStatus);
+                            CheckRXStatus(nLengthH1, out nReceives, out eStatus);
+                            if (eStatus == RXStatus.RX_Ready)
+                            {
+                                Thread.Sleep(50);
+                                if (CommObject.Available != nReceives)
+                                    eStatus = RXStatus.RX_Empty;
+                            }
                         }
                     } while ((eStatus != RXStatus.RX_Ready) && (nTimeOut > Environment.TickCount));
                     if (nReceives == 0)
@@ -584,7 +597,7 @@ namespace Elnovex.BIS
                     {
                         // A false result from CheckRXStatus ends the write at once with
                         // SYSTEM_FAULT.
-                        IsRxReady = CheckRXStatus(nAnswerLengh, out nReceives, out eStatus);
+                        IsRxReady = CheckRXStatus(nAnswerLengh - (uint)sAnswer.Length, out nReceives, out eStatus);
                         if (!IsRxReady)
                         {
                             _LastError.Clear();
@@ -596,12 +609,14 @@ namespace Elnovex.BIS
                         // Check for message indicating that we have to wait until system is ready
                         // ********************************************************************************
 
-                        if (nReceives >= 2)
+                        if (nReceives >= 2 || (sAnswer.Length > 0 && nReceives > 0))
                         {
-                            // Any partial reply of 2 or more characters is read and checked during
-                            // the wait. An error reply therefore ends the write early instead of
-                            // waiting out the timeout.
-                            CommObject.ReceiveData((uint)nReceives, out nReceives, out sAnswer);
+                            // Any partial reply of 2 or more characters is read, added to the
+                            // characters already read and checked during the wait. An error reply
+                            // therefore ends the write early instead of waiting out the timeout.
+                            string sPart;
+                            CommObject.ReceiveData((uint)nReceives, out nReceives, out sPart);
+                            sAnswer += sPart;
                             if ((eResult = ProcessElnovex007Answer(sAnswer)).ErrorNumber != 0)
                             {
                                 _LastError.Clear();
@@ -611,7 +626,7 @@ namespace Elnovex.BIS
                             }
                         }
                         Thread.Sleep(50);
-                    } while ((eStatus != RXStatus.RX_Ready) && (nTimeOut > Environment.TickCount));
+                    } while ((eStatus != RXStatus.RX_Ready) && (nTimeOut > Environment.TickCount) && (sAnswer.Length < nAnswerLengh));
                 }
                 else
                 {
@@ -692,6 +707,13 @@ namespace Elnovex.BIS
                         erReturn = new Error(ErrorList.READ_DATA_FAILED, ElnovexProtocol.Elnovex_007);
                         return erReturn;
                     }
+                }
+                else
+                {
+                    _LastError.Clear();
+                    _LastError.Add(eResult);
+                    erReturn = new Error(ErrorList.READ_DATA_FAILED, ElnovexProtocol.Elnovex_007);
+                    return erReturn;
                 }
                 // The reply is checked for length first, and only then checked for a device error
                 // code.
