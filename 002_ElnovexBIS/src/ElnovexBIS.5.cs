@@ -41,8 +41,7 @@ namespace Elnovex.BIS
                 RXStatus Status = RXStatus.RX_Empty;  //Zustand des EMpfangsbuffers bei Ende des Kommandos
 
                 // Block length must be at least 8, and DataBuffer must hold at least Length
-                // characters. The whole DataBuffer is sent later, not just the first Length
-                // characters.
+                // characters. Only the first Length characters of DataBuffer are sent later.
                 if (Length < 8 || DataBuffer.Length < Length)
                 {
                     // _LastError is cleared before each failure entry, so it always holds only the
@@ -194,7 +193,7 @@ namespace Elnovex.BIS
                 //Daten schreiben
                 TXBuffer = "";
                 TXBuffer += "\u0002";
-                TXBuffer += DataBuffer;
+                TXBuffer += DataBuffer.Substring(0, (int)Length);
                 if (Termination == Termination.BCC)
                 {
                     // In BCC mode the check character covers STX and the data.
@@ -250,6 +249,14 @@ namespace Elnovex.BIS
                         rval = new Error(ErrorCode.COMMUNICATION_ERROR);
                         return rval;
                     }
+                }
+                else
+                {
+                    //Auftrag konnte nicht gesendet werden!
+                    _LastError.Clear();
+                    _LastError.Add(RVal);
+                    rval = new Error(ErrorCode.COMMUNICATION_ERROR);
+                    return rval;
                 }
 
                 // The final answer must again be exactly TermSize characters long before its
@@ -711,6 +718,14 @@ namespace Elnovex.BIS
                         return rval;
                     }
                 }
+                else
+                {
+                    //Auftrag konnte nicht gesendet werden!
+                    _LastError.Clear();
+                    _LastError.Add(RVal);
+                    rval = new Error(ErrorCode.COMMUNICATION_PREPARE_ERROR);
+                    return rval;
+                }
 
                 if (RXBuffer.Length != TermSize)
                 {
@@ -925,6 +940,14 @@ namespace Elnovex.BIS
                         rval = new Error(ErrorCode.COMMUNICATION_ERROR);
                         return rval;
                     }
+                }
+                else
+                {
+                    //Auftrag konnte nicht gesendet werden!
+                    _LastError.Clear();
+                    _LastError.Add(RVal);
+                    rval = new Error(ErrorCode.COMMUNICATION_ERROR);
+                    return rval;
                 }
 
                 if (RXBuffer.Length != TermSize)
