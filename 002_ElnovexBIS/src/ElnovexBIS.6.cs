@@ -504,6 +504,13 @@ namespace Elnovex.BIS
                         return iRetc;
                     }
                 }
+                else
+                {
+                    _LastError.Clear();
+                    _LastError.Add(iRc);
+                    iRetc = new Enumerations.Error(Enumerations.ErrorList.WriteError, Enumerations.ElnovexProtocol.Elnovex_007);
+                    return iRetc;
+                }
 
                 // A reply with the wrong length means the unit's answer to the write could not be
                 // confirmed. The buffers are flushed so the next command is not misframed.
