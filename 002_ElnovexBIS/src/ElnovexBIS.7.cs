@@ -230,6 +230,10 @@ namespace Elnovex.BIS
 				
 				err_en = ProcessElnovex_007VGetIoLinkParam (InBuffer.Substring (1,(int)dataParam.SizeOfProtocoll),
 					ref  dataParam  );
+				if (err_en.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				{
+					FuncReturn = new Enumerations.Error (Enumerations.ErrorList.ReadingError,Enumerations.ElnovexProtocol.Elnovex_007);
+				}
 				#endregion
 			}
 #if TRACE
@@ -294,6 +298,9 @@ namespace Elnovex.BIS
 			catch 
 			{
 				dataParam = new Elnovex.BIS.Enumerations.IoLinkSettings () ;
+				_LastError.Clear();
+				_LastError.Add(new Enumerations.Error (Enumerations.ErrorList.ReadingError,Enumerations.ElnovexProtocol.Elnovex_007));
+				err_en = new Enumerations.Error (Enumerations.ErrorList.ReadingError,Enumerations.ElnovexProtocol.Elnovex_007);
 			}
 			return err_en ;
 		}
@@ -529,6 +536,7 @@ namespace Elnovex.BIS
 				OutBuffer ="";
 				OutBuffer +="\x02";
 				RequestedChars =2;
+				InBuffer ="";
 				FuncReturn = CommObject.TransmitData (OutBuffer,(uint)OutBuffer.Length,out TransmittedChars);
 				if (FuncReturn.ErrorNumber == (int) Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
@@ -567,6 +575,12 @@ namespace Elnovex.BIS
 					_LastError.Clear();
 					_LastError.Add(FuncReturn);
 					err_en = new Enumerations.Error(FuncReturn.ErrorNumber,Enumerations.ElnovexProtocol.Elnovex_007);
+				}
+				if ((FuncReturn.ErrorNumber == (int) Elnovex.BIS.Enumerations.ErrorList.No_Errors) && (InBuffer.Length < RequestedChars))
+				{
+					_LastError.Clear();
+					_LastError.Add(new Enumerations.Error (Enumerations.ErrorList.Elnovex_007_ReceiveError_WrongCount,Enumerations.ElnovexProtocol.Elnovex_007));
+					err_en = new Enumerations.Error (Enumerations.ErrorList.Writing,Enumerations.ElnovexProtocol.Elnovex_007);
 				}
 				
 			}
