@@ -123,6 +123,14 @@ namespace Elnovex.BIS
                     }
                     while (Stat_rx != RXStatus.RX_Ready && end_time > Environment.TickCount);
 
+                    if (tmp_receive_str.Length < (int)expected_num_bytes_i)
+                    {
+                        CommObject.FlushBuffers();
+                        _LastError.Clear();
+                        _LastError.Add(new Error(77, ElnovexProtocol.Elnovex_007, ""));
+                        return_error_str = new Error(4, ElnovexProtocol.Elnovex_007, "");
+                        return return_error_str;
+                    }
                 }
                 else
                 {
@@ -183,6 +191,14 @@ namespace Elnovex.BIS
                         return_error_str = new Error(4, ElnovexProtocol.Elnovex_007, "");
                         return return_error_str;
                     }
+                }
+                else
+                {
+                    // Send data block failed.
+                    _LastError.Clear();
+                    _LastError.Add(tmp_error_str);
+                    return_error_str = new Error(tmp_error_str.ErrorNumber, ElnovexProtocol.Elnovex_007, "");
+                    return return_error_str;
                 }
                 // The reply must be exactly 2 characters. Any other length flushes the port and is
                 // reported as error 77 internally and as 4 to the caller.
