@@ -348,6 +348,14 @@ namespace Elnovex.BIS
 							return new Error(ErrorList.ERROR_60);
 						}
 					}
+					else
+					{
+						_LastError.Clear();
+						_LastError.Add(_Reply);
+						TraceClient.TraceMessDateTime(TraceEventType.Warning, "Elnovex.BIS.ElnovexBIS", "ChangeKey", "",
+							"ERR9: " + _LastError.At((uint)(_LastError.Count - 1)).ErrorString);
+						return new Error(ErrorList.ERROR_60);
+					}
 
 					// process the answer, get an indication that something strange happened
 					if((_Reply = ProcessElnovex007Answer(ReceiveString)).ErrorNumber != ErrorList.ERROR_0)
