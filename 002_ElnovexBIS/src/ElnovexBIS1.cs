@@ -95,7 +95,7 @@ namespace Elnovex.BIS {
 						// A false result from CheckRXStatus ends the call at once with error 66 in
 						// the last-error list and code 2 to the caller, without waiting for the
 						// timeout.
-						if (CheckRXStatus((uint)RXExpectedBytes, out bytesAvailable, out RetStatus) == false) {
+						if (CheckRXStatus((uint)(RXExpectedBytes - RXString.Length), out bytesAvailable, out RetStatus) == false) {
 							_LastError.Clear();
 							_LastError.Add(new Error(66, ElnovexProtocol.Elnovex_007));
 							RxError = new Error(2, ElnovexProtocol.Elnovex_007);
@@ -107,8 +107,10 @@ namespace Elnovex.BIS {
 
 
 						// If we have bytes now, read them
-						if (bytesAvailable >= 2) {
-							CommObject.ReceiveData((uint)bytesAvailable, out bytesAvailable, out RXString);
+						if (bytesAvailable >= 2 || (RXString.Length > 0 && bytesAvailable > 0)) {
+							string RXChunk;
+							CommObject.ReceiveData((uint)bytesAvailable, out bytesAvailable, out RXChunk);
+							RXString += RXChunk;
 
 							if ((returnError = ProcessElnovex007Answer(RXString)).ErrorNumber != 0) {
 								_LastError.Clear();
