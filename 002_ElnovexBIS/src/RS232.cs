@@ -246,6 +246,10 @@ namespace Elnovex.BIS
                                 return false;     // Ausstieg aus der Methode 
                             } // else if
                         } // Try-Catch
+                        catch (UnauthorizedAccessException)    // com doesn't accessing
+                        {
+                            return false;     // Ausstieg aus der Methode 
+                        }
 
                     } // for 
                 } // for
@@ -258,17 +262,18 @@ namespace Elnovex.BIS
         } // PortSuchen
 
         /// <summary>
-        /// This probe replaces oRS232 with a fresh 115200/None/8/One port.
+        /// This probe replaces oRS232 with a fresh 115200/None/8/One port, unless oRS232 is already open.
         /// </summary>
         public PortStatus GetPortStatus()
         {
             string COM_Port = "COM" + _Address;
-            oRS232 = new SerialPort(COM_Port, 115200, Parity.None, 8, StopBits.One);
+            SerialPort oProbe = new SerialPort(COM_Port, 115200, Parity.None, 8, StopBits.One);
+            if (oRS232 == null || !oRS232.IsOpen) oRS232 = oProbe;
 
             try
             {
-                oRS232.Open();          	// Port open
-                if (oRS232.IsOpen) oRS232.Close();	// Port close
+                oProbe.Open();          	// Port open
+                if (oProbe.IsOpen) oProbe.Close();	// Port close
             }
 
             catch (UnauthorizedAccessException)
