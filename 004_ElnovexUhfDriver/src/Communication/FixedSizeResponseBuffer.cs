@@ -92,6 +92,7 @@ namespace Elnovex.Uhf.Driver.Communication
                             msg += ",throw Exception: ";
                             msg += ex.Message;
                             Tracer.TraceMessDateTime(TraceEventType.Warning, "FixedSizeResponseBuffer", "Receive", "", msg);
+                            this.Buffer_ms = new MemoryStream();
                             throw;
                         } // _size == 4 && _eventCounter < 26
                     }
