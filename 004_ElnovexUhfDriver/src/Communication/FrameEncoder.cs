@@ -101,6 +101,8 @@ namespace Elnovex.Uhf.Driver.Communication
         mess += "throw InvalidDataException(The frames in a block must be 256 bytes long, except the first frame.)";
         Tracer.TraceMessDateTime(TraceEventType.Warning, "FrameEncoder", "Receive", MethodBase.GetCurrentMethod().ToString(), mess);
 
+        this.frameBuffer.Clear();
+
         throw new InvalidDataException("The frames in a block must be 256 bytes long, except the first frame.");
       }
 
@@ -140,6 +142,7 @@ namespace Elnovex.Uhf.Driver.Communication
             mess = "catch exception: ";
             mess += ex.Message;
             Tracer.TraceMessDateTime(TraceEventType.Verbose, "FrameEncoder", "Receive", MethodBase.GetCurrentMethod().ToString(), mess);
+            this.frameBuffer.Clear();
             throw;
           }
         }
