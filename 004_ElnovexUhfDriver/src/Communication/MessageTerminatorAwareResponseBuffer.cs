@@ -58,6 +58,8 @@ namespace Elnovex.Uhf.Driver.Communication
                     {
                         PreviousChannel.Receive(ms.ToArray());
                     }
+                    ms.SetLength(0);
+                    crc2 = new byte[0]; crc1 = new byte[0]; crc0 = new byte[0];
                 }
                 else if (Configuration.Instance.MessageTerminatorType ==
                         Parameters.Normal.MessageTerminatorTypeEnum.LFCR &&
@@ -67,6 +69,7 @@ namespace Elnovex.Uhf.Driver.Communication
                     {
                         PreviousChannel.Receive(ms.ToArray());
                     }
+                    ms.SetLength(0);
                 }
                 else if (Configuration.Instance.MessageTerminatorType ==
                         Parameters.Normal.MessageTerminatorTypeEnum.BCC
