@@ -117,6 +117,7 @@ namespace Elnovex.Uhf.Driver.Communication
         {
           this.NextChannel.Send(this.frameInProcess);
           this.frameId = Guid.NewGuid();
+          this.remainingNumberOfFrames = 255;
         }
       }
     }
