@@ -94,7 +94,7 @@ namespace Elnovex.Uhf.Driver.Communication
                 {
                     // Read may return fewer bytes than asked, so the loop keeps reading until the
                     // count taken at entry is reached.
-                    Answered_ByteCount += this.Port_obj.Read(data, Answered_ByteCount, toAnswerBytes);
+                    Answered_ByteCount += this.Port_obj.Read(data, Answered_ByteCount, toAnswerBytes - Answered_ByteCount);
                 }
 
                 mess = "rec count: ";
