@@ -188,6 +188,7 @@ namespace Elnovex.Uhf.Driver.Communication
                 // Only one watcher thread per channel; a live one is kept rather than duplicated.
                 if ((ConnectDetect_Thread_obj == null) || !ConnectDetect_Thread_obj.IsAlive)
                 {
+                    SkipCycles = false;
                     ConnectDetect_Thread_obj = new Thread(Detect_Disconnection);
                     ConnectDetect_Thread_obj.Start();
                 }
@@ -259,13 +260,13 @@ namespace Elnovex.Uhf.Driver.Communication
             Ping pingSender = new Ping();
             do
             {
-                // A cancelled wait ends the loop, but the current pass still runs before the loop
-                // condition is tested.
+                // A cancelled wait ends the loop; the connection check below is then skipped so it
+                // cannot keep the loop running.
                 if (!WaitForSkipCycles(500))
                 {
                     loop = false;
                 }
-                if (this.Socket_obj != null && this.Socket_obj.Connected)
+                if (loop && this.Socket_obj != null && this.Socket_obj.Connected)
                 {
                     // after disconnect the attribute "connected" is still true on ETH
                     // we must detect the disconnection by demanding a transaction.
