@@ -144,10 +144,11 @@ namespace Elnovex.Uhf.Driver
             }
             else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
-                // The bytes are written in BitConverter order, low byte first. GetProfile reverses
+                // The bytes are reversed so the head receives them high byte first. GetProfile reverses
                 // the bytes it reads back from this same index and subindex.
                 Byte[] dataToWrite = new Byte[4];
                 dataToWrite = BitConverter.GetBytes(profileNumber);
+                Array.Reverse(dataToWrite);
                 WriteParameter_IOL(0x0084, 0x01, dataToWrite);
             }
             Tracer.TraceMessDateTime( TraceEventType.Stop, "Controller", "SetProfile" );
