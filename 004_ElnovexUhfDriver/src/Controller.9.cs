@@ -508,7 +508,7 @@ namespace Elnovex.Uhf.Driver
                 if (!this.SendCompleted_obj.WaitOne(this.CommandTimeout))
                 {
                     Tracer.TraceMessDateTime(System.Diagnostics.TraceEventType.Warning, new string[] { "Controller", "ScanAsync", "", "throw TimeoutException()" });
-                    this.CommController_obj.SendCompleted -= new SendCompletedEventHandler(OnSyncSendCompleted);
+                    this.CommController_obj.SendCompleted -= new SendCompletedEventHandler(OnScanAsyncResponse);
                 }
             }
             catch (Exception ex)
