@@ -597,7 +597,7 @@ namespace Elnovex.Uhf.Driver
         {
             Tracer.TraceMessDateTime(TraceEventType.Start, "Controller", "GetLastPC", "");
 
-            byte[] lastPCValue = null;
+            byte[] lastPCValue = new byte[0];
 
             if (Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
             {
@@ -609,8 +609,8 @@ namespace Elnovex.Uhf.Driver
                 lastPCValue = ReadParameter_IOL(136, 3, -1);
             }
 
-            // For protocols other than BIS_V_007 and UHF_IOL the buffer stays null and this line
-            // throws NullReferenceException.
+            // For protocols other than BIS_V_007 and UHF_IOL the buffer stays empty, so a single
+            // zero word is returned.
             int lenbytes = lastPCValue.Length;
 
             UInt16[] value;
