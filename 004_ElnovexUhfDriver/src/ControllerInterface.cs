@@ -841,6 +841,7 @@ namespace Elnovex.Uhf.Driver
                     // from Close or Dispose, does not end this wait at once.
                     this.SendCompleted_obj.Reset();
                 }
+                this.SendCompletedEventArgs_obj = null;
 
                 string mess = "Request: ";
 
@@ -919,7 +920,8 @@ namespace Elnovex.Uhf.Driver
             
                 // If Dispose has nulled SendCompleted_obj, this test is false and the call ends in
                 // the TimeoutException path.
-                if (this.SendCompleted_obj != null && this.SendCompleted_obj.WaitOne(timeOutMillis))
+                if (this.SendCompleted_obj != null && this.SendCompleted_obj.WaitOne(timeOutMillis)
+                    && this.SendCompletedEventArgs_obj != null)
                 {
                     // Command has completed
                     if (this.SendCompletedEventArgs_obj.Error == null)
@@ -1160,8 +1162,19 @@ namespace Elnovex.Uhf.Driver
                     && this.IsConnectionAlive
                     && this.IsReboot_proc == false)
                 {
-                    this.SetParam_UseLoopFilter(false);
-                    this.Logout_BIS_U61xx();
+                    try
+                    {
+                        this.SetParam_UseLoopFilter(false);
+                        this.Logout_BIS_U61xx();
+                    }
+                    catch (Exception logoutException)
+                    {
+                        Tracer.TraceMessDateTime(System.Diagnostics.TraceEventType.Warning
+                            , "Controller"
+                            , "Close"
+                            , ""
+                            , logoutException.Message);
+                    }
                 }
 
                 this.IsReboot_proc = false;
