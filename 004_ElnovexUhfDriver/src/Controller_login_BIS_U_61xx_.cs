@@ -113,6 +113,8 @@ namespace Elnovex.Uhf.Driver
             if (tmp_comb_len_i > 63)
             {
                 tmp_comb_len_i = 63;
+                tmp_uname_i = Math.Min(tmp_uname_i, tmp_comb_len_i);
+                tmp_pw_i = tmp_comb_len_i - tmp_uname_i;
             }
             byte[] tmp_comb_ba = new byte[tmp_comb_len_i];
 
