@@ -18,9 +18,8 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
     }
 
     /// <summary>
-    /// Radio regions in a fixed order. The constructor of BIS_V_Head picks an entry by its position
-    /// in this list, not by matching the keyword, so reordering or inserting entries changes which
-    /// region a head reports.
+    /// Radio regions in a fixed order. The constructor of BIS_V_Head picks an entry by matching
+    /// the keyword against the region number the head reports.
     /// </summary>
     internal static class UHF_Country_List
     {
@@ -131,9 +130,9 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
                         string CountryIndex = HeadArr[2].Substring(CounryIndex1 + 2, CounryIndex2 - CounryIndex1 - 2);
                         HeadCountryIndex = Convert.ToInt32(CountryIndex);
 
-                        // HeadCountryIndex is used as a list position, so any value outside 0..7
-                        // throws and is caught below.
-                        HeadCountryID = UHF_Country_List.CountryList[HeadCountryIndex].country;
+                        // The region number is matched against the keywords, so a number not in
+                        // the list throws and is caught below.
+                        HeadCountryID = UHF_Country_List.CountryList[UHF_Country_List.CountryList.FindIndex(c => c.keyword == CountryIndex)].country;
                     }
                 }
                 else
