@@ -383,8 +383,10 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
           this.DataBlockLength = Convert.ToInt32(stringRead_l);
 
 
+          int skipCount_l = 0;
           if (this.DataBlockLength > MAX_DATABLOCK_LENGTH)
           {
+            skipCount_l = this.DataBlockLength - MAX_DATABLOCK_LENGTH;
             this.DataBlockLength = MAX_DATABLOCK_LENGTH;
           }
 
@@ -398,6 +400,12 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
             bytesRead_l = new byte[bytesCountToRead_l];
             stream.Read(bytesRead_l, 0, bytesCountToRead_l);
             offset_i += bytesCountToRead_l;
+
+            if (skipCount_l > 0)
+            {
+              stream.Read(new byte[skipCount_l], 0, skipCount_l);
+              offset_i += skipCount_l;
+            }
 
             this.DataBlock = bytesRead_l.Clone() as byte[];
             isDataBlockDataAvailable = true;
