@@ -131,7 +131,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 
             if (isTid)
             {
-                tid = Utility.ReadBytesFromStream(stream, bytesLeft);
+                tid = Utility.ReadBytesFromStream(stream, isUserData ? bytesLeft - userDataLength : bytesLeft);
                 Array.Reverse(tid);
             }
 
