@@ -289,9 +289,9 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
             // The protocol byte is read as signed, so 0xFF gives -1.
             tagProtocol = (sbyte)buf[0];
 
-            // EPC parsing follows the flags requested in the constructor, not the type flag in the
-            // reply.
-            if (this.ShouldContainConformantEpc || this.ShouldContainNonConformantEpc)
+            // EPC parsing follows the flags requested in the constructor, except when a
+            // short-header reply is flagged as TID only.
+            if ((this.ShouldContainConformantEpc || this.ShouldContainNonConformantEpc) && !(this.Is007_Protocol && this.IsTidValid))
             {
                 switch (this.EPCType)
                 {
