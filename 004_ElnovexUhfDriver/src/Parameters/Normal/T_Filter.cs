@@ -88,11 +88,11 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
                 _ePC_BitAddress = BitConverter.ToInt16(adr_tba, 0);
                 _ePC_BitLen = BitConverter.ToInt16(len_tba, 0);
 
-                // Bit length is clamped to 0..62 even though the data part may be longer.
+                // Bit length is clamped to 0..(62 * 8) bits even though the data part may be longer.
                 if (_ePC_BitLen < 0)
                     _ePC_BitLen = 0;
-                if (_ePC_BitLen > ID_LEN)
-                    _ePC_BitLen = ID_LEN;
+                if (_ePC_BitLen > ID_LEN * 8)
+                    _ePC_BitLen = ID_LEN * 8;
 
                 if (ePC_DataLen > 0)
                 {
@@ -155,11 +155,11 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
                 _tID_BitAddress = BitConverter.ToInt16(adr_tba, 0);
                 _tID_BitLen = BitConverter.ToInt16(len_tba, 0);
 
-                // Clamped to 0..62 as for EPC.
+                // Clamped to 0..(62 * 8) bits as for EPC.
                 if (_tID_BitLen < 0)
                     _tID_BitLen = 0;
-                if (_tID_BitLen > ID_LEN)
-                    _tID_BitLen = ID_LEN;
+                if (_tID_BitLen > ID_LEN * 8)
+                    _tID_BitLen = ID_LEN * 8;
 
                 if (tID_DataLen > 0)
                 {
@@ -243,7 +243,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
                     return;
                 }
                 _ePC_BitLen = value;
-                // Writes the unclamped value; the clamp to 62 applies only when the raw buffer is
+                // Writes the unclamped value; the clamp to 62 * 8 bits applies only when the raw buffer is
                 // parsed.
                 var len_ba = BitConverter.GetBytes(_ePC_BitLen);
                 _rAW_EPC_ba[2] = len_ba[0];
