@@ -111,11 +111,11 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 
 				iPadLength = 64 - iLength;
 				// The first two bytes are always left untouched. With an input of 63 or 64 bytes,
-				// the copy would run past the end and throw.
+				// only its first 62 bytes are copied.
 				if (iPadLength < 2) iPadLength = 2;
 				// Earlier bytes are not cleared, so a shorter ID leaves the previous ID's leading
 				// bytes in the frame.
-				Array.Copy(tmp_ba, 0, _iD_Bytes, iPadLength, iLength);
+				Array.Copy(tmp_ba, 0, _iD_Bytes, iPadLength, 64 - iPadLength);
 			}
 		}
 
