@@ -130,7 +130,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
         {
             // This must come before the first WriteBytes call of a new transaction. Without it, a
             // used instance sits at phase 3 and WriteBytes throws InvalidIndex.
-            PhaseIndex = 1;
+            _phaseIndex = 1;
             ProtocolDone = false;
         }
 
