@@ -100,12 +100,13 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
                     return;
                 }
 
-                // At most 16 name bytes are written at offset 2. A shorter name does not clear old
-                // bytes left after it.
+                // At most 16 name bytes are written at offset 2. Bytes after the name up to offset
+                // 18 are cleared.
                 var tzSize = _timeZoneName.Length;
                 if (tzSize > 16)
                     tzSize = 16;
                 Array.Copy(Encoding.ASCII.GetBytes(_timeZoneName), 0, _paramBytes_ba, 2, tzSize);
+                Array.Clear(_paramBytes_ba, 2 + tzSize, Math.Max(0, Math.Min(_paramBytes_ba.Length, 18) - 2 - tzSize));
             }
         }
 
@@ -118,8 +119,8 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
         }
 
         /// <summary>
-        /// Encodes the source's values into a new buffer, but the fields here keep their defaults
-        /// (offset 0, DST 0, name "CET").
+        /// Encodes the source's values into a new buffer and copies its offset, DST and name
+        /// into the fields here.
         /// </summary>
         public T_TimeZone(T_TimeZone tmp_obj)
         {
@@ -127,6 +128,10 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
             {
                 _paramBytes_ba[idx] = 0;
             }
+
+            _offsetUTC = tmp_obj.OffsetUTC;
+            _dst = tmp_obj.DST;
+            _timeZoneName = tmp_obj.TimeZoneName;
 
             var tb = BitConverter.GetBytes(tmp_obj.OffsetUTC);
             _paramBytes_ba[0] = tb[0];
