@@ -28,9 +28,12 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
         /// </summary>
         public object Clone()
         {
-             // The clone is shallow: the address arrays and BIS_V_Head_List are shared with the
-             // original.
-             return this.MemberwiseClone();
+             // The address arrays are copied; BIS_V_Head_List is shared with the original.
+             var clone = (UhfVersionInfo)this.MemberwiseClone();
+             clone._bIS_U_61xx_IPAddress = (byte[])this._bIS_U_61xx_IPAddress.Clone();
+             clone._bIS_U_61xx_NetMask = (byte[])this._bIS_U_61xx_NetMask.Clone();
+             clone._bIS_U_61xx_Gateway = (byte[])this._bIS_U_61xx_Gateway.Clone();
+             return clone;
         }
 
         bool _isBIS_V;
@@ -353,9 +356,9 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
             int CN_index = -1;
             int i = 0;
             string str_Hardware_and_country = "";
-            // The text must be longer than 7 characters. Substring(7, 2) then needs at least 9
-            // characters, so a length of exactly 8 throws.
-            if (str_next_part.Length > country_string_pos)
+            // The text must hold the whole two-character field, so Substring(7, 2) needs at least 9
+            // characters.
+            if (str_next_part.Length >= country_string_pos + 2)
             {
                 str_Hardware_and_country = str_next_part.Substring(country_string_pos, 2); // we need take the FW-index
             }
@@ -394,9 +397,9 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
                 i++;
             }
 
-            // When no keyword matches, Europe/ETSI is used, but parse_ok stays as the code checks
-            // above left it.
-            if (CN_index == -1)
+            // When no keyword matches and the code checks above found no country, Europe/ETSI is
+            // used, and parse_ok stays false.
+            if (CN_index == -1 && !parse_ok)
             {
                 CountryID = T_UHF_Country_List.CountryList[index_country_EUROPE].country;
                 CountryKey = T_UHF_Country_List.CountryList[index_country_EUROPE].keyword;
@@ -596,7 +599,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
                     // Lines shorter than three characters throw here. Two digits and a space mark
                     // a head line, which is only recognised once the header line has created
                     // versionInfo.
-                    string str_index = ss.Substring(0, 3);
+                    string str_index = ss.Length >= 3 ? ss.Substring(0, 3) : ss;
                     if (versionInfo != null && System.Text.RegularExpressions.Regex.IsMatch(str_index, pattern))
                     {
                         versionInfo.BIS_V_Head_List.Add(new T_BIS_V_Head(ss));
