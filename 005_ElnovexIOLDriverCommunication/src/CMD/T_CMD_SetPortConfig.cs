@@ -37,7 +37,7 @@ namespace Elnovex.IOL_Driver.Communication.CMD
 
 
         private byte _dSConfig;
-        private ENum_DSConfigure _dSConfig_en = ENum_DSConfigure.S_CFG_ENABLED;
+        private ENum_DSConfigure _dSConfig_en = ENum_DSConfigure.undefined;
 
         private byte _synchronization;
         private UInt16 _functionID;
