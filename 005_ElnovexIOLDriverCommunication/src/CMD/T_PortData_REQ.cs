@@ -32,9 +32,9 @@ namespace Elnovex.IOL_Driver.Communication.CMD
 
         public T_PortData_REQ(UInt16 port_num_i, byte[] raw_ba)
         {
-            // Input that is null or shorter than 3 bytes is ignored, leaving port 0, length 0 and
+            // Input that is null is ignored, leaving port 0, length 0 and
             // empty data.
-            if (raw_ba == null || raw_ba.Length < 3)
+            if (raw_ba == null)
             {
                 return;
             }
