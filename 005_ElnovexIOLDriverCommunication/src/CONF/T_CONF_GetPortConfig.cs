@@ -171,8 +171,8 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             PortMode = _receivedBytes[7];
             PortModeDetails = _receivedBytes[6];
             _iOL_Revision = _receivedBytes[8];
-            // The raw field is assigned directly, so the DSConfig_en view is not refreshed here.
-            _dSConfig = _receivedBytes[9];
+            // Assigned through the setter so the DSConfig_en view is refreshed as well.
+            DSConfig = _receivedBytes[9];
             _synchronization = _receivedBytes[10];
             _functionID_ba[0] = _receivedBytes[11];
             _functionID_ba[1] = _receivedBytes[12];
@@ -180,7 +180,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             // 0x03 0x02 0x01 give 0x010203.
             _functionID = _functionID_ba[0];
             _functionID += (ushort)(_functionID_ba[1] << 8);
-            _inspectionLevel = _receivedBytes[13];
+            InspectionLevel = _receivedBytes[13];
             _vendorID_ba[0] = _receivedBytes[14];
             _vendorID_ba[1] = _receivedBytes[15];
             _vendorID = _vendorID_ba[0];
