@@ -589,9 +589,9 @@ namespace Elnovex.IOL_Driver.Communication
             this.WaitForResultReady(false, "#6. Waiting for: E_StatusBits.AE");
 
             T_TracerSlave.TraceMessDateTime(TraceEventType.Stop, CL_Name_str, "ExecuteCommand", String.Empty);
-            // This path always returns OK_RESULTS. Failures are reported only by the exceptions
-            // thrown from the wait methods.
-            return E_ResultCode.OK_RESULTS;
+            // A command cut short by SkipCycles returns NOK_ERROR. Other failures are reported by
+            // the exceptions thrown from the wait methods.
+            return this.SkipCycles ? E_ResultCode.NOK_ERROR : E_ResultCode.OK_RESULTS;
             }
 
         private E_ResultCode Exec_Select_UnSelect(
@@ -911,8 +911,8 @@ namespace Elnovex.IOL_Driver.Communication
             T_TracerSlave.TraceMessDateTime(TraceEventType.Verbose, CL_Name_str, "Exec_ReadWrite_Parameter", string.Empty,
             func_name_str + ", command length: " + cycle_buff_len_i.ToString());//our command length
 
-            // No OUT data is passed, so the copied write value is not sent by ExecuteCommand.
-            result = this.ExecuteCommand(cmd_code_en, null, 0, __in_data_bytes, __in_data_length);
+            // On a write, the copied value is passed as OUT data and sent in slices by ExecuteCommand.
+            result = this.ExecuteCommand(cmd_code_en, param_val_write_ba, (ushort)(param_val_write_ba == null ? 0 : param_val_write_ba.Length), __in_data_bytes, __in_data_length);
             T_TracerSlave.TraceMessDateTime(TraceEventType.Stop, CL_Name_str, "Exec_ReadWrite_Parameter", String.Empty);
             return result;
             }
@@ -2062,7 +2062,7 @@ namespace Elnovex.IOL_Driver.Communication
                 }
             T_TracerSlave.TraceMessDateTime(TraceEventType.Start, CL_Name_str, "OnDisconnected", String.Empty);
             // SkipCycles ends every wait and slice loop early. ExecuteCommand then falls through
-            // to its end and still returns OK_RESULTS.
+            // to its end and returns NOK_ERROR.
             this.SkipCycles = true;//stop command
             this.App_Disconnected_event?.Invoke(this, e_obj);
             T_TracerSlave.TraceMessDateTime(TraceEventType.Stop, CL_Name_str, "OnDisconnected", String.Empty);
