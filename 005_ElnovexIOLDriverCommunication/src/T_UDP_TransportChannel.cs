@@ -36,6 +36,7 @@ namespace Elnovex.IOL_Driver.Communication
         private UdpClient Listener_obj;
         private IPEndPoint Endpoint_Sender;
         private IPEndPoint Endpoint_Listener;
+        private int Listener_Port;
         private byte[] RecBuffer = new byte[RECEIVE_BUFFER_SIZE];
 
         private bool Disposed;
@@ -99,6 +100,7 @@ namespace Elnovex.IOL_Driver.Communication
             // to check SkipCycles instead of blocking forever.
             Listener_obj.Client.ReceiveTimeout = REC_TIMEOUT_LISTENER_MS;
             Endpoint_Listener = listener_endpoint;
+            Listener_Port = listener_endpoint.Port;
 
             T_TracerSlave.TraceMessDateTime(TraceEventType.Stop, CL_Name_str, CL_Name_str, "");
         }
@@ -173,8 +175,16 @@ namespace Elnovex.IOL_Driver.Communication
         {
             T_TracerSlave.TraceMessDateTime(TraceEventType.Start, CL_Name_str, "CheckConnection", "");
             bool isConn = false;
-            PingReply reply = Ping_obj.Send(Endpoint_Sender.Address, 200);
-            if (reply.Status == IPStatus.Success)
+            PingReply reply = null;
+            try
+            {
+                reply = Ping_obj.Send(Endpoint_Sender.Address, 200);
+            }
+            catch (PingException)
+            {
+                reply = null;
+            }
+            if (reply != null && reply.Status == IPStatus.Success)
             {
                 isConn = true;
             }
@@ -188,6 +198,7 @@ namespace Elnovex.IOL_Driver.Communication
                 // null.
                 Sender_obj.Close();
                 Listener_obj.Close();
+                this.IsOpen = false;
                 this.SkipCycles = true;
                 T_TracerSlave.TraceMessDateTime(TraceEventType.Stop, CL_Name_str, "CheckConnection", "", winEx != null ? winEx.Message : "");
             }
@@ -385,6 +396,18 @@ namespace Elnovex.IOL_Driver.Communication
                 T_TracerSlave.TraceMessDateTime(TraceEventType.Warning, CL_Name_str, "Open", "", "UDP Listener thread is alive!");
                 UDP_Listener_Thread_obj.Abort();
                 UDP_Listener_Thread_obj = new Thread(new ThreadStart(UDP_Listener));
+            }
+
+            if (Sender_obj != null)
+            {
+                Sender_obj.Close();
+                Sender_obj = new Socket(Endpoint_Sender.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
+            }
+
+            if (Listener_obj != null && Listener_obj.Client == null)
+            {
+                Listener_obj = new UdpClient(Listener_Port);
+                Listener_obj.Client.ReceiveTimeout = REC_TIMEOUT_LISTENER_MS;
             }
 
             if (UDP_Listener_Thread_obj != null)
