@@ -161,6 +161,7 @@ namespace Elnovex.Uhf.UhfManager.Controls
             }
 
             graphics.DrawImageUnscaled(bitmap, xDisplacement, yDisplacement);
+            bitmap.Dispose();
         }
 
         /// <summary>
