@@ -44,6 +44,11 @@ namespace Elnovex.Uhf.UhfManager.Controls
             {
                 this.components.Dispose();
             }
+            if (disposing && this.gradientBrush != null)
+            {
+                this.gradientBrush.Dispose();
+                this.gradientBrush = null;
+            }
             base.Dispose(disposing);
         }
 
@@ -119,6 +124,10 @@ namespace Elnovex.Uhf.UhfManager.Controls
 
             // LinearGradientBrush needs two distinct points, so a zero-width tail uses a plain
             // brush.
+            if(this.gradientBrush != null)
+            {
+                this.gradientBrush.Dispose();
+            }
             if(this.x2 > this.x1)
             {
                 this.gradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(new Point(this.x1, 0), new Point(this.x2, 0), sc, ec);
