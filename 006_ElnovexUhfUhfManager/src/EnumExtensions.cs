@@ -27,10 +27,17 @@ namespace Elnovex.Uhf.UhfManager
             }
 
             //check by value
-            if (Enum.IsDefined(typeof(T), Convert.ChangeType(value, Enum.GetUnderlyingType(typeof(T)))))
+            try
             {
-                result = (T)Enum.Parse(typeof(T), value.ToString());
-                return true;
+                if (Enum.IsDefined(typeof(T), Convert.ChangeType(value, Enum.GetUnderlyingType(typeof(T)))))
+                {
+                    result = (T)Enum.Parse(typeof(T), value.ToString());
+                    return true;
+                }
+            }
+            catch (FormatException)
+            {
+                return false;
             }
 
             return false;
