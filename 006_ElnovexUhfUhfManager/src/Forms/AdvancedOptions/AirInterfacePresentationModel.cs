@@ -513,16 +513,22 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 // RaiseReceiveCompleted runs.
                 UI_Context.Send(s => { this.SelectedInitialQ = initialQValue; }, null);
                 // First throws if the device reports a Sel, Session or Target value with no
-                // matching entry in the fixed lists. It also throws if session_info is still null
-                // after a failed receive.
-                UI_Context.Send(s => { this.SelectedSel = this.Sels.First(pm => pm.Value == session_info.QuerySel); }, null);
-                UI_Context.Send(s => { this.SelectedSession = this.Sessions.First(pm => pm.Value == session_info.QuerySession); }, null);
-                UI_Context.Send(s => { this.SelectedTarget = this.Targets.First(pm => pm.Value == session_info.QueryTarget); }, null);
-                // If the observed-list receive failed, parameters is still null here, and
-                // dereferencing it throws.
-                UI_Context.Send(s => { this.GlimpsedTimeout = parameters.GlimpsedTimeoutCount.ToString("D", CultureInfo.CurrentCulture); }, null);
-                UI_Context.Send(s => { this.ObservedThreshold = parameters.ObservedThresholdCount.ToString("D", CultureInfo.CurrentCulture); }, null);
-                UI_Context.Send(s => { this.ObservedTimeout = parameters.ObservedTimeoutCount.ToString("D", CultureInfo.CurrentCulture); }, null);
+                // matching entry in the fixed lists. If session_info is still null after a failed
+                // receive, the selections keep their previous values.
+                if (session_info != null)
+                {
+                    UI_Context.Send(s => { this.SelectedSel = this.Sels.First(pm => pm.Value == session_info.QuerySel); }, null);
+                    UI_Context.Send(s => { this.SelectedSession = this.Sessions.First(pm => pm.Value == session_info.QuerySession); }, null);
+                    UI_Context.Send(s => { this.SelectedTarget = this.Targets.First(pm => pm.Value == session_info.QueryTarget); }, null);
+                }
+                // If the observed-list receive failed, parameters is still null here, and the
+                // observed-list fields keep their previous values.
+                if (parameters != null)
+                {
+                    UI_Context.Send(s => { this.GlimpsedTimeout = parameters.GlimpsedTimeoutCount.ToString("D", CultureInfo.CurrentCulture); }, null);
+                    UI_Context.Send(s => { this.ObservedThreshold = parameters.ObservedThresholdCount.ToString("D", CultureInfo.CurrentCulture); }, null);
+                    UI_Context.Send(s => { this.ObservedTimeout = parameters.ObservedTimeoutCount.ToString("D", CultureInfo.CurrentCulture); }, null);
+                }
                 UI_Context.Send(s => { this.MaxAirCommErrors = idxMaxAirCommErrors.ToString("D", CultureInfo.CurrentCulture); }, null);
  
             }
@@ -531,17 +537,21 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL
                 )
             {
-                // Only the clamp to 1..15 sits inside the guarded call. The device read happens
-                // before ReceiveParameter, so a failure here is not routed through its error
-                // handling. The clamp keeps the value within the 1..15 InitialQs list used for
-                // these protocols: a device value of 0 becomes 1 and 20 becomes 15.
+                // The device read and the clamp to 1..15 both sit inside the guarded call, so a
+                // failure here is routed through its error handling. The clamp keeps the value
+                // within the 1..15 InitialQs list used for these protocols: a device value of 0
+                // becomes 1 and 20 becomes 15.
                 iLen = 20;
                 i += iLen;
-                int gn = Program.Controller.GetInitialQValue();
-                if (gn < 1) { gn = 1; }
-                if (gn > 15) { gn = 15; }
+                int gn = 0;
 
-                ReceiveParameter(() => initialQValue = gn,
+                ReceiveParameter(() =>
+                    {
+                        gn = Program.Controller.GetInitialQValue();
+                        if (gn < 1) { gn = 1; }
+                        if (gn > 15) { gn = 15; }
+                        initialQValue = gn;
+                    },
                     Convert.ToInt32(i),
                     Resources.advOptErrorInitialQvalue);
 
@@ -570,7 +580,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                                     "Get_MaxBlockRead");
 
                 UI_Context.Send(s => { this.SelectedInitialQ = initialQValue; }, null);
-                UI_Context.Send(s => { this.SelectedSession = this.Sessions.First(pm => pm.Value == session_info.QuerySession); }, null);
+                if (session_info != null)
+                    UI_Context.Send(s => { this.SelectedSession = this.Sessions.First(pm => pm.Value == session_info.QuerySession); }, null);
                 UI_Context.Send(s => { this.DoUseBlockWrite = (gn == 1 ? true : false); }, null);
                 UI_Context.Send(s => { this.MaxBlockWrite = gn_block_write.ToString(); }, null);
                 UI_Context.Send(s => { this.MaxBlockRead = gn_block_read.ToString(); }, null);
