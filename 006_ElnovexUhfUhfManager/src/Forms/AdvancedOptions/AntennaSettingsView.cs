@@ -169,6 +169,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
         private void OnSyncAntennaModeChanged(object sender, EventArgs e)
         {
             var rb = sender as RadioButton;
+            if (!rb.Checked) return;
             // The Tag must match an AntennaModeEnum member name exactly ("All", "Antenna1" to
             // "Antenna4" as set in InitializeComponent). Enum.Parse throws on any other text, and
             // the cast throws if sender is not a RadioButton.
@@ -185,6 +186,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
         private void OnAsyncAntennaModeChanged(object sender, EventArgs e)
         {
             var rb = sender as RadioButton;
+            if (!rb.Checked) return;
             var newAntennaMode = (AntennaModeEnum)Enum.Parse(typeof(AntennaModeEnum), (string)rb.Tag);
             // With DataSourceUpdateMode.Never on these buttons, the model changes only through
             // this call.
