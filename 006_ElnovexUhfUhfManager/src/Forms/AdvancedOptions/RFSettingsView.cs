@@ -144,7 +144,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             // For FCC, cbComStandard_SelectedIndexChanged also disables modulation directly, and
             // whichever of the two sets Enabled last determines the outcome.
             this.cbProfileList.AddBinding(() => this.cbProfileList.Enabled, PresentationModel, () => PresentationModel.IsEnabled_Expert, DataSourceUpdateMode.OnPropertyChanged);
-            this.cbModulationType.AddBinding(() => this.cbModulationType.Enabled, PresentationModel, () => PresentationModel.IsEnabled_Expert, DataSourceUpdateMode.OnPropertyChanged);
+            this.cbModulationType.AddBinding(() => this.cbModulationType.Enabled, PresentationModel, () => PresentationModel.IsEnabled_Expert, DataSourceUpdateMode.Never);
             this.cbPreamble.AddBinding(() => this.cbPreamble.Enabled, PresentationModel, () => PresentationModel.IsEnabled_Expert, DataSourceUpdateMode.OnPropertyChanged);
             // Protocol type decides which optional controls are shown. UHF_Legacy shows
             // communication standard, carrier follow-up time and the ETSI channel label, and hides
@@ -200,7 +200,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
         /// <summary>
         /// FCC forces modulation index 1 and locks the combo, so the user cannot pick another
-        /// modulation while FCC is selected; any other standard unlocks it again. Setting
+        /// modulation while FCC is selected; any other standard restores the expert-mode setting. Setting
         /// SelectedIndex here goes through the SelectedIndex binding and so updates
         /// SelectedModulationTypeIndex in the model as well. The match is on the item's text, so it
         /// depends on the displayed string being exactly "FCC".
@@ -216,7 +216,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             }
             else
             {
-                this.cbModulationType.Enabled = true;
+                this.cbModulationType.Enabled = PresentationModel.IsEnabled_Expert;
             }          
         }
 
