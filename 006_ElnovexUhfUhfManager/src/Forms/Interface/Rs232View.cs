@@ -41,7 +41,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Interface
             DataBinding.AddBinding(pbStatusRS232, () => pbStatusRS232.BackColor, PresentationModel, () => PresentationModel.Rs232SettingsCorrectness, DataSourceUpdateMode.OnPropertyChanged, null, EnumToColorConverter);
             // The status light and the marquee bar are bound to the same IsSearching flag with
             // opposite sense, so exactly one of them is shown at a time.
-            DataBinding.AddBinding(pbStatusRS232, () => pbStatusRS232.Visible, PresentationModel, () => PresentationModel.IsSearching, DataSourceUpdateMode.OnPropertyChanged, null, OnFormatBoolAsNegatedValue);
+            DataBinding.AddBinding(pbStatusRS232, () => pbStatusRS232.Visible, PresentationModel, () => PresentationModel.IsSearching, DataSourceUpdateMode.Never, null, OnFormatBoolAsNegatedValue);
             DataBinding.AddBinding(marqueeProgressBar1, () => marqueeProgressBar1.Visible, PresentationModel, () => PresentationModel.IsSearching, DataSourceUpdateMode.OnPropertyChanged);
 
             // Both indicators start hidden, and the bindings above then set Visible from
