@@ -916,6 +916,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         private void lnkCompany_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Program.TraceMessDateTime(TraceEventType.Start,"MainWindow","lnkCompany_LinkClicked","");
+            this.lnkCompany.Links.Clear();
             this.lnkCompany.Links.Add(0, lnkCompany.Text.Length, "www.elnovex.com");
             try
             {
@@ -966,7 +967,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                 }
                 // Current_UHF_HeadIndex is 1-based for a selected head. Only heads of type
                 // BIS_U are selectable; clicking any other head returns early.
-                Program.Current_UHF_HeadIndex=tmp_index;
+                Program.Current_UHF_HeadIndex=-1;
 
                 if (ConfigurationService_obj.UhfVersionInfo.BIS_V_Head_List[tmp_index].HeadType_e == ENum_BIS_System.BIS_U)
                 {
