@@ -416,8 +416,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
       Program.TraceMessDateTime(TraceEventType.Start, new string[] { "ReadWriteView", "OnReadClicked", "" });
       try
       {
-        // The editor is emptied before reading, so bytes from an earlier read are not shown if
-        // this read fails.
+        // The editor is emptied before reading. If this read fails, it is bound to the model's
+        // data again.
         hxbFieldContent.ByteProvider = new DynamicByteProvider(new ByteCollection());
         PresentationModel_obj.Read();
       }
@@ -425,6 +425,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
       {
         // Failures are only traced as warnings and are not shown to the user.
         Program.TraceMessDateTime(TraceEventType.Warning, new string[] { "ReadWriteView", "OnReadClicked", "", ex.Message });
+        OnHexEditorValueChanged(this, EventArgs.Empty);
       }
 
       Program.TraceMessDateTime(TraceEventType.Stop, new string[] { "ReadWriteView", "OnReadClicked", "" });
