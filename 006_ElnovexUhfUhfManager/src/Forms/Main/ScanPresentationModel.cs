@@ -676,9 +676,14 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
             catch (Exception e)
             {
                 Program.TraceMessDateTime(TraceEventType.Warning, "ScanPresentationModel", "StartScan", "", e.Message);
+                this.EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(
+                    new StatusChangeEventArgs(Resources.ScanFailed + "\n{" + e.Message + "}",
+                                              StatusMessageTypeEnum.Failure));
+                Program.TraceMessDateTime(TraceEventType.Stop, "ScanPresentationModel", "StartScan", "");
+                return;
             }
-            // Runs even when starting threw, so the model reports scanning after a failed start as
-            // well; errors are only traced here.
+            // Reached only when starting succeeded, so the model reports scanning only for a
+            // started scan.
             this.IsAsyncCommandStopping_bln = false;
             this.IsScanning = true;
 
