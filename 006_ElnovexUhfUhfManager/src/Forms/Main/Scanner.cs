@@ -55,8 +55,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         {
             Program.TraceMessDateTime(TraceEventType.Start, "Scanner", "StartAsyncScan", "");
             // When the connection is down the scan silently does nothing and no start event is
-            // published. If Controller is null, the code below will still dereference it.
-            if ((Program.Controller != null) && (!Program.Controller.IsConnectionAlive))
+            // published. The same holds when no controller exists yet.
+            if ((Program.Controller == null) || (!Program.Controller.IsConnectionAlive))
             {
                 return;
             }
