@@ -229,10 +229,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     Program.Controller.Write_AccessPassword(0);
                 }
 
-                // Reverses the caller's TagId buffer in place, so a second write with the same
-                // TagId sends the bytes in the original order again.
-                Array.Reverse(id.IdData);
-                Program.Controller.Select_007(headIndex, id.TagIdType, id.IdData.Length, id.IdData, 0, 0, null);
+                // Reverses a copy of the caller's TagId buffer, so the caller's bytes keep their order.
+                var idData = (byte[])id.IdData.Clone();
+                Array.Reverse(idData);
+                Program.Controller.Select_007(headIndex, id.TagIdType, idData.Length, idData, 0, 0, null);
                 Program.Controller.WriteEPC_007(headIndex, epc);
                 RaiseWriteCompletedEvent(epc, null);
             }
@@ -312,9 +312,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
 
             try
             {
-                // Unselects with Unselect_007 and the head index, whereas WriteUserDataWorker_IOL
-                // calls Unselect_IOL.
-                Program.Controller.Unselect_007(headIndex);
+                // Unselects with Unselect_IOL, as WriteUserDataWorker_IOL does.
+                Program.Controller.Unselect_IOL();
             }
             catch (Exception x)
             {
@@ -486,9 +485,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     Program.Controller.Write_AccessPassword(0);
                 }
 
-                // Reverses the shared TagId buffer in place, as in WriteEpcWorker_007.
-                Array.Reverse(id.IdData);
-                Program.Controller.Select_007(headIndex, id.TagIdType, id.IdData.Length, id.IdData, startAddress, 0, null);
+                // Reverses a copy of the shared TagId buffer, as in WriteEpcWorker_007.
+                var idData = (byte[])id.IdData.Clone();
+                Array.Reverse(idData);
+                Program.Controller.Select_007(headIndex, id.TagIdType, idData.Length, idData, startAddress, 0, null);
                 Program.Controller.WriteUserData_007(headIndex, startAddress, length, userData, bank_str);
                 RaiseWriteCompletedEvent(userData, null);
             }
