@@ -226,7 +226,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                         nameof(AntennaPresentationModel), 
                         nameof(SelectedPolarization), 
                         "",
-                        v.Value.ToString()
+                        v?.Value.ToString()
                     );
                     _selectedPolarization = value;
 
@@ -954,7 +954,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         /// </summary>
         private void Set_DefPortPower() {
             //  patch for initializing...
-            if (this.IsEnabled == false || this.SkipPortCalc) {
+            if ((this.IsEnabled == false && this.SkipSanitization == false) || this.SkipPortCalc) {
                 return;
             }
 
