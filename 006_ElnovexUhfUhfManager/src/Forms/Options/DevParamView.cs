@@ -63,13 +63,16 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
         /// <summary>
         /// The view owns its presentation model and disposes it, which removes the model's event
-        /// subscriptions. It runs on every Dispose, including when disposing is false.
+        /// subscriptions. It runs on every Dispose; the model is disposed only once, when disposing is true.
         /// </summary>
         private void Dispose2(bool disposing)
         {
             Program.TraceMessDateTime(TraceEventType.Start, "DevParamView", "Dispose2", "");
-            PresentationModel.Dispose();
-            PresentationModel = null;
+            if (disposing && PresentationModel != null)
+            {
+                PresentationModel.Dispose();
+                PresentationModel = null;
+            }
             Program.TraceMessDateTime(TraceEventType.Stop, "DevParamView", "Dispose2", "");
         }
         #region Component Designer generated code
