@@ -35,6 +35,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         private string _deviceLoc_str = "";
         private DateTime _dateTime_dt = DateTime.Now;
         private string _timeZone_str = "";
+        private Int32 _offsetUTC_i;
+        private Int32 _daylightSaving_i;
 
         #endregion
 
@@ -74,6 +76,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 if (value != _isEnabled_Admin)
                 {
                     _isEnabled_Admin = value;
+                    RaisePropertyChanged("IsEnabled_Admin");
                 }
             }
         }
@@ -109,6 +112,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
                 // Reached even after a failed validation, so the raw value is stored in that case.
                 _deviceName_str = value;
+                RaisePropertyChanged("DeviceName_str");
             }
         }
 
@@ -127,6 +131,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 { _deviceLoc_str = null; }
                 else
                 { _deviceLoc_str = value; }
+                RaisePropertyChanged("DeviceLoc_str");
             }
         }
 
@@ -150,6 +155,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             set
             {
                 _dateTime_dt = value;
+                RaisePropertyChanged("DateTime_dt");
             }
         }
         
@@ -159,21 +165,21 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
         public virtual Int32 OffsetUTC_i
         {
-            get;
-            set;
+            get { return _offsetUTC_i; }
+            set { _offsetUTC_i = value; RaisePropertyChanged("OffsetUTC_i"); }
         }
 
         public virtual Int32 DaylightSaving_i
         {
-                get; 
-                set;
+                get { return _daylightSaving_i; }
+                set { _daylightSaving_i = value; RaisePropertyChanged("DaylightSaving_i"); }
 
         }
 
         public virtual string TimeZone_str
         {
             get { return _timeZone_str; }
-            set { _timeZone_str = value; }
+            set { _timeZone_str = value; RaisePropertyChanged("TimeZone_str"); }
  
         }
         
@@ -188,6 +194,15 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 #region Public Events
 
         public virtual event PropertyChangedEventHandler PropertyChanged;
+
+        private void RaisePropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
 
 #endregion
 
