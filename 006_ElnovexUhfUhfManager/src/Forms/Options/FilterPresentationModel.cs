@@ -353,7 +353,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     ConfigurationService_obj.UhfManagerSettings.Parameters.StaticFilterSettings.TID_Data = BitConverter.ToString(filter.TID_Data);
                 }
 
-                Raise_TID_Data_Changed();
+                UI_Context.Send((state) => { Raise_TID_Data_Changed(); }, null);
 
                 UI_Context.Send((state) => { EPC_BitAddress = filter.EPC_BitAddress; }, null);
                 ConfigurationService_obj.UhfManagerSettings.Parameters.StaticFilterSettings.EPC_BitAddress = filter.EPC_BitAddress;
@@ -370,7 +370,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     ConfigurationService_obj.UhfManagerSettings.Parameters.StaticFilterSettings.EPC_Data = BitConverter.ToString(filter.EPC_Data);
                 }
 
-                Raise_EPC_Data_Changed();
+                UI_Context.Send((state) => { Raise_EPC_Data_Changed(); }, null);
 
                 UI_Context.Send((state) => { RSSI_Min = filter.RSSI_Min; }, null);
                 ConfigurationService_obj.UhfManagerSettings.Parameters.StaticFilterSettings.RSSI_Min = filter.RSSI_Min;
