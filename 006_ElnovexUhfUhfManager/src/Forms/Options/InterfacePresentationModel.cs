@@ -324,9 +324,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
     {
       Program.TraceMessDateTime(TraceEventType.Start, "InterfacePresentationModel", "SetMessageTerminatorType", "");
 
-      // The interface is re-read from the configuration on every call. This means UhfVersionInfo
-      // must be non-null here, or this throws. The constructor calls this method without a catch.
-      this.CommInterface_IF = ConfigurationService_obj.UhfVersionInfo.CommInterface_IF;
+      // The interface is re-read from the configuration on every call while UhfVersionInfo is
+      // available. Without version info the previously cached interface is kept.
+      if (ConfigurationService_obj.UhfVersionInfo != null)
+      {
+        this.CommInterface_IF = ConfigurationService_obj.UhfVersionInfo.CommInterface_IF;
+      }
 
       // For PROFINET and EtherNet/IP units the requested type is ignored and LF/CR is forced. The CRC16
       // flag is not cleared here; LF/CR wins simply because it overwrites the shared field.
