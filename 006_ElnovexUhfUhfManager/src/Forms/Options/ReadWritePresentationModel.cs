@@ -565,7 +565,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                     SendParameter(() =>
                     {
                         Program.Controller.SetParam_AsyncScanLoopTime(s);
-                        ConfigurationService_obj.UhfManagerSettings.Parameters.ReadWriteSettings.AsyncScanTime_BIS_U61xx = s;
+                        ConfigurationService_obj.UhfManagerSettings.Parameters.ReadWriteSettings.AsyncScanTime_BIS_U61xx = Convert.ToInt32(AsyncScanTime_BIS_U61xx);
                     }, Convert.ToInt32(progress), "Asynchronous Scan Loop Time");
 
                     progress += stepSize;
