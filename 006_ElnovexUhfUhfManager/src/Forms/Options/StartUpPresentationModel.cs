@@ -679,6 +679,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 // flag is set between the condition check and this line.
                 if (SkipCycle)
                 {
+                    Trigger_cnfAutoSetup = 1;
                     Complete_AutoSetup();
                     Stop_Autosetup();
                     return;
@@ -701,6 +702,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 // one 500 ms sleep.
                 _text_str = "Auto-Setup hasn't been started after timeout: " + _el.ToString(_frmt_str, CultureInfo.CurrentCulture) + " [ms]";
                 EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(_text_str, StatusMessageTypeEnum.Failure));
+                Trigger_cnfAutoSetup = 1;
                 Complete_AutoSetup();
                 Stop_Autosetup();
                 return;
@@ -710,7 +712,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             _ts = Environment.TickCount;
             _to = _ts + TIMEOUT_AUTOSETUP_MS;
             // If phase 1 ended with a state other than 1, or because SkipCycle was set, this loop
-            // is skipped and the run falls through to the success message.
+            // is skipped. A skipped run is ended below; otherwise the run falls through to the
+            // success message.
             while ((Trigger_cnfAutoSetup == 1) && (Environment.TickCount < _to) && !SkipCycle)
             {
                 if (SkipCycle)
@@ -736,6 +739,17 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 return;
             }
 
+
+            if (SkipCycle)
+            {
+                if (Trigger_cnfAutoSetup == 0)
+                {
+                    Trigger_cnfAutoSetup = 1;
+                }
+                Complete_AutoSetup();
+                Stop_Autosetup();
+                return;
+            }
 
             // On this path Stop_Autosetup is not called. The stop flag is written only on the
             // timeout and skip paths.
