@@ -725,6 +725,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
       // The restore is in its own try block, so it is still attempted after the dialog failed.
       try
       {
+        Only_Current_TXPower = false;
         if (tmpint > -1)
         {
           Program.Controller.Set_Current_UHF_Head(tmpint);
