@@ -38,9 +38,13 @@ namespace Elnovex.Uhf.UhfManager.Services
             }
             catch (ConfigurationException ex)
             {
-                // Deleting the unreadable per-user file lets the next start fall back to defaults;
+                // Deleting the unreadable per-user file and reopening lets the configuration fall back to defaults;
                 // path is still null if opening itself threw, and this.config is then left unset.
-                File.Delete(path);
+                if (path != null)
+                {
+                    File.Delete(path);
+                    this.config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
+                }
                 var mes = "catch exception: ";
                 mes += ex.ToString();
                 Program.TraceMessDateTime(TraceEventType.Warning, new[] { "ConfigurationService", "ConfigurationService", "", mes });
