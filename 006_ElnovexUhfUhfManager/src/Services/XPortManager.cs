@@ -511,7 +511,7 @@ namespace Elnovex.Uhf.UhfManager.Services
             {
                 Program.TraceMessDateTime(System.Diagnostics.TraceEventType.Warning, "XPortManager", "QueryFirmwareVersionCallback", "", ex.Message);
 
-                throw;
+                return;
             }
 
             // Signalled only after a reply has been parsed and stored, which keeps the discovery
@@ -541,13 +541,15 @@ namespace Elnovex.Uhf.UhfManager.Services
                 QueryConfigurationState state = async_result_obj.AsyncState as QueryConfigurationState;
                 s = state.Socket_obj;
                 bytes_ar = state.Buffer_ar;
-                // The handle is set below whether or not EndReceiveFrom runs. Only a disposed
-                // socket skips signalling.
-                if (s.Connected)
-                {
-                    EndPoint server_ep = (EndPoint)new IPEndPoint((long)0, 0);
-                    s.EndReceiveFrom(async_result_obj, ref server_ep);    
-                }
+                // The handle is set below only after EndReceiveFrom completes. A disposed socket
+                // or a receive error skips signalling.
+                EndPoint server_ep = (EndPoint)new IPEndPoint((long)0, 0);
+                s.EndReceiveFrom(async_result_obj, ref server_ep);
+            }
+            catch (SocketException ex)
+            {
+                Program.TraceMessDateTime(System.Diagnostics.TraceEventType.Warning, "XPortManager", "QueryConfigurationCallback", "", ex.Message);
+                return;
             }
             catch (ObjectDisposedException ex)
             {
