@@ -463,9 +463,11 @@ namespace SyriLin
             string aMess = "get UI exception, object: ";
             aMess += sender;   // Mono raises ThreadException with a null sender
             aMess += ", ThreadExceptionEventArgs: ";
-            aMess += t.GetType().Attributes.ToString();
+            aMess += t.Exception != null ? t.Exception.ToString() : "";
 
             TraceMessDateTime(TraceEventType.Warning, new string[] { "Program", "Form_UIThreadException", "", aMess });
+
+            HandleException(t.Exception);
 
             TraceMessDateTime(TraceEventType.Stop, new string[] { "Program", "Form_UIThreadException", "" });
         }
