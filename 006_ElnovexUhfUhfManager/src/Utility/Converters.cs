@@ -85,9 +85,9 @@ namespace Elnovex.Uhf.UhfManager.Utility
             }
             catch (Exception Ex)
             {
-                // After a parse error the array is still returned, filled only up to the bad
-                // segment with zeros after it.
+                // After a parse error null is returned, as for empty input.
                 Program.TraceMessDateTime(TraceEventType.Warning, "Converters", "HexStringToArray", "", Ex.Message);
+                bArray = null;
             }
 
             return bArray;
