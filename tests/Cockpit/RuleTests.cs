@@ -40,6 +40,17 @@ namespace Elnovex.Tests.Cockpit
             Assert.True(q.HeadModeCRC16_bool && q.HeadModeLedOnOff_bool && q.DCTypeBISC64_bool && !q.HeadModeDynamic_bool);
         }
 
+        /// <summary>A copy (Apply parameters) and a saved and loaded configuration keep the head's byte block.</summary>
+        [Fact]
+        public void HeadParams_CopyAndSavedFileKeepTheByteBlock()
+        {
+            var p = new SharedParamHeadParams { HeadNumber = 2, HeadModeCRC16_bool = true, HeadModeLedOnOff_bool = true, DCTypeBISC64_bool = true,
+                CompCount_I = 26, CPStatus_On_bool = true, ParamStartAddress_I = 512, ParamBytelength_I = 64 };
+            string block = Encoding.ASCII.GetString(p.ParamBytes_ba);
+            Assert.Equal(block, Encoding.ASCII.GetString(new SharedParamHeadParams(p).ParamBytes_ba));
+            Assert.Equal(block, Encoding.ASCII.GetString(SaveAndLoad(p).ParamBytes_ba));
+        }
+
         [Fact]
         public void NetParams_ByteBlock()
         {
