@@ -330,7 +330,7 @@ namespace Elnovex.BIS
 					{
 						// A false result ends the read with timeout error 66 at once, before the
 						// time limit is checked.
-						success = CheckRXStatus(DataEnding, out Available, out returnstring);
+						success = CheckRXStatus((uint)(DataEnding - returnBuffer.Length), out Available, out returnstring);
 						if (!success)
 						{
 							//TimeoutError
@@ -341,10 +341,12 @@ namespace Elnovex.BIS
 							return ErrorStatus;
 						}
 						// Check if telegram has been received as well
-						if (Available >= 2)
+						if (Available >= 2 || (returnBuffer.Length > 0 && Available > 0))
 						{
 							//Read the received data
-							CommObject.ReceiveData((uint)Available, out Available, out returnBuffer);
+							string returnPart;
+							CommObject.ReceiveData((uint)Available, out Available, out returnPart);
+							returnBuffer += returnPart;
 							// Check the status the device answers
 							CommunicationStatus = ProcessElnovex007Answer(returnBuffer);
 							// Generic comm-module error
@@ -644,7 +646,7 @@ namespace Elnovex.BIS
 					///////////////////////////////////////////
 					do
 					{
-						success = CheckRXStatus(DataEnding, out Available, out returnstring);
+						success = CheckRXStatus((uint)(DataEnding - returnBuffer.Length), out Available, out returnstring);
 						if (success == false)
 						{
 							//TimeoutError
@@ -655,10 +657,12 @@ namespace Elnovex.BIS
 							return ErrorStatus;
 						}
 						// Check if telegram has been received as well
-						if (Available >= 2)
+						if (Available >= 2 || (returnBuffer.Length > 0 && Available > 0))
 						{
 							//Read the received data
-							CommObject.ReceiveData((uint)Available, out Available, out returnBuffer);
+							string returnPart;
+							CommObject.ReceiveData((uint)Available, out Available, out returnPart);
+							returnBuffer += returnPart;
 							// Check the status the device answers
 							CommunicationStatus = ProcessElnovex007Answer(returnBuffer);
 							// Generic comm-module error
