@@ -128,7 +128,7 @@ namespace Elnovex.BIS
                     {
                         // CheckRXStatus returning false ends the command at once as a timeout,
                         // independent of T_O.
-                        if (CheckRXStatus(TermSize, out BytesAvailable, out Status) == false)
+                        if (CheckRXStatus((uint)(TermSize - RXBuffer.Length), out BytesAvailable, out Status) == false)
                         {
                             _LastError.Clear();
                             _LastError.Add(new Error(ErrorCode.COMMUNICATION_TIMEOUT));
@@ -138,9 +138,11 @@ namespace Elnovex.BIS
 
                         // Once at least 2 bytes are pending, they are read and checked right away.
                         // An error answer ends the command before the loop would finish.
-                        if (BytesAvailable >= 2)
+                        if (BytesAvailable >= 2 || (RXBuffer.Length > 0 && BytesAvailable > 0))
                         {
-                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBuffer);
+                            string RXBufferPart;
+                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBufferPart);
+                            RXBuffer += RXBufferPart;
                             if ((RVal = ProcessElnovex007Answer(RXBuffer)).ErrorNumber != ErrorCode.NO_ERROR)
                             {
                                 _LastError.Clear();
@@ -613,7 +615,7 @@ namespace Elnovex.BIS
 
                     do
                     {
-                        if (CheckRXStatus(TermSize, out BytesAvailable, out Status) == false)
+                        if (CheckRXStatus((uint)(TermSize - RXBuffer.Length), out BytesAvailable, out Status) == false)
                         {
                             _LastError.Clear();
                             _LastError.Add(new Error(ErrorCode.COMMUNICATION_TIMEOUT));
@@ -621,9 +623,11 @@ namespace Elnovex.BIS
                             return rval;
                         }
 
-                        if (BytesAvailable >= 2)
+                        if (BytesAvailable >= 2 || (RXBuffer.Length > 0 && BytesAvailable > 0))
                         {
-                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBuffer);
+                            string RXBufferPart;
+                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBufferPart);
+                            RXBuffer += RXBufferPart;
                             if ((RVal = ProcessElnovex007Answer(RXBuffer)).ErrorNumber != ErrorCode.NO_ERROR)
                             {
                                 _LastError.Clear();
@@ -828,7 +832,7 @@ namespace Elnovex.BIS
 
                     do
                     {
-                        if (CheckRXStatus(TermSize, out BytesAvailable, out Status) == false)
+                        if (CheckRXStatus((uint)(TermSize - RXBuffer.Length), out BytesAvailable, out Status) == false)
                         {
                             _LastError.Clear();
                             _LastError.Add(new Error(ErrorCode.COMMUNICATION_TIMEOUT));
@@ -836,9 +840,11 @@ namespace Elnovex.BIS
                             return rval;
                         }
 
-                        if (BytesAvailable >= 2)
+                        if (BytesAvailable >= 2 || (RXBuffer.Length > 0 && BytesAvailable > 0))
                         {
-                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBuffer);
+                            string RXBufferPart;
+                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBufferPart);
+                            RXBuffer += RXBufferPart;
                             if ((RVal = ProcessElnovex007Answer(RXBuffer)).ErrorNumber != ErrorCode.NO_ERROR)
                             {
                                 _LastError.Clear();
