@@ -96,7 +96,7 @@ namespace Elnovex.BIS
                         // CheckRXStatus reports how many of the expected bytes are still missing
                         // and whether the answer is complete. A false return aborts the command
                         // right away.
-                        success = CheckRXStatus(NumberOfBytesToRead, out Missing, out DeviceStatus);
+                        success = CheckRXStatus((uint)(NumberOfBytesToRead - DataBuffer.Length), out Missing, out DeviceStatus);
                         if (success == false)
                         {
                             _LastError.Clear();
@@ -109,9 +109,11 @@ namespace Elnovex.BIS
                         // When more than one byte is outstanding, whatever has arrived is read and
                         // checked early, so an error answer from the unit ends the wait without
                         // running to the full 500 ms.
-                        if (Missing > 1)
+                        if (Missing > 1 || (DataBuffer.Length > 0 && Missing > 0))
                         {
-                            CommObject.ReceiveData((uint)Missing, out Missing, out DataBuffer);
+                            string DataPart;
+                            CommObject.ReceiveData((uint)Missing, out Missing, out DataPart);
+                            DataBuffer += DataPart;
                             if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
                             {             // error handling
                                 _LastError.Clear();
@@ -393,7 +395,7 @@ namespace Elnovex.BIS
                     timeout = Environment.TickCount + 500;
                     do
                     {
-                        success = CheckRXStatus(NumberOfBytesToRead, out Missing, out DeviceStatus);
+                        success = CheckRXStatus((uint)(NumberOfBytesToRead - DataBuffer.Length), out Missing, out DeviceStatus);
                         if (success == false)
                         {
                             _LastError.Clear();
@@ -403,9 +405,11 @@ namespace Elnovex.BIS
                             return iRetc;
                         }
 
-                        if (Missing > 1)
+                        if (Missing > 1 || (DataBuffer.Length > 0 && Missing > 0))
                         {
-                            CommObject.ReceiveData((uint)Missing, out Missing, out DataBuffer);
+                            string DataPart;
+                            CommObject.ReceiveData((uint)Missing, out Missing, out DataPart);
+                            DataBuffer += DataPart;
                             if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
                             {             // error handling
                                 _LastError.Clear();
@@ -609,7 +613,7 @@ namespace Elnovex.BIS
                     timeout = Environment.TickCount + 500;
                     do
                     {
-                        success = CheckRXStatus(NumberOfBytesToRead, out Missing, out DeviceStatus);
+                        success = CheckRXStatus((uint)(NumberOfBytesToRead - DataBuffer.Length), out Missing, out DeviceStatus);
                         if (success == false)
                         {
                             _LastError.Clear();
@@ -621,9 +625,11 @@ namespace Elnovex.BIS
 
                         // Partial answers are read and checked while waiting, so an error reply
                         // from the unit ends the wait early.
-                        if (Missing > 1)
+                        if (Missing > 1 || (DataBuffer.Length > 0 && Missing > 0))
                         {
-                            CommObject.ReceiveData((uint)Missing, out Missing, out DataBuffer);
+                            string DataPart;
+                            CommObject.ReceiveData((uint)Missing, out Missing, out DataPart);
+                            DataBuffer += DataPart;
                             if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
                             {             // error handling
                                 _LastError.Clear();
