@@ -76,7 +76,7 @@ namespace Elnovex.BIS
 					CommTimeOut=Environment.TickCount+500;
 					do
 					{
-						rxwork = CheckRXStatus(RequestedChars, out TransmittedChars, out rxstatus);	
+						rxwork = CheckRXStatus((uint)(RequestedChars - InBuffer.Length), out TransmittedChars, out rxstatus);	
 									
 						//when status argument Empty, than Error
 						if (rxwork == false)
@@ -87,9 +87,11 @@ namespace Elnovex.BIS
 							return FuncReturn;
 						}
 						//register chars
-						if (TransmittedChars >=2)
+						if (TransmittedChars >=2 || (InBuffer.Length > 0 && TransmittedChars > 0))
 						{
-							CommObject.ReceiveData ((uint)TransmittedChars ,out TransmittedChars, out InBuffer);
+							string InPart;
+							CommObject.ReceiveData ((uint)TransmittedChars ,out TransmittedChars, out InPart);
+							InBuffer += InPart;
 							err_en = ProcessElnovex007Answer (InBuffer);
 							if (err_en.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 							{
