@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using BisReaderStub;
 using Elnovex.BIS;
 using Elnovex.BIS.Enumerations;
@@ -115,6 +116,38 @@ namespace Elnovex.Tests.Bis
             string data;
             Assert.Equal(0, dev.WriteData(3, 4, Heads.Head1, BlockSize._small, "ABCD", false).ErrorNumber);
             Assert.Equal(0, dev.ReadData(0, 8, Heads.Head1, BlockSize._small, out data).ErrorNumber);
+            Assert.Equal("HELABCD\0", data);
+        }
+
+        // Passes the telegrams on to the reader at Port and hands each reply on in two parts, the
+        // last character 120 ms after the rest (longer than the driver's 50 ms poll).
+        static int SplitReplies(int Port)
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            new Thread(() =>
+            {
+                Socket d = l.AcceptSocket(), r = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                l.Stop();
+                r.Connect(IPAddress.Loopback, Port);
+                new Thread(() => { var b = new byte[4096]; int n; try { while ((n = d.Receive(b)) > 0) r.Send(b, n, SocketFlags.None); } catch (SocketException) { } }) { IsBackground = true }.Start();
+                var a = new byte[4096];
+                int m;
+                try { while ((m = r.Receive(a)) > 0) { d.Send(a, m - 1, SocketFlags.None); Thread.Sleep(120); d.Send(a, m - 1, 1, SocketFlags.None); } }
+                catch (SocketException) { }
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)l.LocalEndpoint).Port;
+        }
+
+        [Fact]
+        public void WriteData_AcknowledgeInTwoParts()
+        {
+            var r = new BisReader('M', "CR_E", new[] { M1 });
+            Readers.Add(r);
+            int port = r.Start(0);
+            string data;
+            Assert.Equal(0, Open(SplitReplies(port), BISSystem.BIS_M, Termination.CR_E).WriteData(3, 4, Heads.Head1, BlockSize._small, "ABCD", false).ErrorNumber);
+            Assert.Equal(0, Open(port, BISSystem.BIS_M, Termination.CR_E).ReadData(0, 8, Heads.Head1, BlockSize._small, out data).ErrorNumber);
             Assert.Equal("HELABCD\0", data);
         }
 
