@@ -62,5 +62,21 @@ namespace Elnovex.Tests.Uhf
             Assert.Equal(MessageTerminatorTypeEnum.LFCR, C.ReadMessageTerminatorType());
             Assert.Equal(2, C.Scan(true, false, false, false).Count);
         }
+
+        // over IO-Link the head takes the profile number high byte first, as GetProfile reads it back
+        [Fact]
+        public void ProfileSetOverIoLinkIsReadBack()
+        {
+            using (var master = new IolMasterStub.IolMaster(new[] { "param 85 0 0001", "param 132 1 00000000", "port 0" }))
+            {
+                master.Start();
+                C = new Controller(new IPEndPoint(IPAddress.Loopback, 1999), new IPEndPoint(IPAddress.Loopback, 2000), 0);
+                C.Open();
+                C.SetProfile(0x30C02);
+                Assert.Equal(0x30C02, C.GetProfile());
+                C.Dispose();
+                C = null;
+            }
+        }
     }
 }
