@@ -677,9 +677,9 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 					  {
 						  string s_index_l = headInfo[2].Substring((i_startIndex_l + 2), (i_endIndex_l - i_startIndex_l - 2));
 						  HeadCountryIndex = Convert.ToInt32(s_index_l);
-						  // The country index is used directly as a list index, so an out-of-range
-						  // value throws and is caught below.
-						  HeadCountryID = T_UHF_Country_List.CountryList[HeadCountryIndex].country;
+						  // The country index is matched against the keywords, so a number not in the
+						  // list throws and is caught below.
+						  HeadCountryID = T_UHF_Country_List.CountryList[T_UHF_Country_List.CountryList.FindIndex(c => c.keyword == s_index_l)].country;
 					  }
 				 
 				  }
