@@ -33,6 +33,8 @@ namespace Elnovex.Tests.Uhf
             Open61();
             Assert.Equal(new[] { Hex(Epc1), Hex(Epc2) }, C.Scan(true, false, false, false).Select(t => t.GetEpc()));
             Assert.Equal(Hex(Tid2), C.Scan(false, false, true, false)[1].GetTagId());
+            // asked for EPC and TID, the 007 reader sends the TIDs only
+            Assert.Equal(new[] { Hex(Tid1).Take(8), Hex(Tid2) }, C.Scan(true, false, true, false).Select(t => t.GetTagId()));
             TagId byEpc = new TagId { TagIdType = TagDataTypeEnum.ConformantEpc, IdData = Hex(Epc2) };
             Assert.Equal(Hex(Tid2), C.ReadTagTid(byEpc).GetTagId());
             C.WriteTagUserData(byEpc, 2, 2, Hex("CAFE"));
