@@ -15,7 +15,7 @@ namespace Elnovex.Tests.Uhf
         {
             "version ELNOVEX BIS U-6127-053-101 V1.10;V2.00;HW3",
             "param 0x2003 0120", "param 0x19 C0A8010A", "param 0x1A FFFFFF00", "param 0x1D C0A80101", "param 0x1B 00",
-            "param 3 01", "param 4 04",
+            "param 3 01", "param 4 04", "param 45 00006000" + Epc1, "param 46 00004000" + Tid2, "param 47 C4", "param 48 00",
             "tag " + Epc1 + " " + Tid1 + " " + User1,
             "tag " + Epc2 + " " + Tid2 + " 00112233445566778899AABBCCDDEEFF",
         };
@@ -49,6 +49,15 @@ namespace Elnovex.Tests.Uhf
             C.WriteEPC_007(1, Hex("0123456789AB0123456789AB"));
             Assert.Equal(Hex("0123456789AB0123456789AB"), C.ReadEPC_007(1));
             Assert.Equal('F', Assert.Throws<ElnovexProtocolException>(() => C.ReadUserData_007(1, 30, 4)).ErrorCode);
+        }
+
+        // a 96-bit EPC and a 64-bit TID filter keep their bit lengths
+        [Fact]
+        public void StaticFilterKeepsItsBitLengths()
+        {
+            Open61();
+            T_Filter f = C.GetParam_DefStaticFilter();
+            Assert.Equal(new[] { 96, 64 }, new[] { f.EPC_BitLen, f.TID_BitLen });
         }
 
         [Fact]
