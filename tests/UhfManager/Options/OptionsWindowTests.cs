@@ -250,6 +250,14 @@ namespace Elnovex.Tests.UhfManager.Options
             Assert.Equal(antenna.AntennaType.MaxAntennaPower, antenna.Def_AntPower_InDBm, 2);
             Assert.Equal(MessageTypeEnum.Information, antenna.AntennaPowerMessageType);
         }
+
+        [Fact]
+        public void EnablingAnAntennaKeepsThePowerTheReaderHoldsForIt()
+        {
+            var antenna = Opened().power.Antennas[1];   // antenna 2 is off on the reader, at 19 dBm
+            antenna.IsEnabled = true;
+            Assert.Equal(19, antenna.Def_AntPower_InDBm, 2);
+        }
     }
 
     // The interface tab, which the window shows for a legacy BIS U-60xx only.
