@@ -225,7 +225,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         /// </summary>
         private void Dispose2(bool disposing)
         {
-            if (PresentationModel == null)
+            if (!disposing || PresentationModel == null)
                 return;
             PresentationModel.Dispose();
             PresentationModel = null;
