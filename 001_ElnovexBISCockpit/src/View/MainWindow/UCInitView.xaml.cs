@@ -859,8 +859,8 @@ namespace Elnovex.BISCockpit.View.MainWindow
             if (retval == null)
                 return;
 
-            App.UCViewModel_RWDataManip.CurrentStartAddress = (int)startaddr_out;
             App.UCViewModel_RWDataManip.CurrentBytelength = (int)bytelength_out;  
+            App.UCViewModel_RWDataManip.CurrentStartAddress = (int)startaddr_out;
             App.UCViewModel_RWDataManip.SetDynamicBytes(retval);
 
             hexBox1.Refresh(); 
