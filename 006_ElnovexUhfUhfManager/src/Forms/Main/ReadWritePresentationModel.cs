@@ -936,6 +936,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
       }
       else
       {
+        // The view's editor was emptied for this read; it is bound to the cleared buffer again.
+        UI_ctx.Send ( state => { Raise_RW_Data_ValueChanged(); return; }, null );
+
         String statusMessage = Resources.ReadFailed;
 
         if ( ( e.Error != null ) && ( e.Error.Message != null ) )
