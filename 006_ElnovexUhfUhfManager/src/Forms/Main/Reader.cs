@@ -221,11 +221,11 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     Program.Controller.Write_AccessPassword(0);
                 }
 
-                // The tag id is reversed in place in the caller's TagId before selection. The same
-                // TagId passed again is therefore reversed back, so each call must get the id in
-                // its original order.
-                Array.Reverse(id.IdData);
-                Program.Controller.Select_007(headIndex, id.TagIdType, id.IdData.Length, id.IdData, (uint)0,
+                // A copy of the caller's tag id is reversed before selection, so the caller's bytes
+                // keep their order.
+                var idData = (byte[])id.IdData.Clone();
+                Array.Reverse(idData);
+                Program.Controller.Select_007(headIndex, id.TagIdType, idData.Length, idData, (uint)0,
                                               (uint)0, null);
 
                 var epc = Program.Controller.ReadEPC_007(headIndex);
@@ -423,7 +423,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
         }
       
         /// <summary>
-        /// Reads the TID on the 007 path. The id is reversed in place, the unselect always
+        /// Reads the TID on the 007 path. A copy of the id is reversed, the unselect always
         /// runs, and ReadCompleted may be raised twice.
         /// </summary>
         private void ReadTidWorker_007(object parameter)
@@ -451,8 +451,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     Program.Controller.Write_AccessPassword(0);
                 }
 
-                Array.Reverse(id.IdData);
-                Program.Controller.Select_007(headIndex, id.TagIdType, id.IdData.Length, id.IdData, (uint)0,
+                var idData = (byte[])id.IdData.Clone();
+                Array.Reverse(idData);
+                Program.Controller.Select_007(headIndex, id.TagIdType, idData.Length, idData, (uint)0,
                                               (uint)0, null);
 
                 var Tid = Program.Controller.ReadTID_007(headIndex);
@@ -701,10 +702,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.Main
                     Program.Controller.Write_AccessPassword(0);
                 }
 
-                // This is the same in-place reversal of the caller's id bytes as in the other
-                // 007 workers.
-                Array.Reverse(id.IdData);
-                Program.Controller.Select_007(headIndex, id.TagIdType, id.IdData.Length, id.IdData, startAddress,
+                // This reverses a copy of the caller's id bytes, as in the other 007 workers.
+                var idData = (byte[])id.IdData.Clone();
+                Array.Reverse(idData);
+                Program.Controller.Select_007(headIndex, id.TagIdType, idData.Length, idData, startAddress,
                                               (uint) 0, null);
 
                 var data = Program.Controller.ReadUserData_007(headIndex, startAddress, length, bank_str);
