@@ -451,6 +451,26 @@ namespace Elnovex.Tests.UhfManager.Main
         }
 
         [Fact]
+        public void AfterAFailedReadTheEditorStillEditsTheDataBuffer()
+        {
+            var window = (Form)NewWindow("Elnovex.Uhf.UhfManager.Forms.Main.MainWindow");
+            var view = Field<Control>(window, "ReadWriteView_obj");
+            var rw = Field<ReadWritePresentationModel>(view, "PresentationModel_obj");   // the view's own model
+            ConnectLegacy();
+            Call(view, "OnLoad", EventArgs.Empty);   // as when its tab first comes up: the editor is bound to the data buffer
+            Scan(ScanTargetEnum.Epc);
+            WaitFor(() => rw.EpcIdentifiers.Count == 2);
+            rw.EpcIdentifier = Epc1;
+            rw.SetSelectedSubject(TagFieldEnum.UserData);
+            rw.RW_Data_Length = 2;
+            Reader.Remove(Epc1.Replace("-", ""));
+            Assert.StartsWith("Read failed", Run(() => Call(view, "OnReadClicked", null, EventArgs.Empty), "Read"));
+            Field<HexBox>(view, "hxbFieldContent").ByteProvider.InsertBytes(0, Hex("CAFE"));   // as typed into the editor
+            Assert.Equal(Hex("CAFE"), rw.RW_Data_FieldContent.GetBytes());
+            window.Dispose();
+        }
+
+        [Fact]
         public void EmptyOrMalformedHexFieldsAreRefusedBeforeAnyCommand()
         {
             ConnectLegacy();
