@@ -330,7 +330,7 @@ namespace Elnovex.BIS
 					{
 						// A false result ends the read with timeout error 66 at once, before the
 						// time limit is checked.
-						success = CheckRXStatus(DataEnding, out Available, out returnstring);
+						success = CheckRXStatus((uint)(DataEnding - returnBuffer.Length), out Available, out returnstring);
 						if (!success)
 						{
 							//TimeoutError
@@ -341,10 +341,12 @@ namespace Elnovex.BIS
 							return ErrorStatus;
 						}
 						// Check if telegram has been received as well
-						if (Available >= 2)
+						if (Available >= 2 || (returnBuffer.Length > 0 && Available > 0))
 						{
 							//Read the received data
-							CommObject.ReceiveData((uint)Available, out Available, out returnBuffer);
+							string returnPart;
+							CommObject.ReceiveData((uint)Available, out Available, out returnPart);
+							returnBuffer += returnPart;
 							// Check the status the device answers
 							CommunicationStatus = ProcessElnovex007Answer(returnBuffer);
 							// Generic comm-module error
@@ -644,7 +646,7 @@ namespace Elnovex.BIS
 					///////////////////////////////////////////
 					do
 					{
-						success = CheckRXStatus(DataEnding, out Available, out returnstring);
+						success = CheckRXStatus((uint)(DataEnding - returnBuffer.Length), out Available, out returnstring);
 						if (success == false)
 						{
 							//TimeoutError
@@ -655,10 +657,12 @@ namespace Elnovex.BIS
 							return ErrorStatus;
 						}
 						// Check if telegram has been received as well
-						if (Available >= 2)
+						if (Available >= 2 || (returnBuffer.Length > 0 && Available > 0))
 						{
 							//Read the received data
-							CommObject.ReceiveData((uint)Available, out Available, out returnBuffer);
+							string returnPart;
+							CommObject.ReceiveData((uint)Available, out Available, out returnPart);
+							returnBuffer += returnPart;
 							// Check the status the device answers
 							CommunicationStatus = ProcessElnovex007Answer(returnBuffer);
 							// Generic comm-module error
@@ -987,9 +991,15 @@ namespace Elnovex.BIS
 				Head = Heads.Head1;
 				// For a one-head answer the head digit sits at index 3 and five characters
 				// starting there are passed on; only '2' selects Head2, anything else counts as
-				// Head1. A 5- to 7-character answer makes Substring(3, 5) throw.
+				// Head1. A 5- to 7-character answer is too short for that and ends with error 2.
 				if ((returnBuffer.Length >= 5) && (returnBuffer.Length <= 10))
 				{
+					if (returnBuffer.Length < 8)
+					{	// Unknown error
+						_LastError.Clear();
+						_LastError.Add(new Error(77, ElnovexProtocol.Elnovex_007, ""));
+						return new Error(2, ElnovexProtocol.Elnovex_007, "");					// command can't be successfully completed
+					}
 					/* determine which head contains the tag */
 					if (returnBuffer[3] ==  '2') Head = Heads.Head2;
 					CommunicationStatus = ProcessElnovex_007UID(returnBuffer.Substring(3, 5),

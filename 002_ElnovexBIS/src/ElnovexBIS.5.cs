@@ -41,8 +41,7 @@ namespace Elnovex.BIS
                 RXStatus Status = RXStatus.RX_Empty;  //Zustand des EMpfangsbuffers bei Ende des Kommandos
 
                 // Block length must be at least 8, and DataBuffer must hold at least Length
-                // characters. The whole DataBuffer is sent later, not just the first Length
-                // characters.
+                // characters. Only the first Length characters of DataBuffer are sent later.
                 if (Length < 8 || DataBuffer.Length < Length)
                 {
                     // _LastError is cleared before each failure entry, so it always holds only the
@@ -129,7 +128,7 @@ namespace Elnovex.BIS
                     {
                         // CheckRXStatus returning false ends the command at once as a timeout,
                         // independent of T_O.
-                        if (CheckRXStatus(TermSize, out BytesAvailable, out Status) == false)
+                        if (CheckRXStatus((uint)(TermSize - RXBuffer.Length), out BytesAvailable, out Status) == false)
                         {
                             _LastError.Clear();
                             _LastError.Add(new Error(ErrorCode.COMMUNICATION_TIMEOUT));
@@ -139,9 +138,11 @@ namespace Elnovex.BIS
 
                         // Once at least 2 bytes are pending, they are read and checked right away.
                         // An error answer ends the command before the loop would finish.
-                        if (BytesAvailable >= 2)
+                        if (BytesAvailable >= 2 || (RXBuffer.Length > 0 && BytesAvailable > 0))
                         {
-                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBuffer);
+                            string RXBufferPart;
+                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBufferPart);
+                            RXBuffer += RXBufferPart;
                             if ((RVal = ProcessElnovex007Answer(RXBuffer)).ErrorNumber != ErrorCode.NO_ERROR)
                             {
                                 _LastError.Clear();
@@ -194,7 +195,7 @@ namespace Elnovex.BIS
                 //Daten schreiben
                 TXBuffer = "";
                 TXBuffer += "\u0002";
-                TXBuffer += DataBuffer;
+                TXBuffer += DataBuffer.Substring(0, (int)Length);
                 if (Termination == Termination.BCC)
                 {
                     // In BCC mode the check character covers STX and the data.
@@ -250,6 +251,14 @@ namespace Elnovex.BIS
                         rval = new Error(ErrorCode.COMMUNICATION_ERROR);
                         return rval;
                     }
+                }
+                else
+                {
+                    //Auftrag konnte nicht gesendet werden!
+                    _LastError.Clear();
+                    _LastError.Add(RVal);
+                    rval = new Error(ErrorCode.COMMUNICATION_ERROR);
+                    return rval;
                 }
 
                 // The final answer must again be exactly TermSize characters long before its
@@ -606,7 +615,7 @@ namespace Elnovex.BIS
 
                     do
                     {
-                        if (CheckRXStatus(TermSize, out BytesAvailable, out Status) == false)
+                        if (CheckRXStatus((uint)(TermSize - RXBuffer.Length), out BytesAvailable, out Status) == false)
                         {
                             _LastError.Clear();
                             _LastError.Add(new Error(ErrorCode.COMMUNICATION_TIMEOUT));
@@ -614,9 +623,11 @@ namespace Elnovex.BIS
                             return rval;
                         }
 
-                        if (BytesAvailable >= 2)
+                        if (BytesAvailable >= 2 || (RXBuffer.Length > 0 && BytesAvailable > 0))
                         {
-                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBuffer);
+                            string RXBufferPart;
+                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBufferPart);
+                            RXBuffer += RXBufferPart;
                             if ((RVal = ProcessElnovex007Answer(RXBuffer)).ErrorNumber != ErrorCode.NO_ERROR)
                             {
                                 _LastError.Clear();
@@ -710,6 +721,14 @@ namespace Elnovex.BIS
                         rval = new Error(ErrorCode.COMMUNICATION_PREPARE_ERROR);
                         return rval;
                     }
+                }
+                else
+                {
+                    //Auftrag konnte nicht gesendet werden!
+                    _LastError.Clear();
+                    _LastError.Add(RVal);
+                    rval = new Error(ErrorCode.COMMUNICATION_PREPARE_ERROR);
+                    return rval;
                 }
 
                 if (RXBuffer.Length != TermSize)
@@ -813,7 +832,7 @@ namespace Elnovex.BIS
 
                     do
                     {
-                        if (CheckRXStatus(TermSize, out BytesAvailable, out Status) == false)
+                        if (CheckRXStatus((uint)(TermSize - RXBuffer.Length), out BytesAvailable, out Status) == false)
                         {
                             _LastError.Clear();
                             _LastError.Add(new Error(ErrorCode.COMMUNICATION_TIMEOUT));
@@ -821,9 +840,11 @@ namespace Elnovex.BIS
                             return rval;
                         }
 
-                        if (BytesAvailable >= 2)
+                        if (BytesAvailable >= 2 || (RXBuffer.Length > 0 && BytesAvailable > 0))
                         {
-                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBuffer);
+                            string RXBufferPart;
+                            CommObject.ReceiveData((uint)BytesAvailable, out BytesAvailable, out RXBufferPart);
+                            RXBuffer += RXBufferPart;
                             if ((RVal = ProcessElnovex007Answer(RXBuffer)).ErrorNumber != ErrorCode.NO_ERROR)
                             {
                                 _LastError.Clear();
@@ -925,6 +946,14 @@ namespace Elnovex.BIS
                         rval = new Error(ErrorCode.COMMUNICATION_ERROR);
                         return rval;
                     }
+                }
+                else
+                {
+                    //Auftrag konnte nicht gesendet werden!
+                    _LastError.Clear();
+                    _LastError.Add(RVal);
+                    rval = new Error(ErrorCode.COMMUNICATION_ERROR);
+                    return rval;
                 }
 
                 if (RXBuffer.Length != TermSize)

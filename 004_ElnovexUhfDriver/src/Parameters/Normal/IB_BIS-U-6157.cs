@@ -383,8 +383,10 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
           this.DataBlockLength = Convert.ToInt32(stringRead_l);
 
 
+          int skipCount_l = 0;
           if (this.DataBlockLength > MAX_DATABLOCK_LENGTH)
           {
+            skipCount_l = this.DataBlockLength - MAX_DATABLOCK_LENGTH;
             this.DataBlockLength = MAX_DATABLOCK_LENGTH;
           }
 
@@ -398,6 +400,12 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
             bytesRead_l = new byte[bytesCountToRead_l];
             stream.Read(bytesRead_l, 0, bytesCountToRead_l);
             offset_i += bytesCountToRead_l;
+
+            if (skipCount_l > 0)
+            {
+              stream.Read(new byte[skipCount_l], 0, skipCount_l);
+              offset_i += skipCount_l;
+            }
 
             this.DataBlock = bytesRead_l.Clone() as byte[];
             isDataBlockDataAvailable = true;
@@ -669,9 +677,9 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 					  {
 						  string s_index_l = headInfo[2].Substring((i_startIndex_l + 2), (i_endIndex_l - i_startIndex_l - 2));
 						  HeadCountryIndex = Convert.ToInt32(s_index_l);
-						  // The country index is used directly as a list index, so an out-of-range
-						  // value throws and is caught below.
-						  HeadCountryID = T_UHF_Country_List.CountryList[HeadCountryIndex].country;
+						  // The country index is matched against the keywords, so a number not in the
+						  // list throws and is caught below.
+						  HeadCountryID = T_UHF_Country_List.CountryList[T_UHF_Country_List.CountryList.FindIndex(c => c.keyword == s_index_l)].country;
 					  }
 				 
 				  }
