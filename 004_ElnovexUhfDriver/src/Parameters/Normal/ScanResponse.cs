@@ -262,32 +262,32 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 
         private TagData ReadTagData(Stream stream)
         {
-            int rssi;
+            int antennaPort;
             byte[] epc = null;
             byte[] tid = null;
             byte[] userData = null;
-            int tagProtocol;
+            int rssi;
             byte[] buf = new byte[1];
 
-            //RSSI
+            //Antenna port
             stream.Read(buf, 0, buf.Length);
-            // RSSI is a raw byte in one variant and a single ASCII hex digit in the other, e.g.
+            // The antenna port is a raw byte in one variant and a single ASCII hex digit in the other, e.g.
             // "A" gives 10.
             if (Controller.Is007_Protocol)
             {
-                rssi = buf[0];
+                antennaPort = buf[0];
             }
             else
             {
-                rssi = int.Parse(Encoding.ASCII.GetString(buf), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture);
+                antennaPort = int.Parse(Encoding.ASCII.GetString(buf), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture);
             }
 
-            //Tag Protocol
+            //RSSI
             buf = new byte[1];
             
             stream.Read(buf, 0, buf.Length);
-            // The protocol byte is read as signed, so 0xFF gives -1.
-            tagProtocol = (sbyte)buf[0];
+            // The RSSI byte is read as signed, so 0xFF gives -1.
+            rssi = (sbyte)buf[0];
 
             // EPC parsing follows the flags requested in the constructor, except when a
             // short-header reply is flagged as TID only.
@@ -340,11 +340,9 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
                 userData = Utility.ReadBytesFromStream(stream, this.RecordLength);
             }
 
-            // The initializer sets RSSI to the tag protocol value, overwriting the rssi passed to
-            // the constructor.
-            return new TagData(rssi, this.IsConformantEpcValid | this.IsNonConformantEpcValid, this.IsTidValid, this.IsUserDataValid, epc, tid, userData)
+            return new TagData(antennaPort, this.IsConformantEpcValid | this.IsNonConformantEpcValid, this.IsTidValid, this.IsUserDataValid, epc, tid, userData)
             {
-                RSSI = tagProtocol
+                RSSI = rssi
             };
         }
     }
