@@ -92,40 +92,40 @@ namespace Elnovex.BISCockpit.View.InterfaceWindow
 
             // Sweeps the first stop's offset from 0 to 1 and back over one second, which moves the
             // dark band across the indicator.
-            DoubleAnimation gson1 = new DoubleAnimation();
-            gson1.From = 0;
-            gson1.To = 1;
-            gson1.Duration = TimeSpan.FromSeconds(0.5);
-            gson1.AutoReverse = true;
-            Storyboard.SetTargetName(gson1, "GradientStop1");
-            Storyboard.SetTargetProperty(gson1, new PropertyPath(GradientStop.OffsetProperty));
+            DoubleAnimation offsetAnimation = new DoubleAnimation();
+            offsetAnimation.From = 0;
+            offsetAnimation.To = 1;
+            offsetAnimation.Duration = TimeSpan.FromSeconds(0.5);
+            offsetAnimation.AutoReverse = true;
+            Storyboard.SetTargetName(offsetAnimation, "GradientStop1");
+            Storyboard.SetTargetProperty(offsetAnimation, new PropertyPath(GradientStop.OffsetProperty));
 
-            ColorAnimation gson2 = new ColorAnimation();
-            gson2.From = Colors.DarkGreen;
-            gson2.To = Colors.LightGreen;
-            gson2.Duration = TimeSpan.FromSeconds(0.5);
-            gson2.AutoReverse = true;
-            Storyboard.SetTargetName(gson2, "GradientStop2");
-            Storyboard.SetTargetProperty(gson2, new PropertyPath(GradientStop.ColorProperty));
-            gson2.BeginTime = new TimeSpan?(TimeSpan.FromSeconds(0));
+            ColorAnimation colorAnimation = new ColorAnimation();
+            colorAnimation.From = Colors.DarkGreen;
+            colorAnimation.To = Colors.LightGreen;
+            colorAnimation.Duration = TimeSpan.FromSeconds(0.5);
+            colorAnimation.AutoReverse = true;
+            Storyboard.SetTargetName(colorAnimation, "GradientStop2");
+            Storyboard.SetTargetProperty(colorAnimation, new PropertyPath(GradientStop.ColorProperty));
+            colorAnimation.BeginTime = new TimeSpan?(TimeSpan.FromSeconds(0));
 
             // Relative animation: a negative alpha of 1 fades the third stop to transparent and
             // back, starting 0.25 s later than the others so the effects overlap out of step.
-            ColorAnimation gson3 = new ColorAnimation();
-            gson3.By = System.Windows.Media.Color.FromScRgb(-1.0f, 0.0f, 0.0f, 0.0f);
-            gson3.Duration = TimeSpan.FromSeconds(0.5);
-            gson3.AutoReverse = true;
-            Storyboard.SetTargetName(gson3, "GradientStop3");
-            Storyboard.SetTargetProperty(gson3, new PropertyPath(GradientStop.ColorProperty));
-            gson3.BeginTime = new TimeSpan?(TimeSpan.FromSeconds(0.25));
+            ColorAnimation opacityAnimation = new ColorAnimation();
+            opacityAnimation.By = System.Windows.Media.Color.FromScRgb(-1.0f, 0.0f, 0.0f, 0.0f);
+            opacityAnimation.Duration = TimeSpan.FromSeconds(0.5);
+            opacityAnimation.AutoReverse = true;
+            Storyboard.SetTargetName(opacityAnimation, "GradientStop3");
+            Storyboard.SetTargetProperty(opacityAnimation, new PropertyPath(GradientStop.ColorProperty));
+            opacityAnimation.BeginTime = new TimeSpan?(TimeSpan.FromSeconds(0.25));
 
 
 
 
             gradientStopAnimationStoryboard = new Storyboard();
-            gradientStopAnimationStoryboard.Children.Add(gson1);
-            gradientStopAnimationStoryboard.Children.Add(gson2);
-            gradientStopAnimationStoryboard.Children.Add(gson3);
+            gradientStopAnimationStoryboard.Children.Add(offsetAnimation);
+            gradientStopAnimationStoryboard.Children.Add(colorAnimation);
+            gradientStopAnimationStoryboard.Children.Add(opacityAnimation);
 
             // Set on the storyboard, not on the children, so all three animations restart together
             // each cycle.
