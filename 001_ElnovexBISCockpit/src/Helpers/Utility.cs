@@ -295,23 +295,23 @@ namespace Elnovex.BISCockpit.Helpers
         /// </summary>
         public static string Get_LocalizedHeadString(Heads headin)
         {
-            string headminecho = "";
+            string headString = "";
             switch (headin)
             {
                 case Heads.Head1:
-                    headminecho = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead1;
+                    headString = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead1;
                     break;
                 case Heads.Head2:
-                    headminecho = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead2;
+                    headString = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead2;
                     break;
                 case Heads.Head3:
-                    headminecho = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead3;
+                    headString = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead3;
                     break;
                 case Heads.Head4:
-                    headminecho = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead4;
+                    headString = BISCockpit.View.MainWindow.Resources.MainStrings.MainWindowViewModel_ItemHead4;
                     break;
             }
-            return headminecho;
+            return headString;
         }
 
         /// <summary>
