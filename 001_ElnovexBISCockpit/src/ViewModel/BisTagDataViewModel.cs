@@ -424,80 +424,80 @@ namespace Elnovex.BISCockpit.ViewModel
                 return;
 
             // Step through the BIS Tag Map
-            foreach (BisTagElement cscElem in DataView_BISTags.BISTagElementList)
+            foreach (BisTagElement element in DataView_BISTags.BISTagElementList)
             {
                 // Every element is reset first, so unavailable or unknown-format elements show
                 // empty data and no error.
-                cscElem.BistagElementData = "";
-                cscElem.BistagErrFlag = false;
+                element.BistagElementData = "";
+                element.BistagErrFlag = false;
 
                 // Try to find a selected element in a specified range
-                if (cscElem.IsAvailable)
+                if (element.IsAvailable)
                 {
-                    int elemStart = cscElem.BistagElementAddress;
-                    int actSizeHex = cscElem.BistagElementLength;
+                    int elemStart = element.BistagElementAddress;
+                    int actSizeHex = element.BistagElementLength;
 
                         // Formats are matched against the localized option strings, so a stored
                         // format must equal the current string resource exactly.
-                        if (cscElem.BistagElementFormat == BisTagStrings.BisTagElementViewModel_ETypeOption_HEX)
+                        if (element.BistagElementFormat == BisTagStrings.BisTagElementViewModel_ETypeOption_HEX)
                         {
                             //try to copy and cast the data
                             try
                             {
                                 // Recast Raw-Data to hex string
-                                byte[] tmpBuffer = new byte[cscElem.BistagElementLength];
+                                byte[] tmpBuffer = new byte[element.BistagElementLength];
                                 int offSet = 0;
                                 // An address or length that runs past the end of the buffer
                                 // throws; the message is shown as the element's data and the
                                 // element is flagged. For example, address 60 with length 8 on a
                                 // 64-byte buffer fails.
-                                Buffer.BlockCopy(DataBuffer, cscElem.BistagElementAddress, tmpBuffer, offSet, cscElem.BistagElementLength);
-                                cscElem.BistagElementData = Utility.ConvertBytesToHEXString(false, tmpBuffer);
+                                Buffer.BlockCopy(DataBuffer, element.BistagElementAddress, tmpBuffer, offSet, element.BistagElementLength);
+                                element.BistagElementData = Utility.ConvertBytesToHEXString(false, tmpBuffer);
 
 
                             }
                             catch (Exception Ex)
                             {
-                                cscElem.BistagElementData = Ex.Message;
-                                cscElem.BistagErrFlag = true;
+                                element.BistagElementData = Ex.Message;
+                                element.BistagErrFlag = true;
                             }
                         }
-                        else if (cscElem.BistagElementFormat == BisTagStrings.BisTagElementViewModel_ETypeOption_BCD)
+                        else if (element.BistagElementFormat == BisTagStrings.BisTagElementViewModel_ETypeOption_BCD)
                         {
                             //try to copy and cast the data
                             try
                             {
                                 // Recast Raw-Data to bcd string
-                                byte[] tmpBuffer = new byte[cscElem.BistagElementLength];
+                                byte[] tmpBuffer = new byte[element.BistagElementLength];
                                 int offSet = 0;
-                                Buffer.BlockCopy(DataBuffer, cscElem.BistagElementAddress, tmpBuffer, offSet, cscElem.BistagElementLength);
+                                Buffer.BlockCopy(DataBuffer, element.BistagElementAddress, tmpBuffer, offSet, element.BistagElementLength);
                                 // The two false flags are passed to ConvertBytesToBCDString as
                                 // given.
-                                cscElem.BistagElementData = Utility.ConvertBytesToBCDString(false, false, tmpBuffer);
+                                element.BistagElementData = Utility.ConvertBytesToBCDString(false, false, tmpBuffer);
                             }
                             catch (Exception Ex)
                             {
-                                cscElem.BistagElementData = Ex.Message;
-                                cscElem.BistagErrFlag = true;
+                                element.BistagElementData = Ex.Message;
+                                element.BistagErrFlag = true;
                             }
                         }
-                        else if (cscElem.BistagElementFormat == BisTagStrings.BisTagElementViewModel_ETypeOption_ASCII)
+                        else if (element.BistagElementFormat == BisTagStrings.BisTagElementViewModel_ETypeOption_ASCII)
                         {
                             //try to copy and cast the data
                             try
                             {
                                 // Recast Raw-Data to ascii string
-                                byte[] tmpBuffer = new byte[cscElem.BistagElementLength];
+                                byte[] tmpBuffer = new byte[element.BistagElementLength];
                                 int offSet = 0;
-                                Buffer.BlockCopy(DataBuffer, cscElem.BistagElementAddress, tmpBuffer, offSet, cscElem.BistagElementLength);
+                                Buffer.BlockCopy(DataBuffer, element.BistagElementAddress, tmpBuffer, offSet, element.BistagElementLength);
                                 // ASCII decoding turns bytes above 0x7F into '?' instead of
                                 // failing.
-                                cscElem.BistagElementData = System.Text.Encoding.ASCII.GetString(tmpBuffer);
+                                element.BistagElementData = System.Text.Encoding.ASCII.GetString(tmpBuffer);
                             }
                             catch (Exception Ex)
                             {
-                                cscElem.BistagElementData = Ex.Message;
-                                cscElem.BistagErrFlag = true;
+                                element.BistagElementData = Ex.Message;
+                                element.BistagErrFlag = true;
                             }
                         }
                 }
