@@ -173,8 +173,8 @@ namespace Elnovex.BISCockpit.ViewModel
 
             // The lock is applied to whichever head is current at call time, not to the head that
             // was current when the mask was chosen.
-            Heads edge = App.ViewModel_MainWindow.CurrentHead;
-            App.SchedulerObj.SetLockStart(edge, Data_ba);
+            Heads head = App.ViewModel_MainWindow.CurrentHead;
+            App.SchedulerObj.SetLockStart(head, Data_ba);
 
             // Log
             Elnovex.BISCockpit.Helpers.TraceMaster.TraceMessDateTime(System.Diagnostics.TraceEventType.Stop, "UCSpecialCommandViewModel", "SetLock");
