@@ -244,7 +244,7 @@ namespace Elnovex.BIS
 				int DataCount, Available;
 				uint DataEnding = 0;
 				bool success;
-				RXStatus returnstring = RXStatus.RX_Empty;
+				RXStatus rxstatus = RXStatus.RX_Empty;
 				string returnBuffer = "";	// Receivingbuffer
 				DataBuffer = "";
 
@@ -330,7 +330,7 @@ namespace Elnovex.BIS
 					{
 						// A false result ends the read with timeout error 66 at once, before the
 						// time limit is checked.
-						success = CheckRXStatus((uint)(DataEnding - returnBuffer.Length), out Available, out returnstring);
+						success = CheckRXStatus((uint)(DataEnding - returnBuffer.Length), out Available, out rxstatus);
 						if (!success)
 						{
 							//TimeoutError
@@ -364,7 +364,7 @@ namespace Elnovex.BIS
 						// Polls every 50 ms until the answer is complete or the deadline passes;
 						// leaving on the deadline is caught by the length check further on.
 						Thread.Sleep(50);
-					} while ((returnstring != RXStatus.RX_Ready) && (endTime > Environment.TickCount));
+					} while ((rxstatus != RXStatus.RX_Ready) && (endTime > Environment.TickCount));
 
 
 					// Last but not least, check if header shows no error
@@ -450,7 +450,7 @@ namespace Elnovex.BIS
 					// Get the returned data (long processing time here)
 					do
 					{
-						success = CheckRXStatus(DataEnding, out Available, out returnstring);
+						success = CheckRXStatus(DataEnding, out Available, out rxstatus);
 						if (!success)
 						{
 							//TimeoutError
@@ -461,7 +461,7 @@ namespace Elnovex.BIS
 						}
 					
 						Thread.Sleep(50);
-					} while ((returnstring != RXStatus.RX_Ready) && (endTime > Environment.TickCount));
+					} while ((rxstatus != RXStatus.RX_Ready) && (endTime > Environment.TickCount));
 
 					// Ok, then get the received data...
 					CommunicationStatus = CommObject.ReceiveData(DataEnding, out Available, out returnBuffer);
@@ -552,7 +552,7 @@ namespace Elnovex.BIS
 				int DataCount, Available;
 				uint DataEnding = 0;
 				bool success;
-				RXStatus returnstring = RXStatus.RX_Empty;
+				RXStatus rxstatus = RXStatus.RX_Empty;
 				string returnBuffer = "";	// Receivingbuffer
 				DataBuffer = "";
 
@@ -646,7 +646,7 @@ namespace Elnovex.BIS
 					///////////////////////////////////////////
 					do
 					{
-						success = CheckRXStatus((uint)(DataEnding - returnBuffer.Length), out Available, out returnstring);
+						success = CheckRXStatus((uint)(DataEnding - returnBuffer.Length), out Available, out rxstatus);
 						if (success == false)
 						{
 							//TimeoutError
@@ -677,7 +677,7 @@ namespace Elnovex.BIS
 							}
 						}
 						Thread.Sleep(50);
-					} while ((returnstring != RXStatus.RX_Ready) && (endTime > Environment.TickCount));
+					} while ((rxstatus != RXStatus.RX_Ready) && (endTime > Environment.TickCount));
 
 					// Last but not least, check if header shows no error
 					CommunicationStatus = ProcessElnovex007Answer(returnBuffer);
@@ -761,7 +761,7 @@ namespace Elnovex.BIS
 					// Get the returned data (long processing time here)
 					do
 					{
-						success = CheckRXStatus(DataEnding, out Available, out returnstring);
+						success = CheckRXStatus(DataEnding, out Available, out rxstatus);
 						if (success == false)
 						{
 							//TimeoutError
@@ -773,7 +773,7 @@ namespace Elnovex.BIS
 						}
 					
 						Thread.Sleep(50);
-					} while ((returnstring != RXStatus.RX_Ready) && (endTime > Environment.TickCount));
+					} while ((rxstatus != RXStatus.RX_Ready) && (endTime > Environment.TickCount));
 
 					// Ok, then get the received data...
 					CommunicationStatus = CommObject.ReceiveData(DataEnding, out Available, out returnBuffer);
@@ -887,7 +887,7 @@ namespace Elnovex.BIS
 				string telegram = "";	// Sendingbuffer
 				int timeCounter = 0;	// Timecounter
 				int Available, DataCount;
-				RXStatus returnstring = RXStatus.RX_Empty;
+				RXStatus rxstatus = RXStatus.RX_Empty;
 				uint DataEnding = 0;
 				// _LastError is reset to a single error 0 so that success also leaves a fresh
 				// entry.
@@ -951,9 +951,9 @@ namespace Elnovex.BIS
 					{
 						// The result of CheckRXStatus is ignored here, and the loop polls without
 						// sleeping until the answer is ready or 1.5 s have passed.
-						CheckRXStatus(DataEnding, out Available, out returnstring);
+						CheckRXStatus(DataEnding, out Available, out rxstatus);
 						// Wait for <CR> or <BCC>
-					} while ((returnstring != RXStatus.RX_Ready) && (timeCounter > Environment.TickCount));
+					} while ((rxstatus != RXStatus.RX_Ready) && (timeCounter > Environment.TickCount));
 					// Received data shorter than expected, we got an unknown error, clear buffers
 					if (Available < DataEnding)
 					{	// Unknown error
