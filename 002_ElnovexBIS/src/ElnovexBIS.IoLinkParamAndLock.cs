@@ -182,7 +182,7 @@ namespace Elnovex.BIS
 						System.Threading.Thread.Sleep(50);
 					}
 					while((rxstatus != Enumerations.RXStatus.RX_Ready) && (CommTimeOut> Environment.TickCount));
-					err_en = CommObject.ReceiveData ((uint)RequestedChars, out TransmittedChars, out InBuffer);
+					err_en = CommObject.ReceiveData (RequestedChars, out TransmittedChars, out InBuffer);
 					if (err_en.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 					{
 						CommObject.FlushBuffers ();
@@ -328,7 +328,7 @@ namespace Elnovex.BIS
 					if (err_en.ErrorNumber == (int)Enumerations.ErrorList.No_Errors)
 					{
 						err_en = (CommObject.ReceiveData (35, out RequestedChars, out OutBuffer));
-						if ((int)err_en.ErrorNumber == (int)Enumerations.ErrorList.No_Errors)
+						if (err_en.ErrorNumber == (int)Enumerations.ErrorList.No_Errors)
 						{
 							if (OutBuffer.Length != 35)
 							{
@@ -336,7 +336,7 @@ namespace Elnovex.BIS
 								_LastError.Add(new Enumerations.Error (Enumerations.ErrorList.Elnovex_007_ReceiveError_WrongCount,Enumerations.ElnovexProtocol.Elnovex_007));
 								return new Enumerations.Error (Enumerations.ErrorList.No_Ident_Name,Enumerations.ElnovexProtocol.Elnovex_007);
 							}
-							if ( (int) (err_en = ProcessElnovex007Answer (OutBuffer)).ErrorNumber!= (int)Enumerations.ErrorList.No_Errors)
+							if ( (err_en = ProcessElnovex007Answer (OutBuffer)).ErrorNumber!= (int)Enumerations.ErrorList.No_Errors)
 							{
 								_LastError.Clear();
 								_LastError.Add(err_en);
@@ -692,7 +692,7 @@ namespace Elnovex.BIS
 					}
 					while((rxstatus != Enumerations.RXStatus.RX_Ready) && (CommTimeOut> Environment.TickCount));
 
-					FuncReturn = CommObject.ReceiveData ((uint)RequestedChars, out TransmittedChars, out InBuffer);
+					FuncReturn = CommObject.ReceiveData (RequestedChars, out TransmittedChars, out InBuffer);
 					if (FuncReturn.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 					{
 						CommObject.FlushBuffers ();

@@ -437,7 +437,7 @@ namespace Elnovex.BIS
             {
                 // EndInvoke follows BeginInvoke at once, so the caller blocks until the worker
                 // returns. The wait is bounded by the port's timeouts, not by this call.
-                IAsyncResult WaitRxThread = task.BeginInvoke((uint)BytesToRead, out InBufferSize, out TempBuffer, null, null); // asynchron auf external thread waiting
+                IAsyncResult WaitRxThread = task.BeginInvoke(BytesToRead, out InBufferSize, out TempBuffer, null, null); // asynchron auf external thread waiting
                 nSerialErrors = task.EndInvoke(out InBufferSize, out TempBuffer, WaitRxThread); // waiting
 
                 // Frames shorter than 32 chars are traced as both ASCII and hex. Longer ones are
@@ -494,7 +494,7 @@ namespace Elnovex.BIS
 
                 // This blocks the caller until WritePortThread returns, the same way ReceiveData
                 // does.
-                IAsyncResult WaitTx = task.BeginInvoke(Databuffer, (uint)BytesToWrite, out BytesWritten, null, null); // asynchron auf external thread waiting
+                IAsyncResult WaitTx = task.BeginInvoke(Databuffer, BytesToWrite, out BytesWritten, null, null); // asynchron auf external thread waiting
                 error_Tx = task.EndInvoke(out BytesWritten, WaitTx); // waiting
 
             }

@@ -395,7 +395,7 @@ namespace Elnovex.BISCockpit.Helpers
                     // Each call overwrites ValidatedNumber and ValidatedString. An invalid token
                     // is only logged, its corrected value is still used, and the overall result
                     // stays valid.
-                    ValidationResult vr = Validate((string)tokens[i], cultureInfo);
+                    ValidationResult vr = Validate(tokens[i], cultureInfo);
                     if (!vr.IsValid)
                     {
                         string strhelp = "Invalid token: ";

@@ -483,10 +483,10 @@ namespace Elnovex.BISCockpit.ViewModel
             }
 
             // IOL
-            int iol_in_add = (int)0;
+            int iol_in_add = 0;
             // The read length comes from the parameter view model, not IOL_IN_Size_i, and the new
             // provider is not subscribed to LengthChanged.
-            int iol_in_ile = (int)App.UCViewModel_ParamIoLink.InputLength_I;
+            int iol_in_ile = App.UCViewModel_ParamIoLink.InputLength_I;
 
             // Raises HexBox_IN_Refreshed, so the view shows a zeroed buffer until
             // Set_IOL_IN_Buffer delivers the data.
@@ -531,7 +531,7 @@ namespace Elnovex.BISCockpit.ViewModel
             }
 
             // IOL
-            int iol_out_add = (int)0;
+            int iol_out_add = 0;
             // The length sent is IOL_OUT_Size_i, while the data is whatever the provider currently
             // holds; the two match only after the hex box has been normalized.
             int iol_out_ile = IOL_OUT_Size_i;
