@@ -88,7 +88,7 @@ namespace Elnovex.BIS
 
                 iRc = CommObject.TransmitData(Command, (uint)Command.Length, out iNumberBytesWritten);
 
-                if (iRc.ErrorNumber == (int)Enumerations.ErrorList.Ok)
+                if (iRc.ErrorNumber == Enumerations.ErrorList.Ok)
                 {
                     timeout = Environment.TickCount + 500;
                     do
@@ -114,7 +114,7 @@ namespace Elnovex.BIS
                             string DataPart;
                             CommObject.ReceiveData((uint)Missing, out Missing, out DataPart);
                             DataBuffer += DataPart;
-                            if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                            if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                             {             // error handling
                                 _LastError.Clear();
                                 _LastError.Add(iRc);
@@ -129,7 +129,7 @@ namespace Elnovex.BIS
 
                     // The buffer is checked again after the loop because the last in-loop read may
                     // have come before the final bytes arrived.
-                    if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                    if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                     {             // error handling
                         _LastError.Clear();
                         _LastError.Add(iRc);
@@ -156,7 +156,7 @@ namespace Elnovex.BIS
                     return iRetc;
                 }
 
-                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                 {             // error handling
                     _LastError.Clear();
                     _LastError.Add(iRc);
@@ -196,7 +196,7 @@ namespace Elnovex.BIS
 
                 iRc = CommObject.TransmitData(Command, (uint)Command.Length, out iNumberBytesWritten);
 
-                if (iRc.ErrorNumber == (int)Enumerations.ErrorList.Ok)
+                if (iRc.ErrorNumber == Enumerations.ErrorList.Ok)
                 {
                     timeout = Environment.TickCount + 500;
                     do
@@ -218,7 +218,7 @@ namespace Elnovex.BIS
                     // Only one receive is made here, after the wait, so a late partial answer
                     // shows up as a length mismatch in the next check rather than being read in
                     // pieces.
-                    if ((iRc = CommObject.ReceiveData(NumberOfBytesToRead, out Missing, out DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                    if ((iRc = CommObject.ReceiveData(NumberOfBytesToRead, out Missing, out DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                     {
                         CommObject.FlushBuffers();
                         _LastError.Clear();
@@ -238,7 +238,7 @@ namespace Elnovex.BIS
                     return iRetc;
                 }
 
-                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                 {             // error handling
                     _LastError.Clear();
                     _LastError.Add(iRc);
@@ -390,7 +390,7 @@ namespace Elnovex.BIS
 
                 iRc = CommObject.TransmitData(Command, (uint)Command.Length, out iNumberBytesWritten);
 
-                if (iRc.ErrorNumber == (int)Enumerations.ErrorList.Ok)
+                if (iRc.ErrorNumber == Enumerations.ErrorList.Ok)
                 {
                     timeout = Environment.TickCount + 500;
                     do
@@ -410,7 +410,7 @@ namespace Elnovex.BIS
                             string DataPart;
                             CommObject.ReceiveData((uint)Missing, out Missing, out DataPart);
                             DataBuffer += DataPart;
-                            if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                            if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                             {             // error handling
                                 _LastError.Clear();
                                 _LastError.Add(iRc);
@@ -435,7 +435,7 @@ namespace Elnovex.BIS
                 // The acknowledge is checked here whether or not the transmit succeeded. After a
                 // failed transmit the buffer is still empty, so the length check that follows
                 // rejects it.
-                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                 {             // error handling
                     _LastError.Clear();
                     _LastError.Add(iRc);
@@ -482,7 +482,7 @@ namespace Elnovex.BIS
                 }
 
 
-                if ((iRc = CommObject.TransmitData(Command, (uint)Command.Length, out iNumberBytesWritten)).ErrorNumber == (int)Enumerations.ErrorList.Ok)
+                if ((iRc = CommObject.TransmitData(Command, (uint)Command.Length, out iNumberBytesWritten)).ErrorNumber == Enumerations.ErrorList.Ok)
                 {
                     timeout = Environment.TickCount + 500;
                     do
@@ -499,7 +499,7 @@ namespace Elnovex.BIS
                         Thread.Sleep(50);
                     }
                     while ((DeviceStatus != Enumerations.RXStatus.RX_Ready) && (timeout > Environment.TickCount));
-                    if ((iRc = CommObject.ReceiveData(NumberOfBytesToRead, out Missing, out DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                    if ((iRc = CommObject.ReceiveData(NumberOfBytesToRead, out Missing, out DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                     {
                         CommObject.FlushBuffers();
                         _LastError.Clear();
@@ -528,7 +528,7 @@ namespace Elnovex.BIS
                     return iRetc;
                 }
 
-                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                 {             // error handling
                     _LastError.Clear();
                     _LastError.Add(iRc);
@@ -608,7 +608,7 @@ namespace Elnovex.BIS
 
                 iRc = CommObject.TransmitData(Command, (uint)Command.Length, out iNumberBytesWritten);
 
-                if (iRc.ErrorNumber == (int)Enumerations.ErrorList.Ok)
+                if (iRc.ErrorNumber == Enumerations.ErrorList.Ok)
                 {
                     timeout = Environment.TickCount + 500;
                     do
@@ -630,7 +630,7 @@ namespace Elnovex.BIS
                             string DataPart;
                             CommObject.ReceiveData((uint)Missing, out Missing, out DataPart);
                             DataBuffer += DataPart;
-                            if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                            if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                             {             // error handling
                                 _LastError.Clear();
                                 _LastError.Add(iRc);
@@ -644,7 +644,7 @@ namespace Elnovex.BIS
                     }
                     while ((DeviceStatus != Enumerations.RXStatus.RX_Ready) && (timeout > Environment.TickCount));
 
-                    if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                    if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                     {             // error handling
                         _LastError.Clear();
                         _LastError.Add(iRc);
@@ -669,7 +669,7 @@ namespace Elnovex.BIS
                     return iRetc;
                 }
 
-                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                 {             // error handling
                     _LastError.Clear();
                     _LastError.Add(iRc);
@@ -704,7 +704,7 @@ namespace Elnovex.BIS
 
                 iRc = CommObject.TransmitData(Command, (uint)Command.Length, out iNumberBytesWritten);
 
-                if (iRc.ErrorNumber == (int)Enumerations.ErrorList.Ok)
+                if (iRc.ErrorNumber == Enumerations.ErrorList.Ok)
                 {
                     timeout = Environment.TickCount + 500;
                     do
@@ -723,7 +723,7 @@ namespace Elnovex.BIS
                     }
                     while ((DeviceStatus != Enumerations.RXStatus.RX_Ready) && (timeout > Environment.TickCount));
 
-                    if ((iRc = CommObject.ReceiveData(NumberOfBytesToRead, out Missing, out DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                    if ((iRc = CommObject.ReceiveData(NumberOfBytesToRead, out Missing, out DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                     {
                         CommObject.FlushBuffers();
                         _LastError.Clear();
@@ -743,7 +743,7 @@ namespace Elnovex.BIS
                     return iRetc;
                 }
 
-                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != (int)Enumerations.ErrorList.Ok)
+                if ((iRc = ProcessElnovex007Answer(DataBuffer)).ErrorNumber != Enumerations.ErrorList.Ok)
                 {             // error handling
                     _LastError.Clear();
                     _LastError.Add(iRc);

@@ -71,7 +71,7 @@ namespace Elnovex.BIS
 				}
 			
 				err_en = CommObject.TransmitData (OutBuffer,(uint)OutBuffer.Length,out TransmittedChars);
-				if (err_en.ErrorNumber == (int) Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				if (err_en.ErrorNumber == Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
 					CommTimeOut=Environment.TickCount+500;
 					do
@@ -93,7 +93,7 @@ namespace Elnovex.BIS
 							CommObject.ReceiveData ((uint)TransmittedChars ,out TransmittedChars, out InPart);
 							InBuffer += InPart;
 							err_en = ProcessElnovex007Answer (InBuffer);
-							if (err_en.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+							if (err_en.ErrorNumber != Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 							{
 								_LastError.Clear();
 								_LastError.Add(err_en);
@@ -105,7 +105,7 @@ namespace Elnovex.BIS
 					}
 					while((rxstatus != Enumerations.RXStatus.RX_Ready) && (CommTimeOut> Environment.TickCount));
 					err_en = ProcessElnovex007Answer (InBuffer);
-					if (err_en.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+					if (err_en.ErrorNumber != Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 					{
 						_LastError.Clear();
 						_LastError.Add(err_en);
@@ -130,7 +130,7 @@ namespace Elnovex.BIS
 				}
 
 				err_en = ProcessElnovex007Answer (InBuffer);
-				if (err_en.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				if (err_en.ErrorNumber != Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
 					_LastError.Clear();
 					_LastError.Add(err_en);
@@ -164,7 +164,7 @@ namespace Elnovex.BIS
 				}
 
 				err_en = CommObject.TransmitData (OutBuffer,(uint)OutBuffer.Length,out TransmittedChars);
-				if (err_en.ErrorNumber == (int) Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				if (err_en.ErrorNumber == Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
 					CommTimeOut=Environment.TickCount+500;
 					do
@@ -183,7 +183,7 @@ namespace Elnovex.BIS
 					}
 					while((rxstatus != Enumerations.RXStatus.RX_Ready) && (CommTimeOut> Environment.TickCount));
 					err_en = CommObject.ReceiveData (RequestedChars, out TransmittedChars, out InBuffer);
-					if (err_en.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+					if (err_en.ErrorNumber != Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 					{
 						CommObject.FlushBuffers ();
 						_LastError.Clear();
@@ -204,7 +204,7 @@ namespace Elnovex.BIS
 				}
 
 				err_en = ProcessElnovex007Answer (InBuffer);
-				if (err_en.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				if (err_en.ErrorNumber != Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
 					_LastError.Clear();
 					_LastError.Add(err_en);
@@ -232,7 +232,7 @@ namespace Elnovex.BIS
 				
 				err_en = ProcessElnovex_007VGetIoLinkParam (InBuffer.Substring (1,(int)dataParam.SizeOfProtocoll),
 					ref  dataParam  );
-				if (err_en.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				if (err_en.ErrorNumber != Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
 					FuncReturn = new Enumerations.Error (Enumerations.ErrorList.ReadingError,Enumerations.ElnovexProtocol.Elnovex_007);
 				}
@@ -325,10 +325,10 @@ namespace Elnovex.BIS
 				if (this.Protocol == Enumerations.ElnovexProtocol.Elnovex_007)
 				{
 					err_en = (CommObject.TransmitData ("OO",2,out TransmittedChars));
-					if (err_en.ErrorNumber == (int)Enumerations.ErrorList.No_Errors)
+					if (err_en.ErrorNumber == Enumerations.ErrorList.No_Errors)
 					{
 						err_en = (CommObject.ReceiveData (35, out RequestedChars, out OutBuffer));
-						if (err_en.ErrorNumber == (int)Enumerations.ErrorList.No_Errors)
+						if (err_en.ErrorNumber == Enumerations.ErrorList.No_Errors)
 						{
 							if (OutBuffer.Length != 35)
 							{
@@ -336,7 +336,7 @@ namespace Elnovex.BIS
 								_LastError.Add(new Enumerations.Error (Enumerations.ErrorList.Elnovex_007_ReceiveError_WrongCount,Enumerations.ElnovexProtocol.Elnovex_007));
 								return new Enumerations.Error (Enumerations.ErrorList.No_Ident_Name,Enumerations.ElnovexProtocol.Elnovex_007);
 							}
-							if ( (err_en = ProcessElnovex007Answer (OutBuffer)).ErrorNumber!= (int)Enumerations.ErrorList.No_Errors)
+							if ( (err_en = ProcessElnovex007Answer (OutBuffer)).ErrorNumber!= Enumerations.ErrorList.No_Errors)
 							{
 								_LastError.Clear();
 								_LastError.Add(err_en);
@@ -497,7 +497,7 @@ namespace Elnovex.BIS
 				AppendChecksum (ref RequestedChars, ref OutBuffer);
 				RequestedChars =2;
 				FuncReturn = CommObject.TransmitData (OutBuffer,(uint)OutBuffer.Length,out TransmittedChars);
-				if (FuncReturn.ErrorNumber == (int) Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				if (FuncReturn.ErrorNumber == Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
 					CommTimeOut=Environment.TickCount+500;
 					do
@@ -517,7 +517,7 @@ namespace Elnovex.BIS
 						{
 							CommObject.ReceiveData ((uint)TransmittedChars ,out TransmittedChars, out InBuffer);
 							FuncReturn = ProcessElnovex007Answer (InBuffer);
-							if (FuncReturn.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+							if (FuncReturn.ErrorNumber != Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 							{
 								_LastError.Clear();
 								_LastError.Add(FuncReturn);
@@ -540,7 +540,7 @@ namespace Elnovex.BIS
 				RequestedChars =2;
 				InBuffer ="";
 				FuncReturn = CommObject.TransmitData (OutBuffer,(uint)OutBuffer.Length,out TransmittedChars);
-				if (FuncReturn.ErrorNumber == (int) Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				if (FuncReturn.ErrorNumber == Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
 					CommTimeOut=Environment.TickCount+500;
 					do
@@ -560,7 +560,7 @@ namespace Elnovex.BIS
 						{
 							CommObject.ReceiveData ((uint)TransmittedChars ,out TransmittedChars, out InBuffer);
 							FuncReturn = ProcessElnovex007Answer (InBuffer);
-							if (FuncReturn.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+							if (FuncReturn.ErrorNumber != Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 							{
 								_LastError.Clear();
 								_LastError.Add(FuncReturn);
@@ -578,7 +578,7 @@ namespace Elnovex.BIS
 					_LastError.Add(FuncReturn);
 					err_en = new Enumerations.Error(FuncReturn.ErrorNumber,Enumerations.ElnovexProtocol.Elnovex_007);
 				}
-				if ((FuncReturn.ErrorNumber == (int) Elnovex.BIS.Enumerations.ErrorList.No_Errors) && (InBuffer.Length < RequestedChars))
+				if ((FuncReturn.ErrorNumber == Elnovex.BIS.Enumerations.ErrorList.No_Errors) && (InBuffer.Length < RequestedChars))
 				{
 					_LastError.Clear();
 					_LastError.Add(new Enumerations.Error (Enumerations.ErrorList.Elnovex_007_ReceiveError_WrongCount,Enumerations.ElnovexProtocol.Elnovex_007));
@@ -629,7 +629,7 @@ namespace Elnovex.BIS
 				AppendChecksum (ref RequestedChars, ref OutBuffer);
 				RequestedChars =2;
 				FuncReturn = CommObject.TransmitData (OutBuffer,(uint)OutBuffer.Length,out TransmittedChars);
-				if (FuncReturn.ErrorNumber == (int) Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				if (FuncReturn.ErrorNumber == Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
 					CommTimeOut=Environment.TickCount+500;
 					do
@@ -649,7 +649,7 @@ namespace Elnovex.BIS
 						{
 							CommObject.ReceiveData ((uint)TransmittedChars ,out TransmittedChars, out InBuffer);
 							FuncReturn = ProcessElnovex007Answer (InBuffer);
-							if (FuncReturn.ErrorNumber != (int)(Enumerations.ErrorList.No_Errors))
+							if (FuncReturn.ErrorNumber != Enumerations.ErrorList.No_Errors)
 							{
 								_LastError.Clear();
 								_LastError.Add(FuncReturn);
@@ -673,7 +673,7 @@ namespace Elnovex.BIS
 				OutBuffer +="\x02";
 				RequestedChars = 4+ulength;
 				FuncReturn = CommObject.TransmitData (OutBuffer,(uint)OutBuffer.Length,out TransmittedChars);
-				if (FuncReturn.ErrorNumber == (int) Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				if (FuncReturn.ErrorNumber == Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
 					CommTimeOut=Environment.TickCount+500;
 					do
@@ -693,7 +693,7 @@ namespace Elnovex.BIS
 					while((rxstatus != Enumerations.RXStatus.RX_Ready) && (CommTimeOut> Environment.TickCount));
 
 					FuncReturn = CommObject.ReceiveData (RequestedChars, out TransmittedChars, out InBuffer);
-					if (FuncReturn.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+					if (FuncReturn.ErrorNumber != Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 					{
 						CommObject.FlushBuffers ();
 						_LastError.Clear();
@@ -714,7 +714,7 @@ namespace Elnovex.BIS
 					return err_en;
 				}
 				FuncReturn = ProcessElnovex007Answer (InBuffer);
-				if (FuncReturn.ErrorNumber != (int)Elnovex.BIS.Enumerations.ErrorList.No_Errors)
+				if (FuncReturn.ErrorNumber != Elnovex.BIS.Enumerations.ErrorList.No_Errors)
 				{
 					_LastError.Clear();
 					_LastError.Add(FuncReturn);
