@@ -184,8 +184,7 @@ namespace Elnovex.BIS
 		 *******************************************************************************/
 		private Error ProcessEasyLoopAnswer(string Answer)
 		{
-			Error ErrorObject = new Error(0, ElnovexProtocol.Elnovex_007, "");
-			return ErrorObject;
+			return new Error(0, ElnovexProtocol.Elnovex_007, "");
 		}
 
 		/*******************************************************************************

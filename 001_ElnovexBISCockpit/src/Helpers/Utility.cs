@@ -19,8 +19,7 @@ namespace Elnovex.BISCockpit.Helpers
         public static string UnicodeReplacer(string tempstr)
         {
             MatchEvaluator matchEvaluator = m => ((char)int.Parse(m.Groups[1].Value, NumberStyles.AllowHexSpecifier)).ToString();
-            string newstr = Regex.Replace(tempstr, @"\\u([a-fA-F0-9]{4})", matchEvaluator);
-            return newstr;
+            return Regex.Replace(tempstr, @"\\u([a-fA-F0-9]{4})", matchEvaluator);
         }
 
         /// <summary>

@@ -408,9 +408,7 @@ namespace Elnovex.BISCockpit.ViewModel
         public byte[] GetBytes()
         {
             // Returns a copy, so changes to the returned array do not reach the HexBox.
-            byte[] bytes1 = DynamicBytes.Bytes.ToArray();
-
-            return bytes1;
+            return DynamicBytes.Bytes.ToArray();
         }
 
         public string GetDynamicBytes()
