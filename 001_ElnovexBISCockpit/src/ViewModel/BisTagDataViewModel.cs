@@ -434,8 +434,6 @@ namespace Elnovex.BISCockpit.ViewModel
                 // Try to find a selected element in a specified range
                 if (element.IsAvailable)
                 {
-                    int elemStart = element.BistagElementAddress;
-                    int actSizeHex = element.BistagElementLength;
 
                         // Formats are matched against the localized option strings, so a stored
                         // format must equal the current string resource exactly.
