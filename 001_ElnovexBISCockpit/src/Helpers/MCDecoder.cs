@@ -43,7 +43,7 @@ namespace Elnovex.BISCockpit.Helpers
       // fills in bit from array
       // multicodeString
       // to multicodeBits according to shifted style
-      for (int i = 0; i < 8; i++)
+      for (int i = 0; i < MC_CODED_BYTESCOUNT; i++)
       {
         byte bytes = multicodeString[i];
         for (int j = 0; j < 8; j++)
@@ -103,7 +103,7 @@ namespace Elnovex.BISCockpit.Helpers
       bool[] nybbleParity = new bool[11];       // 11 calculated nybble parities to build larity
 
       // make sure given byte array length is correct
-      if (bytein == null || bytein.Length != 5)
+      if (bytein == null || bytein.Length != DISPLAY_BYTESCOUNT)
       {
         Exception e = new Exception("");
         throw e;

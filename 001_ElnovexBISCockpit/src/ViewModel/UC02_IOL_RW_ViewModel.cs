@@ -48,7 +48,7 @@ namespace Elnovex.BISCockpit.ViewModel
 
         #region IN Size Helper
 
-        private int _iOL_IN_Size_i = 40;
+        private int _iOL_IN_Size_i = IOL_BUFFER_DEF_SIZE;
         public int IOL_IN_Size_i
         {
             get { return _iOL_IN_Size_i; }
@@ -107,7 +107,7 @@ namespace Elnovex.BISCockpit.ViewModel
 
         #region OUT Size Helper
 
-        private int _iOL_OUT_Size_i = 40;
+        private int _iOL_OUT_Size_i = IOL_BUFFER_DEF_SIZE;
         public int IOL_OUT_Size_i
         {
             get { return _iOL_OUT_Size_i; }
@@ -170,7 +170,7 @@ namespace Elnovex.BISCockpit.ViewModel
         /// <summary>
         /// Forty bytes, matching the initial IOL_IN_Size_i.
         /// </summary>
-        private Be.Windows.Forms.DynamicByteProvider _iOL_IN_dba = new Be.Windows.Forms.DynamicByteProvider(new byte[40]);
+        private Be.Windows.Forms.DynamicByteProvider _iOL_IN_dba = new Be.Windows.Forms.DynamicByteProvider(new byte[IOL_BUFFER_DEF_SIZE]);
         public Be.Windows.Forms.DynamicByteProvider IOL_IN_dba
         {
             get
@@ -288,7 +288,7 @@ namespace Elnovex.BISCockpit.ViewModel
         /// <summary>
         /// Forty bytes, matching the initial IOL_OUT_Size_i.
         /// </summary>
-        private Be.Windows.Forms.DynamicByteProvider _iOL_OUT_dba = new Be.Windows.Forms.DynamicByteProvider(new byte[40]);
+        private Be.Windows.Forms.DynamicByteProvider _iOL_OUT_dba = new Be.Windows.Forms.DynamicByteProvider(new byte[IOL_BUFFER_DEF_SIZE]);
         public Be.Windows.Forms.DynamicByteProvider IOL_OUT_dba
         {
             get
