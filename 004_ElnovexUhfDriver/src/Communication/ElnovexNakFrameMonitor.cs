@@ -48,7 +48,7 @@ namespace Elnovex.Uhf.Driver.Communication
             // for four.
             if (Controller.Is007_Protocol && NAKbuffer.Length >= 2 && NAKbuffer[0] == 0x15)
             {
-                byte nad = (byte)NAKbuffer[1];
+                byte nad = NAKbuffer[1];
                 s = "get NAK#1 (\"";
                 s += ((char)nad).ToString();
                 s += "\")";
@@ -61,7 +61,7 @@ namespace Elnovex.Uhf.Driver.Communication
 
             if (NAKbuffer.Length >= 4 && NAKbuffer[0] == 0x15)
             {
-                byte nad2 = (byte)NAKbuffer[1];
+                byte nad2 = NAKbuffer[1];
                 s = "get NAK#2 (\"";
                 s += ((char)nad2).ToString();
                 s += "\")";

@@ -45,7 +45,7 @@ namespace Elnovex.Uhf.Driver.Communication
           cryptoStream.WriteByte(0x5A);
 
           // frameLength = data field length + 5
-          cryptoStream.WriteByte((byte)((Int32)dataLen + 5));
+          cryptoStream.WriteByte((byte)(dataLen + 5));
           cryptoStream.WriteByte(0x50); //control byte
 
           remainingNumberOfFrames = (Byte)(remainingNumberOfFrames - 1); //updates remainingNumberOfFrames
@@ -53,7 +53,7 @@ namespace Elnovex.Uhf.Driver.Communication
           cryptoStream.WriteByte(remainingNumberOfFrames);
 
           // encode individual frame
-          cryptoStream.Write(data, dataSent, (Int32)dataLen);
+          cryptoStream.Write(data, dataSent, dataLen);
 
           // Ends the hash so crc.Hash is available; the CRC octets go straight to memoryStream,
           // outside the hash.
@@ -76,7 +76,7 @@ namespace Elnovex.Uhf.Driver.Communication
           memoryStream.Close();
         }
 
-        dataSent += (Int32)dataLen;
+        dataSent += dataLen;
 
         // All frames after the first carry a full 250 octets.
         dataLen = 250;

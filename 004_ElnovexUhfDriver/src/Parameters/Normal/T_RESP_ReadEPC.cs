@@ -149,7 +149,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 
             // Only the first byte decides ACK. The second byte is always taken as the status, even
             // when the reply is acknowledged.
-            if (buff[0] == (int)Constants.ACK)
+            if (buff[0] == Constants.ACK)
             {
                 IsAck = true;
             }
@@ -207,7 +207,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
             // byte only happens on the non-ACK path.
             stream.Read(buff, 0, buff.Length);
 
-            if (buff[0] == (int)Constants.ACK)
+            if (buff[0] == Constants.ACK)
             {
                 IsAck = true;
             }

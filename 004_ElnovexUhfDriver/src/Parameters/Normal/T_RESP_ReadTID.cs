@@ -145,7 +145,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
             stream.Read(buff, 0, buff.Length);
 
             // Only the first byte decides ACK. The second byte is taken as a status in every case.
-            if (buff[0] == (int)Constants.ACK)
+            if (buff[0] == Constants.ACK)
             {
                 IsAck = true;
             }
@@ -202,7 +202,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
             // If this byte is not ACK, the next byte is read as the status number.
             stream.Read(buff, 0, buff.Length);
 
-            if (buff[0] == (int)Constants.ACK)
+            if (buff[0] == Constants.ACK)
             {
                 IsAck = true;
             }

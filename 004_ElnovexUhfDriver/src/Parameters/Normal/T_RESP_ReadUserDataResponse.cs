@@ -131,7 +131,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 
             // Only the first byte decides ACK. The second byte is read as the status in every
             // case.
-            if (buff[0] == (int)Constants.ACK)
+            if (buff[0] == Constants.ACK)
             {
                 IsAck = true;
             }
