@@ -316,9 +316,8 @@ namespace Elnovex.Uhf.Driver
         {
             Tracer.TraceMessDateTime(TraceEventType.Start, "Controller", "WriteAutoScanTime");
             // Only the low byte is sent. Values above 255 wrap, for example 300 becomes 44.
-            int localtime = autoscantime;
             byte[] autotime = new byte[1];
-            autotime[0] = (byte)localtime;
+            autotime[0] = (byte)autoscantime;
 
             if (Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)            
             {

@@ -82,8 +82,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
 		/// <inheritdoc />
 		public override string ToString()
 		{
-			string r = "|CommandID: " + CommandId;
-			return r;
+			return "|CommandID: " + CommandId;
 		}
 
 		/// <inheritdoc />

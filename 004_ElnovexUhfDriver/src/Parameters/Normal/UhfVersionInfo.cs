@@ -276,9 +276,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
                 LogStr += ",| IsBIS_V:  true";
                 Tracer.TraceMessDateTime(TraceEventType.Verbose, "UhfVersionInfo", "Set_ComStandard_proper", "", LogStr);
                 Tracer.TraceMessDateTime(TraceEventType.Stop, "UhfVersionInfo", "Set_ComStandard_proper", "", "#1");
-                var canContinue_bis_v = true;
-
-                return canContinue_bis_v;
+                return true;
             }
             else if (index_in_string > -1)
             {
