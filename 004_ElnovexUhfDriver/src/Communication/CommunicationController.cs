@@ -362,7 +362,7 @@ namespace Elnovex.Uhf.Driver.Communication
                         startpos = endpos;
                         // Searching from startpos+1 means a 0x06 at startpos begins the current
                         // frame and is not treated as its end.
-                        endpos = Array.IndexOf(e.Data, (byte)0x06, startpos + 1);
+                        endpos = Array.IndexOf(e.Data, (byte)Constants.ACK, startpos + 1);
                         string term = "search the next response frame's ACK byte startpos: "; term += startpos.ToString();
                         term += ", endpos: "; term += endpos.ToString();
                         Tracer.TraceMessDateTime(TraceEventType.Verbose, "CommunicationController", "OnBytesReceived", "", term);
@@ -411,7 +411,7 @@ namespace Elnovex.Uhf.Driver.Communication
                             {
                                 // With no further ACK the chunk is searched for a NACK (0x15)
                                 // instead.
-                                endpos = Array.IndexOf(e.Data, (byte)0x15, startpos + 1);
+                                endpos = Array.IndexOf(e.Data, (byte)Constants.NAK, startpos + 1);
                                 bool lastNackFrame = false;
                                 if (req_type == "CA" || req_type == "CS")
                                 {

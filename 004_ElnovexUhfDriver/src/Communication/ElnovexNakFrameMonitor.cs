@@ -46,7 +46,7 @@ namespace Elnovex.Uhf.Driver.Communication
 
             // In the 007 protocol, two bytes are enough to raise a NAK. Otherwise the code waits
             // for four.
-            if (Controller.Is007_Protocol && NAKbuffer.Length >= 2 && NAKbuffer[0] == 0x15)
+            if (Controller.Is007_Protocol && NAKbuffer.Length >= 2 && NAKbuffer[0] == Constants.NAK)
             {
                 byte nad = NAKbuffer[1];
                 s = "get NAK#1 (\"";
@@ -59,7 +59,7 @@ namespace Elnovex.Uhf.Driver.Communication
                 throw ex;
             }
 
-            if (NAKbuffer.Length >= 4 && NAKbuffer[0] == 0x15)
+            if (NAKbuffer.Length >= 4 && NAKbuffer[0] == Constants.NAK)
             {
                 byte nad2 = NAKbuffer[1];
                 s = "get NAK#2 (\"";
@@ -78,7 +78,7 @@ namespace Elnovex.Uhf.Driver.Communication
 
                 // The buffer is kept while it starts with 0x15, so a partial NAK can still be
                 // completed.
-                if (NAKbuffer[0] != 0x15)
+                if (NAKbuffer[0] != Constants.NAK)
                 {
                     Array.Resize(ref NAKbuffer, 0);
                 }
