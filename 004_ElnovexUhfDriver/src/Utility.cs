@@ -19,12 +19,12 @@ namespace Elnovex.Uhf.Driver
         /// </summary>
         public static bool IsOkFrame(byte[] frame)
         {
-            return (frame.Length == 3 && frame[0] == 0x5A && frame[1] == 0x02 && frame[2] == 0xA0);
+            return (frame.Length == 3 && frame[0] == Constants.FrameStartMagicNumber && frame[1] == 0x02 && frame[2] == 0xA0);
         }
 
         public static bool IsMemoryErrorFrame(byte[] frame)
         {
-            return (frame.Length == 3 && frame[0] == 0x5A && frame[1] == 0x02 && frame[2] == 0xA1);
+            return (frame.Length == 3 && frame[0] == Constants.FrameStartMagicNumber && frame[1] == 0x02 && frame[2] == 0xA1);
         }
 
         /// <summary>

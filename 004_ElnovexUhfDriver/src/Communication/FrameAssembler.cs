@@ -92,7 +92,7 @@ namespace Elnovex.Uhf.Driver.Communication
 
       byte b = this.frameBuffer[0];
       // 0x5A is the start-of-frame octet; anything before it is discarded.
-      if (b != 0x5A)
+      if (b != Constants.FrameStartMagicNumber)
       {
         // the first octet is not 'SOF', thus throw away the received data
         // up to the next possible start of frame
@@ -103,7 +103,7 @@ namespace Elnovex.Uhf.Driver.Communication
         for (int i = 0; i < this.frameBufferPosition; i++)
         {
           // find a next possible startbyte 
-          if (this.frameBuffer[i] == 0x5A &&
+          if (this.frameBuffer[i] == Constants.FrameStartMagicNumber &&
               (frameBuffer.Length <= i + 2 || (frameBuffer[i + 2] == 0x50 && frameBuffer[i + 1] >= 6) || frameBuffer[i + 2] == 0xA1 && frameBuffer[i + 1] == 0x02 || frameBuffer[i + 2] == 0xA0 && frameBuffer[i + 1] == 0x02)) //Control-byte and dataLength >= 6 or Format byte 0xA0 or 0xA1
           {
             firstPossibleStartOfFrame = i;

@@ -42,7 +42,7 @@ namespace Elnovex.Uhf.Driver.Communication
         CryptoStream cryptoStream = new CryptoStream(memoryStream, crc, CryptoStreamMode.Write);
         try
         {
-          cryptoStream.WriteByte(0x5A);
+          cryptoStream.WriteByte(Constants.FrameStartMagicNumber);
 
           // frameLength = data field length + 5
           cryptoStream.WriteByte((byte)(dataLen + 5));
