@@ -647,11 +647,11 @@ namespace Elnovex.Uhf.Driver
 
             if (Is007_Protocol)
             {
-                CommandTimeout = 30000;
+                CommandTimeout = Constants.Command_Timeout_Proto_007;
             }
             else
             {
-                CommandTimeout = 23000;
+                CommandTimeout = Constants.Command_Timeout_Proto_Legacy_UHF;
             }
 
             try

@@ -1083,7 +1083,7 @@ namespace Elnovex.Uhf.Driver
 
             if (Is007_Protocol)
             {
-                CommandTimeout = 30000;
+                CommandTimeout = Constants.Command_Timeout_Proto_007;
                 Configuration.Instance.MessageTerminatorType = MessageTerminatorTypeEnum.BCC;
                 Tracer.TraceMessDateTime(System.Diagnostics.TraceEventType.Stop
                     , "Controller"
@@ -1096,7 +1096,7 @@ namespace Elnovex.Uhf.Driver
             }
             else if (Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
             {
-                CommandTimeout = 1000;
+                CommandTimeout = Constants.Command_Timeout_Proto_IOL;
                 Configuration.Instance.MessageTerminatorType = MessageTerminatorTypeEnum.None;
                 Configuration.Instance.UserDataLength = 64;
 
@@ -1107,7 +1107,7 @@ namespace Elnovex.Uhf.Driver
             }
             else
             {
-                CommandTimeout = 23000;
+                CommandTimeout = Constants.Command_Timeout_Proto_Legacy_UHF;
                 // These reads are commands sent through SendAndUnwrapResponse, so
                 // IsConnectionAlive must already be true here. Each value is stored in
                 // Configuration before the next read is sent.

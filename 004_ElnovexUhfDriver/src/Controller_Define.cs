@@ -76,11 +76,11 @@ namespace Elnovex.Uhf.Driver
             // CommandTimeout. The extra time for long user data is added just before the send.
             if (Is007_Protocol)
             {
-                CommandTimeout = 30000;
+                CommandTimeout = Constants.Command_Timeout_Proto_007;
             }
             else
             {
-                CommandTimeout = 23000;
+                CommandTimeout = Constants.Command_Timeout_Proto_Legacy_UHF;
             }
 
 
