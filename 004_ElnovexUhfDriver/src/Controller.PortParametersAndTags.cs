@@ -39,7 +39,7 @@ namespace Elnovex.Uhf.Driver
                 bytes = ReadParameter(8, antindex_i);
                 // Power is stored as one unsigned byte in steps of 0.25 dBm. A raw value of 77
                 // gives 19.25 dBm, so the range is 0 to 63.75 dBm.
-                defPow = bytes[0] * 0.25; // dBm
+                defPow = bytes[0] * Constants.ANTPOW_FACTOR; // dBm
                 defPow = Math.Round(defPow, 2);
 
                 bytes = ReadParameter(19, antindex_i);
@@ -110,13 +110,13 @@ namespace Elnovex.Uhf.Driver
 
 
                 bytes = ReadParameter(9, antindex_i);
-                addPower = bytes[0] * 0.25;
+                addPower = bytes[0] * Constants.ANTPOW_FACTOR;
                 addPower = Math.Round(addPower, 2);
 
                 // Parameter 4097 carries the current antenna power, in the same 0.25 dBm steps as
                 // parameters 8 and 9.
                 bytes = ReadParameter(4097, antindex_i);
-                curPow = bytes[0] * 0.25;
+                curPow = bytes[0] * Constants.ANTPOW_FACTOR;
                 curPow = Math.Round(curPow, 2);
 
 
@@ -193,12 +193,12 @@ namespace Elnovex.Uhf.Driver
 
                 // Values are converted to step counts with Math.Round, which uses banker's
                 // rounding. 19.30 dBm becomes 77.2 steps, rounded to 77, and reads back as 19.25.
-                double defPow = Math.Round(port_params.Def_AntPow / 0.25);
+                double defPow = Math.Round(port_params.Def_AntPow / Constants.ANTPOW_FACTOR);
                 double antennaGain = Math.Round((port_params.AntennaGain - 2.15) / 0.05);
                 double cableLoss = Math.Round(port_params.CableLoss / 0.05);
                 double beamwidth = Math.Round(port_params.Beamwidth / 0.25);
-                double antPow_WriteAddOn = Math.Round(port_params.AntPow_WriteAddOn / 0.25);
-                double curAntPower = Math.Round(port_params.Curr_AntPower / 0.25);
+                double antPow_WriteAddOn = Math.Round(port_params.AntPow_WriteAddOn / Constants.ANTPOW_FACTOR);
+                double curAntPower = Math.Round(port_params.Curr_AntPower / Constants.ANTPOW_FACTOR);
 
                 Tracer.TraceMessDateTime(TraceEventType.Verbose, "Controller", "WritePortParameters", s);                
                 
