@@ -450,7 +450,7 @@ namespace Elnovex.IOL_Driver.Communication
 
                     // Three header bytes are added: response count, and the two length bytes. For
                     // example, 4 responses of 16 bytes give 4*16+3 = 67 bytes.
-                    tmp_intag_len_ui = (uint)(tmp_resp_count * tmp_bytes_count + 3); //data bytes + real data count byte + number of returned response
+                    tmp_intag_len_ui = tmp_resp_count * tmp_bytes_count + 3; //data bytes + real data count byte + number of returned response
 
                     T_TracerSlave.TraceMessDateTime(TraceEventType.Verbose, CL_Name_str, "ExecuteCommand", String.Empty,
                        cmd_str + " tag count: " + tmp_resp_count.ToString() + ", " +
@@ -744,7 +744,7 @@ namespace Elnovex.IOL_Driver.Communication
                 {
                 this.DataOUT_Buffer[1] = (byte)cmd_code_en;
                 // 0x01 counts only selected tags, and 0x00 counts all tags.
-                this.DataOUT_Buffer[2] = (byte)(selected_only_by);
+                this.DataOUT_Buffer[2] = selected_only_by;
 
                 }
             result = this.ExecuteCommand(cmd_code_en, __out_data_bytes, __out_data_length, __in_data_bytes, __in_data_length);
@@ -1201,7 +1201,7 @@ namespace Elnovex.IOL_Driver.Communication
                     return false;
                     }
 
-                ret_val_bln = (bool)
+                ret_val_bln =
                 ((DataIN_Buffer[IN_CONTROL_BITS_POSITION] & (byte)st_bit_en) != 0);
                 }//-------->DataIN_Buffer
             if ((st_bit_en == E_StatusBits.AF) && (ret_val_bln != false))

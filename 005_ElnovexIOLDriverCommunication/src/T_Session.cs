@@ -680,7 +680,7 @@ namespace Elnovex.IOL_Driver.Communication
 
       if (BytesReceived_Discovery != null)
       {
-        BytesReceived_Discovery(null, new EArg_BytesReceived(null,false,(T_Result_Discovery)tmp_obj, data));
+        BytesReceived_Discovery(null, new EArg_BytesReceived(null,false,tmp_obj, data));
       }
       else
       {
@@ -698,7 +698,7 @@ namespace Elnovex.IOL_Driver.Communication
 
       if (BytesReceived_PortConfig != null)
       {
-        BytesReceived_PortConfig(null, new EArg_BytesReceived(null, false, (T_Result_PortConfig)tmp_obj, data));
+        BytesReceived_PortConfig(null, new EArg_BytesReceived(null, false, tmp_obj, data));
       }
       else
       {
@@ -716,7 +716,7 @@ namespace Elnovex.IOL_Driver.Communication
 
       if (BytesReceived_MasterInfo != null)
       {
-        BytesReceived_MasterInfo(null, new EArg_BytesReceived(null, false, (T_Result_MasterInfo)tmp_obj, data));
+        BytesReceived_MasterInfo(null, new EArg_BytesReceived(null, false, tmp_obj, data));
       }
       else
       {
@@ -734,7 +734,7 @@ namespace Elnovex.IOL_Driver.Communication
 
       if (BytesReceived_Standard != null)
       {
-        BytesReceived_Standard(null, new EArg_BytesReceived(null, false, (T_Result_Standard)tmp_obj, data));
+        BytesReceived_Standard(null, new EArg_BytesReceived(null, false, tmp_obj, data));
       }
       else
       {

@@ -142,14 +142,14 @@ namespace Elnovex.IOL_Driver.Communication.CONF
             {
                 // Six bytes are overhead: five header bytes plus the trailing status byte. A
                 // length of 10 gives 4 payload bytes at offsets 5 to 8.
-                dataLength = (int)(_length - 6);
+                dataLength = _length - 6;
                 if (dataLength < 0) throw new Exception("Inconsistent Data!");
                 Payload_Length = (ushort)(dataLength);
                 _payload_Bytes = new byte[dataLength];
                 Array.Copy(_receivedBytes, 5, _payload_Bytes, 0, dataLength);
 
                 // The status byte is the last byte within the declared length.
-                PDValid = _receivedBytes[(int)(boundary - 1)];
+                PDValid = _receivedBytes[boundary - 1];
             }
             else
             {
