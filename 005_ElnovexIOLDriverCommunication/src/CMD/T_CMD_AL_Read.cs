@@ -99,9 +99,7 @@ namespace Elnovex.IOL_Driver.Communication.CMD
 
         public override string ToString()
         {
-            String result = "" + Name + ",| Type: " + Command_Type.ToString() + ", Length: " + Length.ToString() + ", Rev: " + Revision.ToString() + ", PortNum: " + PortNum.ToString();
-
-            return result;
+            return "" + Name + ",| Type: " + Command_Type.ToString() + ", Length: " + Length.ToString() + ", Rev: " + Revision.ToString() + ", PortNum: " + PortNum.ToString();
         }
 
 

@@ -74,9 +74,7 @@ namespace Elnovex.IOL_Driver.Communication.CMD
         {
             // The port field is labelled N/A in the log text because this request uses no port
             // data.
-            String result = "" + Name + ",| Type: " + Command_Type.ToString() + ", Length: " + Length.ToString() + ", Rev: " + Revision.ToString() + ", N/A: " + PortNum.ToString();
-
-            return result;
+            return "" + Name + ",| Type: " + Command_Type.ToString() + ", Length: " + Length.ToString() + ", Rev: " + Revision.ToString() + ", N/A: " + PortNum.ToString();
         }
 
 

@@ -72,9 +72,7 @@ namespace Elnovex.IOL_Driver.Communication.CMD
 
         public override string ToString()
         {
-            String result = "" + Name + ",| Type: " + Command_Type.ToString() + ", Length: " + Length.ToString() + ", Rev: " + Revision.ToString() + ", Port: " + PortNum.ToString();
-
-            return result;
+            return "" + Name + ",| Type: " + Command_Type.ToString() + ", Length: " + Length.ToString() + ", Rev: " + Revision.ToString() + ", Port: " + PortNum.ToString();
         }
 
 

@@ -79,16 +79,12 @@ namespace Elnovex.IOL_Driver.Communication.CONF
 
         public override string ToString()
         {
-            string strInfo = @"";
-
-            strInfo = Name + @",| Type: " + Command_Type.ToString() +
+            return Name + @",| Type: " + Command_Type.ToString() +
                                 @", Length: " + Length.ToString() +
                                 @", Rev: " + Revision.ToString() +
                                 @", Port: " + PortNum.ToString() +
                                 @",| Result: " + Result_en.ToString() +
                                 @", Add.Code: " + AdditionalCode.ToString("X2");
-
-            return strInfo;
         }
         #endregion
     }

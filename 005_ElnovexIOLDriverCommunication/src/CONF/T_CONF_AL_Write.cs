@@ -55,14 +55,10 @@ namespace Elnovex.IOL_Driver.Communication.CONF
 
         public override string ToString()
         {
-            string strInfo = @"";
-
-            strInfo = Name + @",| Type: " + Command_Type.ToString() +
+            return Name + @",| Type: " + Command_Type.ToString() +
                                 @", Length: " + Length.ToString() +
                                 @", Rev: " + Revision.ToString() +
                                 @", Port: " + PortNum.ToString();
-
-            return strInfo;
         }
         #endregion
     }

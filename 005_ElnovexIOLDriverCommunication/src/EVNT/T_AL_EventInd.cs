@@ -162,9 +162,7 @@ namespace Elnovex.IOL_Driver.Communication.EVNT
 
         public override string ToString()
         {
-            string strInfo = @"";
-
-            strInfo = Name + @",| Command Type: " + Command_Type.ToString() +
+            return Name + @",| Command Type: " + Command_Type.ToString() +
                                 @", Length: " + Length.ToString() +
                                 @", Rev: " + Revision.ToString() +
                                 @", Port: " + PortNum.ToString() +
@@ -175,8 +173,6 @@ namespace Elnovex.IOL_Driver.Communication.EVNT
                                 @",| Local: " + Local_en.ToString() +
                                 @",| EventCode: (0x" + EventCode.ToString("X4") + "), " +
                                 EventCode_en.ToString();
-
-            return strInfo;
         }
         #endregion
     }
