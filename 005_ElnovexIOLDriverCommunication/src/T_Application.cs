@@ -1290,7 +1290,7 @@ namespace Elnovex.IOL_Driver.Communication
                 this.CurrentPort = port_i; //Read value 
             // 0x0C switches the port to the IO-Link interface. The sleep afterwards gives the head
             // time to start before the parameter read.
-            this.IOL_Session_obj?.Set_PortConfig(this.CurrentPort, 0x0C); //IOL Interface
+            this.IOL_Session_obj?.Set_PortConfig(this.CurrentPort, (ushort)ENum_PortMode.SM_MODE_IOLINK_OP); //IOL Interface
             Thread.Sleep(250); //Head init
 
             ushort headCommMode = 0; //CM1:1, CM2:2
@@ -1372,7 +1372,7 @@ namespace Elnovex.IOL_Driver.Communication
             T_TracerSlave.TraceMessDateTime(TraceEventType.Start, CL_Name_str, "PortOff", String.Empty);
             if (head_i != 0xFFFF)
                 this.CurrentPort = head_i; //Read value 
-            this.IOL_Session_obj?.Set_PortConfig(this.CurrentPort, 0x00); //IOL Interface
+            this.IOL_Session_obj?.Set_PortConfig(this.CurrentPort, (ushort)ENum_PortMode.SM_MODE_NC); //IOL Interface
             T_TracerSlave.TraceMessDateTime(TraceEventType.Stop, CL_Name_str, "PortOff", String.Empty);
             }//PortOff
 

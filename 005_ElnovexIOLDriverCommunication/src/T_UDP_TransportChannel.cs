@@ -244,7 +244,7 @@ namespace Elnovex.IOL_Driver.Communication
                         // Error code 10060 is treated as the receive timeout. Only in that case is
                         // reachability re-checked, and the thread ends if the ping fails. Any
                         // other exception is passed up together with the last buffer.
-                        if((win32Ex != null) && (10060 == win32Ex.ErrorCode))
+                        if((win32Ex != null) && ((int)SocketError.TimedOut == win32Ex.ErrorCode))
                         {
                             if (CheckConnection(win32Ex) == false)
                             {

@@ -124,7 +124,7 @@ namespace Elnovex.IOL_Driver.Communication.CMD
             _bytesToSend[8] = (byte)Payload_Length;
 
             // The payload starts right after the 9-byte header.
-            Array.Copy(Payload_Bytes, 0, _bytesToSend, 9, Payload_Length);
+            Array.Copy(Payload_Bytes, 0, _bytesToSend, FRAME_LENGTH, Payload_Length);
         }
 
         public override string ToString()

@@ -199,7 +199,7 @@ namespace Elnovex.IOL_Driver.Communication.CMD
             // so bytes after the last entry stay zero.
             if (IsAllPort)
             {
-                Int32 curPos = 5;
+                Int32 curPos = FRAME_LENGTH;
 
                 int numOfBytes = 0;
                 foreach (T_PortData_REQ p in PortList)
@@ -214,7 +214,7 @@ namespace Elnovex.IOL_Driver.Communication.CMD
             else
             {
                 // In single-port mode the data starts right after the 5-byte header.
-                Array.Copy(Payload_Bytes, 0, _bytesToSend, 5, Payload_Length);
+                Array.Copy(Payload_Bytes, 0, _bytesToSend, FRAME_LENGTH, Payload_Length);
             }
 
         }

@@ -701,7 +701,7 @@ namespace Elnovex.IOL_Driver
 
             // The cap is 64, which matches Constants.ID_LENGTH. The copy below needs ID_bytes to
             // hold at least tid_length bytes; otherwise Array.Copy throws.
-            if (tid_length > 64) tid_length = 64;
+            if (tid_length > Constants.ID_LENGTH) tid_length = Constants.ID_LENGTH;
             tid_tag_ba = new byte[tid_length];
 
             Array.Copy(tid_tag_obj.ID_bytes, 0, tid_tag_ba, 0, tid_length);
