@@ -288,7 +288,7 @@ namespace Elnovex.IOL_Driver.Communication
             this.IsCyclicBuff_ERR = false;
             int slice_cnt = 0;
             T_TracerSlave.TraceMessDateTime(TraceEventType.Verbose, CL_Name_str, "ExecuteCommand", String.Empty, __code.ToString());
-            uint bytes_remained = 0, sl_len_ui = Math.Min(__out_data_length, this.CycLengthOUT);
+            uint bytes_sent = 0, sl_len_ui = Math.Min(__out_data_length, this.CycLengthOUT);
 
             // The toggle value is captured before the job starts, so the first slice waits for the
             // opposite value.
@@ -321,7 +321,7 @@ namespace Elnovex.IOL_Driver.Communication
                 T_TracerSlave.TraceMessDateTime(TraceEventType.Verbose, CL_Name_str, "ExecuteCommand", String.Empty, "write out data slices:, number of data bytes to write: " + __out_data_length.ToString());
                 slice_cnt = 0;
 
-                while (!this.SkipCycles && (bytes_remained < __out_data_length))
+                while (!this.SkipCycles && (bytes_sent < __out_data_length))
                     {
                     //clear OUT cyclic bufer data before use
                     for (int i = 1; i < (this.CycLengthOUT - 1); i++)
@@ -339,12 +339,12 @@ namespace Elnovex.IOL_Driver.Communication
                     // Each write slice fills bytes 1..CycLengthOUT-2. The first and last bytes
                     // carry the control bits mirrored by SetHandshakeBit, so they are not
                     // overwritten.
-                    sl_len_ui = Math.Min(__out_data_length - bytes_remained, this.CycLengthOUT - 2); //max. 30 bytes
+                    sl_len_ui = Math.Min(__out_data_length - bytes_sent, this.CycLengthOUT - 2); //max. 30 bytes
 
                     //Data slice
                     lock (lock_DataOUT)
                         {
-                        Array.Copy(__out_data_bytes, (int)bytes_remained, DataOUT_Buffer, 1, sl_len_ui);
+                        Array.Copy(__out_data_bytes, (int)bytes_sent, DataOUT_Buffer, 1, sl_len_ui);
                         }
                     //out buffer: 32=1(ControlBits)+len(data slice)+1(StatusBits)
 
@@ -359,7 +359,7 @@ namespace Elnovex.IOL_Driver.Communication
                         }
                     this.WaitForConf();//Data
 
-                    bytes_remained += sl_len_ui;
+                    bytes_sent += sl_len_ui;
                     ++slice_cnt;
                     Thread.Sleep(this.WAIT_LOOP_DURATION);
                     }
