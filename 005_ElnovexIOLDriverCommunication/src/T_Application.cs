@@ -1002,7 +1002,7 @@ namespace Elnovex.IOL_Driver.Communication
             {
             // The deadline uses Environment.TickCount. If IsTimeOut is false, the loop only ends
             // on success, SkipCycles, a job error or WaitFlag being cleared.
-            int tout_sec = Environment.TickCount + this.TIMEOUT_RESULTREADY;
+            int tout_ms = Environment.TickCount + this.TIMEOUT_RESULTREADY;
 
             if (this.IsResultReadySet(val_bln))
                 {
@@ -1041,9 +1041,9 @@ namespace Elnovex.IOL_Driver.Communication
                     }
 
                 Thread.Sleep(this.WAIT_LOOP_DURATION);
-                } while (this.WaitFlag && ((tout_sec > Environment.TickCount) || !this.IsTimeOut));
+                } while (this.WaitFlag && ((tout_ms > Environment.TickCount) || !this.IsTimeOut));
 
-            throw new Exception(logmess + "\nWait For Result Ready bit value: \"" + val_bln + "\", " + "timeout: " + ((Environment.TickCount + this.TIMEOUT_RESULTREADY) - tout_sec) + "[ms]");
+            throw new Exception(logmess + "\nWait For Result Ready bit value: \"" + val_bln + "\", " + "timeout: " + ((Environment.TickCount + this.TIMEOUT_RESULTREADY) - tout_ms) + "[ms]");
             }
 
         //wait for toggle
@@ -1051,7 +1051,7 @@ namespace Elnovex.IOL_Driver.Communication
             {
             T_TracerSlave.TraceMessDateTime(TraceEventType.Start, CL_Name_str, "WaitForToggleInvert", string.Empty);
 
-            int tout_sec = Environment.TickCount + this.TIMEOUT_ACK;
+            int tout_ms = Environment.TickCount + this.TIMEOUT_ACK;
 
             if (this.Is_ToggleOUT() == val_bln)
                 {
@@ -1088,9 +1088,9 @@ namespace Elnovex.IOL_Driver.Communication
                     }
 
                 Thread.Sleep(this.WAIT_LOOP_DURATION);
-                } while (this.WaitFlag && ((tout_sec > Environment.TickCount) || !this.IsTimeOut));
+                } while (this.WaitFlag && ((tout_ms > Environment.TickCount) || !this.IsTimeOut));
 
-            throw new Exception(logmess + "\nWait For Toggle Invert bit value: \"" + val_bln + "\", " + "timeout: " + ((Environment.TickCount + this.TIMEOUT_ACK) - tout_sec) + "[ms]");
+            throw new Exception(logmess + "\nWait For Toggle Invert bit value: \"" + val_bln + "\", " + "timeout: " + ((Environment.TickCount + this.TIMEOUT_ACK) - tout_ms) + "[ms]");
             }
 
         //wait for ack
@@ -1098,7 +1098,7 @@ namespace Elnovex.IOL_Driver.Communication
             {
             T_TracerSlave.TraceMessDateTime(TraceEventType.Start, CL_Name_str, "WaitForAck", string.Empty);
 
-            int tout_sec = Environment.TickCount + this.TIMEOUT_ACK;
+            int tout_ms = Environment.TickCount + this.TIMEOUT_ACK;
 
             if (this.IsAckSet(val_bln))
                 {
@@ -1135,9 +1135,9 @@ namespace Elnovex.IOL_Driver.Communication
                     }
 
                 Thread.Sleep(this.WAIT_LOOP_DURATION);
-                } while (this.WaitFlag && ((tout_sec > Environment.TickCount) || !this.IsTimeOut));
+                } while (this.WaitFlag && ((tout_ms > Environment.TickCount) || !this.IsTimeOut));
 
-            throw new Exception(logmess + "\nWait For Ack value: \"" + val_bln + "\", " + "timeout: " + ((Environment.TickCount + this.TIMEOUT_ACK) - tout_sec) + "[ms]");
+            throw new Exception(logmess + "\nWait For Ack value: \"" + val_bln + "\", " + "timeout: " + ((Environment.TickCount + this.TIMEOUT_ACK) - tout_ms) + "[ms]");
             }
 
         //wait for confirmation
