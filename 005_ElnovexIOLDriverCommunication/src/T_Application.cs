@@ -1691,9 +1691,9 @@ namespace Elnovex.IOL_Driver.Communication
             if (!isEPC)
                 { tag_id_type_en = E_UHF_TagID_Type.TID; }
 
-            String id_str_bln = "{ 0x" + BitConverter.ToString(write_buff_ba).Replace("-", " 0x") + " }";
+            String id_str = "{ 0x" + BitConverter.ToString(write_buff_ba).Replace("-", " 0x") + " }";
             T_TracerSlave.TraceMessDateTime(TraceEventType.Verbose, CL_Name_str, "SelectTag", String.Empty, 
-                    "isEPC: " + isEPC.ToString() + ", ID: " + id_str_bln);
+                    "isEPC: " + isEPC.ToString() + ", ID: " + id_str);
 
             //E_ResultCode Select method ret value is not good here
             if (this.Exec_Select_UnSelect(true, tag_id_type_en, write_buff_ba, write_len_ui, null, 0) == E_ResultCode.OK_RESULTS)
