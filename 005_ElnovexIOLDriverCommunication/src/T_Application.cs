@@ -1814,12 +1814,12 @@ namespace Elnovex.IOL_Driver.Communication
 
         //Read param from device by ISDU
         internal byte[] Read_Param(
-            ushort main_index_en, ushort sub_index_ui)
+            ushort main_index_ui, ushort sub_index_ui)
             {
             T_TracerSlave.TraceMessDateTime(TraceEventType.Start, CL_Name_str, "Read_Param", string.Empty, 
-                "Port: " + CurrentPort.ToString() + ", index: 0x" + main_index_en.ToString("X4") + ", subindex: " + sub_index_ui.ToString());
+                "Port: " + CurrentPort.ToString() + ", index: 0x" + main_index_ui.ToString("X4") + ", subindex: " + sub_index_ui.ToString());
             byte[] retval_ba = null;
-            this.IOL_Session_obj?.Read_ISDU(this.CurrentPort, main_index_en, sub_index_ui);
+            this.IOL_Session_obj?.Read_ISDU(this.CurrentPort, main_index_ui, sub_index_ui);
             this.WaitForConf();
 
             retval_ba = this.Curr_ISDU_obj.ISDU_Data_ba;

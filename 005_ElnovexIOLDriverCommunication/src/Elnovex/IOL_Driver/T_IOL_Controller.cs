@@ -565,9 +565,9 @@ namespace Elnovex.IOL_Driver
 
 
 
-        public byte[] ReadParam(ushort main_index_en, ushort sub_param_ui )
+        public byte[] ReadParam(ushort main_index_ui, ushort sub_param_ui )
         {
-            T_TracerSlave.TraceMessDateTime(TraceEventType.Start, CL_Name_str, "ReadParam", "", "index: 0x" + main_index_en.ToString("X4") + ", subindex:  0x" + sub_param_ui.ToString("X4"));
+            T_TracerSlave.TraceMessDateTime(TraceEventType.Start, CL_Name_str, "ReadParam", "", "index: 0x" + main_index_ui.ToString("X4") + ", subindex:  0x" + sub_param_ui.ToString("X4"));
 
             String str = "";
             if (!this.IsOpened)
@@ -579,7 +579,7 @@ namespace Elnovex.IOL_Driver
             Reset_Job();
 
 
-            byte[] param_data_b = BIS_App_obj.Read_Param(main_index_en, sub_param_ui);
+            byte[] param_data_b = BIS_App_obj.Read_Param(main_index_ui, sub_param_ui);
             
 
             if (param_data_b != null)
