@@ -919,7 +919,7 @@ namespace Elnovex.IOL_Driver.Communication
 
 
         /// <summary>
-        /// Check if result is ready (bit6)
+        /// Check if result is ready (bit2)
         /// </summary>
         private bool IsResultReadySet(bool val_bln)
             {
@@ -929,7 +929,7 @@ namespace Elnovex.IOL_Driver.Communication
             }
 
         /// <summary>
-        /// Check if acknowledge (bit7)
+        /// Check if acknowledge (bit1)
         /// </summary>
         private bool IsAckSet(bool val_bln)
             {
@@ -938,7 +938,7 @@ namespace Elnovex.IOL_Driver.Communication
             return fl_ret;
             }
         /// <summary>
-        /// Check if job error (bit2)
+        /// Check if job error (bit3)
         /// </summary>
         private bool IsJobError()
             {
@@ -947,7 +947,7 @@ namespace Elnovex.IOL_Driver.Communication
             return fl_ret;
             }
         /// <summary>
-        /// Check toggle state  (bit3)
+        /// Check toggle state  (bit5)
         /// </summary>
         private bool Is_ToggleOUT()
             {
@@ -956,7 +956,7 @@ namespace Elnovex.IOL_Driver.Communication
             return fl_ret;
             }
         /// <summary>
-        /// Set toggle state  (bit3)
+        /// Set toggle state  (bit6)
         /// </summary>
         private void Set_ToggleIN(bool set_bln)
             {

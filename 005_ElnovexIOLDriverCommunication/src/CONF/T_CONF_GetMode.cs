@@ -58,7 +58,7 @@ namespace Elnovex.IOL_Driver.Communication.CONF
         public byte Result_b
         {
             get { return _result_b; }
-            // Setting the result also sets IsErr: every code except E_OK counts as an error.
+            // Setting the result also sets IsErr: every code except SUCCESS counts as an error.
             set
             {
                 _result_b = value;
