@@ -148,7 +148,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration {
         ///</summary>
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
         [System.ComponentModel.Description("The PortPow_WriteAddon.")]
-        [ConfigurationProperty(PortPow_WriteAddonPropertyName, IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=((double)(19.25)))]
+        [ConfigurationProperty(PortPow_WriteAddonPropertyName, IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=19.25)]
         public virtual double PortPow_WriteAddon {
             get {
                 return ((double)(this[PortPow_WriteAddonPropertyName]));

@@ -150,7 +150,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
         ///The SenderPortNumber Property.
         ///</summary>
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
-        [ConfigurationProperty("senderPortNumber", IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=((int)(1999)))]
+        [ConfigurationProperty("senderPortNumber", IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=1999)]
         [Description("The SenderPortNumber.")]
         public virtual int SenderPortNumber
         {
@@ -168,7 +168,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
         ///The ListenerPortNumber Property.
         ///</summary>
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
-        [ConfigurationProperty("listenerPortNumber", IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=((int)(2000)))]
+        [ConfigurationProperty("listenerPortNumber", IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=2000)]
         [Description("The ListenerPortNumber.")]
         public virtual int ListenerPortNumber
         {
@@ -186,7 +186,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
         ///The HeadIndex Property.
         ///</summary>
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
-        [ConfigurationProperty("headIndex", IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=((int)(0)))]
+        [ConfigurationProperty("headIndex", IsRequired=false, IsKey=false, IsDefaultCollection=false, DefaultValue=0)]
         [Description("The HeadIndex.")]
         public virtual int HeadIndex
         {

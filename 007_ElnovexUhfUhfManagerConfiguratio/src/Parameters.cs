@@ -282,7 +282,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[ParamVersionHighPropertyName] = (int)value;
+                base[ParamVersionHighPropertyName] = value;
             }
         }
 
@@ -300,7 +300,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[ParamVersionMiddlePropertyName] = (int)value;
+                base[ParamVersionMiddlePropertyName] = value;
             }
         }
 
@@ -318,7 +318,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[ParamVersionLowPropertyName] = (int)value;
+                base[ParamVersionLowPropertyName] = value;
             }
         }
 
@@ -593,7 +593,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[NumberOfTagsPropertyName] = (int)value;
+                base[NumberOfTagsPropertyName] = value;
             }
         }
 
@@ -611,7 +611,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[DeviceEnvironmentPropertyName] = (int)value;
+                base[DeviceEnvironmentPropertyName] = value;
             }
         }
 
@@ -629,7 +629,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[FollowUpTimePropertyName] = (int)value;
+                base[FollowUpTimePropertyName] = value;
             }
         }
 
@@ -647,7 +647,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[IsEtsiChannel4AvailablePropertyName] = (bool)value;
+                base[IsEtsiChannel4AvailablePropertyName] = value;
             }
         }
 
@@ -665,7 +665,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[IsEtsiChannel7AvailablePropertyName] = (bool)value;
+                base[IsEtsiChannel7AvailablePropertyName] = value;
             }
         }
 
@@ -683,7 +683,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[IsEtsiChannel10AvailablePropertyName] = (bool)value;
+                base[IsEtsiChannel10AvailablePropertyName] = value;
             }
         }
 
@@ -701,7 +701,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[IsEtsiChannel13AvailablePropertyName] = (bool)value;
+                base[IsEtsiChannel13AvailablePropertyName] = value;
             }
         }
 
@@ -719,7 +719,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[AdvancedParameterSetTypePropertyName] = (Driver.Parameters.Normal.AdvancedParameterSetTypeEnum)value;
+                base[AdvancedParameterSetTypePropertyName] = value;
             }
         }
 
@@ -737,7 +737,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[IsAutoSetupActivePropertyName] = (bool)value;
+                base[IsAutoSetupActivePropertyName] = value;
             }
         }
 
@@ -755,7 +755,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[AutoScanTimePropertyName] = (int)value;
+                base[AutoScanTimePropertyName] = value;
             }
         }
 
@@ -773,7 +773,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[AutoScanResolutionPropertyName] = (int)value;
+                base[AutoScanResolutionPropertyName] = value;
             }
         }
 
@@ -791,7 +791,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[BIS_V_PWR_cnfAntRdPwrDefPropertyName] = (double)value;
+                base[BIS_V_PWR_cnfAntRdPwrDefPropertyName] = value;
             }
         }
 
@@ -809,7 +809,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[BIS_V_PWR_cnfAntWrAttPropertyName] = (double)value;
+                base[BIS_V_PWR_cnfAntWrAttPropertyName] = value;
             }
         }
 
@@ -827,7 +827,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
             }
             set
             {
-                base[BIS_V_PWR_cnfAntRdPwrPropertyName] = (double)value;
+                base[BIS_V_PWR_cnfAntRdPwrPropertyName] = value;
             }
         }
         #endregion

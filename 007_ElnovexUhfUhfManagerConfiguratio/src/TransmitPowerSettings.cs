@@ -80,7 +80,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration {
         
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
         public void Add(AntennaSettings antennaSetting) {
-            BaseAdd(((ConfigurationElement)(antennaSetting)));
+            BaseAdd(antennaSetting);
         }
 
         // Mono puts an entry read from the per-user file next to the one of the same key inherited from the
@@ -102,7 +102,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration {
         
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
         public void Remove(AntennaSettings antennaSetting) {
-            BaseRemove(GetElementKey(((ConfigurationElement)(antennaSetting))));
+            BaseRemove(GetElementKey(antennaSetting));
         }
         
         [GeneratedCode("ConfigurationSectionDesigner.CsdFileGenerator", "2.0.3.5")]
