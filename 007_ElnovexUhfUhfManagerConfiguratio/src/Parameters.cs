@@ -483,7 +483,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
 
         public object Clone()
         {
-            Parameters dummyObject = new Parameters();
+            Parameters clone = new Parameters();
 
             using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
             {
@@ -508,7 +508,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
                     {
                         // dismiss header
                         reader.ReadToFollowing("parameters");
-                        dummyObject.DeserializeElement(reader, false);
+                        clone.DeserializeElement(reader, false);
                     }
                     catch (Exception)
                     {
@@ -517,7 +517,7 @@ namespace Elnovex.Uhf.UhfManager.Configuration
                 }
             }          
          
-            return dummyObject;
+            return clone;
         }
 
         #endregion
