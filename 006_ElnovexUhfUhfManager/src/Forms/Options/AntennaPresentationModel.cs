@@ -611,8 +611,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         private readonly AntennaType customAntennaType = new AntennaType {
             TypeName         = Resources.CustomAntennaType,
             Polarization     = Settings.Default.DefaultAntennaPolarization,
-            MinAntennaPower  = (double)Settings.Default.DefaultAntennaMinPower,
-            MaxAntennaPower  = (double)Settings.Default.DefaultAntennaMaxPower,
+            MinAntennaPower  = Settings.Default.DefaultAntennaMinPower,
+            MaxAntennaPower  = Settings.Default.DefaultAntennaMaxPower,
         };
 
         private readonly CableType customCableType = new CableType { 
@@ -690,29 +690,29 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             if (this.ConfigurationService_obj.UhfVersionInfo != null && (
                 this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI
                 )) {
-                def_anty.MinPower      = (double)Settings.Default.DefaultAntennaMinPowerETSI;
-                def_anty.MaxPower      = (double)Settings.Default.DefaultAntennaMaxPowerETSI;
-                def_anty.DefaultPower  = (double)Settings.Default.DefaultAntennaPowerETSI;
-                def_anty.Beamwidth     = (double)Settings.Default.DefaultAntennaBeamwidthETSI;
-                def_anty.Gain          = (double)Settings.Default.DefaultAntennaGainETSI;
+                def_anty.MinPower      = Settings.Default.DefaultAntennaMinPowerETSI;
+                def_anty.MaxPower      = Settings.Default.DefaultAntennaMaxPowerETSI;
+                def_anty.DefaultPower  = Settings.Default.DefaultAntennaPowerETSI;
+                def_anty.Beamwidth     = Settings.Default.DefaultAntennaBeamwidthETSI;
+                def_anty.Gain          = Settings.Default.DefaultAntennaGainETSI;
                 def_anty.Polarization  =         Settings.Default.DefaultAntennaPolarizationETSI;
 
             } else if (this.ConfigurationService_obj.UhfVersionInfo != null && 
                 this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.FCC) {
-                def_anty.MinPower      = (double)Settings.Default.DefaultAntennaMinPowerFCC;
-                def_anty.MaxPower      = (double)Settings.Default.DefaultAntennaMaxPowerFCC;
-                def_anty.DefaultPower  = (double)Settings.Default.DefaultAntennaPowerFCC;
-                def_anty.Beamwidth     = (double)Settings.Default.DefaultAntennaBeamwidthFCC;
-                def_anty.Gain          = (double)Settings.Default.DefaultAntennaGainFCC;
+                def_anty.MinPower      = Settings.Default.DefaultAntennaMinPowerFCC;
+                def_anty.MaxPower      = Settings.Default.DefaultAntennaMaxPowerFCC;
+                def_anty.DefaultPower  = Settings.Default.DefaultAntennaPowerFCC;
+                def_anty.Beamwidth     = Settings.Default.DefaultAntennaBeamwidthFCC;
+                def_anty.Gain          = Settings.Default.DefaultAntennaGainFCC;
                 def_anty.Polarization  =         Settings.Default.DefaultAntennaPolarizationFCC;
 
             } else {
                 //  BEWARE: HERE ARE THE ORIGINAL SETTINGS STORED...
-                def_anty.MinPower      = (double)Settings.Default.DefaultAntennaMinPower;
-                def_anty.MaxPower      = (double)Settings.Default.DefaultAntennaMaxPower;
-                def_anty.DefaultPower  = (double)Settings.Default.DefaultAntennaPower;
-                def_anty.Beamwidth     = (double)Settings.Default.DefaultAntennaBeamwidth;
-                def_anty.Gain          = (double)Settings.Default.DefaultAntennaGain;
+                def_anty.MinPower      = Settings.Default.DefaultAntennaMinPower;
+                def_anty.MaxPower      = Settings.Default.DefaultAntennaMaxPower;
+                def_anty.DefaultPower  = Settings.Default.DefaultAntennaPower;
+                def_anty.Beamwidth     = Settings.Default.DefaultAntennaBeamwidth;
+                def_anty.Gain          = Settings.Default.DefaultAntennaGain;
                 def_anty.Polarization  =         Settings.Default.DefaultAntennaPolarization;
             }
             // The default type is always the last entry, even when no equipment type matched.
@@ -756,19 +756,19 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
             if ((this.ConfigurationService_obj.UhfVersionInfo != null) &&
                 (this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI
             )) {
-                def_cabty.Length       = (double)Settings.Default.DefaultCableLengthETSI;
-                def_cabty.Loss         = (double)Settings.Default.DefaultCableLossETSI;
+                def_cabty.Length       = Settings.Default.DefaultCableLengthETSI;
+                def_cabty.Loss         = Settings.Default.DefaultCableLossETSI;
 
             } else if ((this.ConfigurationService_obj.UhfVersionInfo != null) &&
                 (this.ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.FCC
             )) {
-                def_cabty.Length       = (double)Settings.Default.DefaultCableLengthFCC;
-                def_cabty.Loss         = (double)Settings.Default.DefaultCableLossFCC;
+                def_cabty.Length       = Settings.Default.DefaultCableLengthFCC;
+                def_cabty.Loss         = Settings.Default.DefaultCableLossFCC;
 
             } else {
                 //  origin, for safety only...
-                def_cabty.Length       = (double)Settings.Default.DefaultCableLength;
-                def_cabty.Loss         = (double)Settings.Default.DefaultCableLoss;
+                def_cabty.Length       = Settings.Default.DefaultCableLength;
+                def_cabty.Loss         = Settings.Default.DefaultCableLoss;
             }
             tmp_CabTyListInternal.Add(new CableType(def_cabty));
 

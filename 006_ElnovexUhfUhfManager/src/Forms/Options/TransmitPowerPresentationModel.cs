@@ -456,21 +456,21 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
       {
         if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL)
         {
-          tmp_dbl = (double)Properties.Settings.Default.DEF_IOL_TX_Power_Default;
+          tmp_dbl = Properties.Settings.Default.DEF_IOL_TX_Power_Default;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
           { result_dbl = tmp_dbl; }
           else
           { result_dbl = TConversion.ConvertToMW(tmp_dbl); }
           TX_Power_Default = result_dbl;
 
-          tmp_dbl = (double)Properties.Settings.Default.DEF_IOL_TX_Power_Increase;
+          tmp_dbl = Properties.Settings.Default.DEF_IOL_TX_Power_Increase;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
           { result_dbl = tmp_dbl; }
           else
           { result_dbl = TConversion.ConvertToMW(tmp_dbl); }
           TX_Power_Increase = result_dbl;
 
-          tmp_dbl = (double)Properties.Settings.Default.DEF_IOL_TX_Power_Current;
+          tmp_dbl = Properties.Settings.Default.DEF_IOL_TX_Power_Current;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
           { result_dbl = tmp_dbl; }
           else
@@ -479,21 +479,21 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         }
         else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007)
         {
-          tmp_dbl = (double)Properties.Settings.Default.DEF_TX_Power_Default;
+          tmp_dbl = Properties.Settings.Default.DEF_TX_Power_Default;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
           { result_dbl = tmp_dbl; }
           else
           { result_dbl = TConversion.ConvertToMW(tmp_dbl); }
           TX_Power_Default = result_dbl;
 
-          tmp_dbl = (double)Properties.Settings.Default.DEF_TX_Power_Increase;
+          tmp_dbl = Properties.Settings.Default.DEF_TX_Power_Increase;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
           { result_dbl = tmp_dbl; }
           else
           { result_dbl = TConversion.ConvertToMW(tmp_dbl); }
           TX_Power_Increase = result_dbl;
 
-          tmp_dbl = (double)Properties.Settings.Default.DEF_TX_Power_Current;
+          tmp_dbl = Properties.Settings.Default.DEF_TX_Power_Current;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
           { result_dbl = tmp_dbl; }
           else
@@ -504,24 +504,24 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         {
           if (ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.ETSI)
           {
-            antennaPower = (double)Properties.Settings.Default.DefaultAntennaPowerETSI;
-            gain = (double)Properties.Settings.Default.DefaultAntennaGainETSI;
-            cableloss = (double)Properties.Settings.Default.DefaultCableLossETSI;
+            antennaPower = Properties.Settings.Default.DefaultAntennaPowerETSI;
+            gain = Properties.Settings.Default.DefaultAntennaGainETSI;
+            cableloss = Properties.Settings.Default.DefaultCableLossETSI;
           }
           else if (ConfigurationService_obj.UhfVersionInfo.ComStandard == ENum_ComStandards.FCC)
           {
-            antennaPower = (double)Properties.Settings.Default.DefaultAntennaPowerFCC;
-            gain = (double)Properties.Settings.Default.DefaultAntennaGainFCC;
-            cableloss = (double)Properties.Settings.Default.DefaultCableLossFCC;
+            antennaPower = Properties.Settings.Default.DefaultAntennaPowerFCC;
+            gain = Properties.Settings.Default.DefaultAntennaGainFCC;
+            cableloss = Properties.Settings.Default.DefaultCableLossFCC;
           }
           else
           {
-            antennaPower = (double)Properties.Settings.Default.DefaultAntennaPower;
-            gain = (double)Properties.Settings.Default.DefaultAntennaGain;
-            cableloss = (double)Properties.Settings.Default.DefaultCableLoss;
+            antennaPower = Properties.Settings.Default.DefaultAntennaPower;
+            gain = Properties.Settings.Default.DefaultAntennaGain;
+            cableloss = Properties.Settings.Default.DefaultCableLoss;
           }
-          writeaddonpow = (double)Properties.Settings.Default.DefaultAntennaPow_WriteAddon;
-          curr_antpow = (double)Properties.Settings.Default.DefaultAntennaPow_ReadCurr;
+          writeaddonpow = Properties.Settings.Default.DefaultAntennaPow_WriteAddon;
+          curr_antpow = Properties.Settings.Default.DefaultAntennaPow_ReadCurr;
 
           for (int index_i = 0; index_i < 4; index_i++)
           {
@@ -1312,7 +1312,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         {
           tmp_dbl = Program.Controller.Read_Maximum_TXPower();
           // The maximum is used as the reader returns it, with no 0.25 step factor.
-          tmp_calc_dbl = (double)tmp_dbl;
+          tmp_calc_dbl = tmp_dbl;
           if (MeasUnit_SelItem_en == PowerMeasurementUnitEnum.dBm)
           { result_dbl = tmp_calc_dbl; }
           else
