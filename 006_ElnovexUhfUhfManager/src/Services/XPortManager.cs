@@ -254,7 +254,7 @@ namespace Elnovex.Uhf.UhfManager.Services
                 // Packets go out directly on the chosen interface without a gateway. The target is
                 // expected on the local link.
                 s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontRoute, true);
-                IPEndPoint DestinationEP = new IPEndPoint(deviceToModify.IPAddress, 30718);
+                IPEndPoint DestinationEP = new IPEndPoint(deviceToModify.IPAddress, Constants.LantronixPort);
 
                 // Two commands are sent in sequence: first the configuration with nodeReset off,
                 // then command 7 with nodeReset on. The order matters if the device resets on the
@@ -264,7 +264,7 @@ namespace Elnovex.Uhf.UhfManager.Services
                 strInfo = "deviceToModify.IPAddress: ";
                 strInfo += deviceToModify.IPAddress.ToString();
                 strInfo += ", LantronixPort: ";
-                strInfo += 30718.ToString();
+                strInfo += Constants.LantronixPort.ToString();
                 Program.TraceMessDateTime(System.Diagnostics.TraceEventType.Verbose, "XPortManager", "SetXPortNetworkConfiguration", "", strInfo);
 
                 s.SendTo(setupRecord.GetSetConfigurationCommand(), SocketFlags.DontRoute, DestinationEP);
@@ -392,7 +392,7 @@ namespace Elnovex.Uhf.UhfManager.Services
                 // Broadcast must be enabled, or sending to the subnet broadcast address is
                 // refused.
                 s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, true);
-                IPEndPoint BroadcastEP = new IPEndPoint(GetLocalBroadcastAddress(networkInterface), 30718);
+                IPEndPoint BroadcastEP = new IPEndPoint(GetLocalBroadcastAddress(networkInterface), Constants.LantronixPort);
                 AsyncCallback recv = new AsyncCallback(QueryFirmwareVersionCallback);
                 strInfo = "sent data length:" + queryFirmwareVersionData.Length.ToString() + " |";
                 strInfo += ArrayHelper.BytesToHexString(queryFirmwareVersionData);
@@ -438,7 +438,7 @@ namespace Elnovex.Uhf.UhfManager.Services
 
                 s.Bind(LocalEP);
                 s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontRoute, 1);
-                IPEndPoint DestinationEP = new IPEndPoint(deviceIPAddress, 30718);
+                IPEndPoint DestinationEP = new IPEndPoint(deviceIPAddress, Constants.LantronixPort);
 
                 strInfo = "sent data length:" + queryConfigurationData.Length.ToString() + " |";
                 strInfo += ArrayHelper.BytesToHexString(queryConfigurationData);

@@ -131,7 +131,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.LedRow
                     this.IsOn = true;
                     // Starts blinking with a 200 ms toggle. A second Blinking event only
                     // reschedules this same timer, so blinking never runs twice as fast.
-                    blinkTimer.Change(200, Timeout.Infinite);
+                    blinkTimer.Change(Constants.BlinkFrequency, Timeout.Infinite);
                     break;
                 default:
                     Program.TraceMessDateTime(TraceEventType.Warning, new[] { "LedPresentationModel", "OnLedChanged", "", @"throw - InvalidOperationException()" });
@@ -192,7 +192,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.LedRow
                 // Runs on a timer thread, not the subscriber thread, so listeners bound to IsOn
                 // get this change from a background thread.
                 this.IsOn = !this.IsOn;
-                blinkTimer.Change(200, Timeout.Infinite);
+                blinkTimer.Change(Constants.BlinkFrequency, Timeout.Infinite);
             }
         }
 

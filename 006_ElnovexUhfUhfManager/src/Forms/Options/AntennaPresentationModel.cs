@@ -1114,8 +1114,8 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 	        bool 	rslt_ok  = false;
 	        // The bound is taken in dBm before any unit conversion, so the 7 and 36 dBm limits
 	        // apply in both display modes.
-	        double 	min_tmp  = Math.Max(Convert.ToDouble(7), this.AntennaType.MinAntennaPower);	//   7 dBm
-	        double 	max_tmp  = Math.Min(Convert.ToDouble(36), this.AntennaType.MaxAntennaPower);	//  36 dBm
+	        double 	min_tmp  = Math.Max(Constants.MinAntennaPower, this.AntennaType.MinAntennaPower);	//   7 dBm
+	        double 	max_tmp  = Math.Min(Constants.MaxAntennaPower, this.AntennaType.MaxAntennaPower);	//  36 dBm
 
 	        double 	min_val = (MeasUnit_en == PowerMeasurementUnitEnum.dBm) ? min_tmp : TConversion.ConvertToMW(min_tmp);
 	        double 	max_val = (MeasUnit_en == PowerMeasurementUnitEnum.dBm) ? max_tmp : TConversion.ConvertToMW(max_tmp);
