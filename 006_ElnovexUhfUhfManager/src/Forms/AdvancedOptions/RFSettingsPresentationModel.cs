@@ -244,47 +244,47 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
                 // The ETSI write has ten steps of 10: profile, modulation, standard, carrier time,
                 // five port lists and the mode. Progress therefore reaches 100 on the last one.
-                double iii = 0;
+                double progress = 0;
                 double step = 10;
-                iii += step;
+                progress += step;
                 // SelectedProfile must be set before Send. A Receive leaves it set, otherwise
                 // dereferencing it throws.
-                SendParameter(() => Program.Controller.SetProfile(SelectedProfile.Id), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
+                SendParameter(() => Program.Controller.SetProfile(SelectedProfile.Id), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfile);
 
-                iii += step;
-                SendParameter(() => Program.Controller.SetModulationType(modulationType), Convert.ToInt32(iii), "ModulationType");
+                progress += step;
+                SendParameter(() => Program.Controller.SetModulationType(modulationType), Convert.ToInt32(progress), "ModulationType");
 
-                iii += step;
-                SendParameter(() => Program.Controller.SetCommStandard(communicationsStandard), Convert.ToInt32(iii), "CommunicationsStandard");
+                progress += step;
+                SendParameter(() => Program.Controller.SetCommStandard(communicationsStandard), Convert.ToInt32(progress), "CommunicationsStandard");
 
-                iii += step;
+                progress += step;
                 // The decimal from the UI is rounded to int by Convert.ToInt32, which uses
                 // banker's rounding. For example, 2.5 becomes 2.
-                SendParameter(() => Program.Controller.SetCarrierFollowUpTime(Convert.ToInt32(CarrierFollowUpTime)), Convert.ToInt32(iii), Resources.advTabHFSettingsLblCarrierFUT);
+                SendParameter(() => Program.Controller.SetCarrierFollowUpTime(Convert.ToInt32(CarrierFollowUpTime)), Convert.ToInt32(progress), Resources.advTabHFSettingsLblCarrierFUT);
 
                 for (int i = 0; i < 5; i++) {
-                    iii += step;
+                    progress += step;
                     // The index is copied so the closure binds this port and not the shared loop
                     // variable.
                     int j = i;
-                    SendParameter(() => Program.Controller.SetETSIPortChannelList(j, EtsiChannelPresentationModels[j].GetAvailableChannels()), Convert.ToInt32(iii), Resources.advIOptErrorETSIPortChannelListTxt);
+                    SendParameter(() => Program.Controller.SetETSIPortChannelList(j, EtsiChannelPresentationModels[j].GetAvailableChannels()), Convert.ToInt32(progress), Resources.advIOptErrorETSIPortChannelListTxt);
                 }
 
-                iii += step;
-                SendParameter(() => Program.Controller.SetEtsiPortChannelSwitchingMode(selectedMode), Convert.ToInt32(iii), "ETSI port channel switching mode");
+                progress += step;
+                SendParameter(() => Program.Controller.SetEtsiPortChannelSwitchingMode(selectedMode), Convert.ToInt32(progress), "ETSI port channel switching mode");
             }
             else if ( Program.Curr_ProtocolType == ENum_ProtocolType.BIS_V_007 )  {
-                double iii = 0;
+                double progress = 0;
                 // With three steps of 100/3, the two writes report progress 33 and 67.
                 double step = 100.0 / 3.0;
 
-                iii += step;
-                SendParameter(() => Program.Controller.SetProfile(SelectedProfile.Id), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
+                progress += step;
+                SendParameter(() => Program.Controller.SetProfile(SelectedProfile.Id), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfile);
 
                 int preamble_i = 0;
                 preamble_i = DoUsePreamble ? 1 : 0;
-                iii += step;
-                SendParameter(() => Program.Controller.Set_PreambleType(preamble_i), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
+                progress += step;
+                SendParameter(() => Program.Controller.Set_PreambleType(preamble_i), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfile);
             }
             else if (Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007)
             {
@@ -292,33 +292,33 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 // raises completion.
                 if (IsEnabled_Expert)
                 {
-                    double iii = 0;
+                    double progress = 0;
                     double step = 100.0 / 3.0;
 
-                    iii += step;
-                    SendParameter(() => Program.Controller.SetProfile(SelectedProfile.Id), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
+                    progress += step;
+                    SendParameter(() => Program.Controller.SetProfile(SelectedProfile.Id), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfile);
 
                     int preamble_i = 0;
                     preamble_i = DoUsePreamble ? 1 : 0;
-                    iii += step;
-                    SendParameter(() => Program.Controller.Set_PreambleType(preamble_i), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
+                    progress += step;
+                    SendParameter(() => Program.Controller.Set_PreambleType(preamble_i), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfile);
                 }
             }
             else if (Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL ) {
-                double iii = 0;
+                double progress = 0;
                 // Three writes on this path: profile at 33, modulation at 67 and preamble at 100.
                 double step = 100.0 / 3.0;
 
-                iii += step;
-                SendParameter(() => Program.Controller.SetProfile(SelectedProfile.Id), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
+                progress += step;
+                SendParameter(() => Program.Controller.SetProfile(SelectedProfile.Id), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfile);
 
-                iii += step;
-                SendParameter(() => Program.Controller.SetModulationType(modulationType), Convert.ToInt32(iii), Resources.advOptErrorModulationTypeTxt);
+                progress += step;
+                SendParameter(() => Program.Controller.SetModulationType(modulationType), Convert.ToInt32(progress), Resources.advOptErrorModulationTypeTxt);
 
                 int preamble_i = 0;
                 preamble_i = DoUsePreamble ? 1 : 0;
-                iii += step;
-                SendParameter(() => Program.Controller.Set_PreambleType(preamble_i), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
+                progress += step;
+                SendParameter(() => Program.Controller.Set_PreambleType(preamble_i), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfile);
             }
 
             // Reached after whichever protocol branch ran, including none for an unknown protocol.
@@ -343,7 +343,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
             bool currentDoUsePreamble = false;
 
 
-            double iii = 0;
+            double progress = 0;
             // The full ETSI read issues 11 parameters: profile list, profile, modulation,
             // standard, carrier time, five port lists and the switching mode. With a step of
             // 100/11 the last one lands on 100. The HF and IOL path reuses this step for only four
@@ -395,31 +395,31 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
             if ( Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy) 
             {
-                iii += step;
-                ReceiveParameter(() => profileList = Program.Controller.GetProfileList(), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfList);
+                progress += step;
+                ReceiveParameter(() => profileList = Program.Controller.GetProfileList(), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfList);
 
-                iii += step;
-                ReceiveParameter(() => currentProfile = Program.Controller.GetProfile(), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
+                progress += step;
+                ReceiveParameter(() => currentProfile = Program.Controller.GetProfile(), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfile);
 
-                iii += step;
-                ReceiveParameter(() => currentModulationType = Program.Controller.GetModulationType(), Convert.ToInt32(iii), Resources.advOptErrorModulationTypeTxt);
+                progress += step;
+                ReceiveParameter(() => currentModulationType = Program.Controller.GetModulationType(), Convert.ToInt32(progress), Resources.advOptErrorModulationTypeTxt);
 
-                iii += step;
-                ReceiveParameter(() => currentCommStandard = Program.Controller.GetCommStandard(), Convert.ToInt32(iii), Resources.optTabDeviceSettingsTxtCommunicationStd);
+                progress += step;
+                ReceiveParameter(() => currentCommStandard = Program.Controller.GetCommStandard(), Convert.ToInt32(progress), Resources.optTabDeviceSettingsTxtCommunicationStd);
 
-                iii += step;
-                ReceiveParameter(() => currentCarrierFollowUpTime = Program.Controller.GetCarrierFollowUpTime(), Convert.ToInt32(iii), Resources.advTabHFSettingsLblCarrierFUT);
+                progress += step;
+                ReceiveParameter(() => currentCarrierFollowUpTime = Program.Controller.GetCarrierFollowUpTime(), Convert.ToInt32(progress), Resources.advTabHFSettingsLblCarrierFUT);
 
                 for (int i = 0; i < 5; i++) 
                 {
-                    iii += step;
+                    progress += step;
                     // The index is copied into a local so each closure sees its own port number.
                     var index = i;
-                    ReceiveParameter(() => availablePortChannels[index] = Program.Controller.GetETSIPortChannelList(index), Convert.ToInt32(iii), Resources.advIOptErrorETSIPortChannelListTxt);
+                    ReceiveParameter(() => availablePortChannels[index] = Program.Controller.GetETSIPortChannelList(index), Convert.ToInt32(progress), Resources.advIOptErrorETSIPortChannelListTxt);
                 }
 
-                iii += step;
-                ReceiveParameter(() => currentMode = Program.Controller.GetEtsiPortChannelSwitchingMode(), Convert.ToInt32(iii), "ETSI channel switching mode");
+                progress += step;
+                ReceiveParameter(() => currentMode = Program.Controller.GetEtsiPortChannelSwitchingMode(), Convert.ToInt32(progress), "ETSI channel switching mode");
           
                     // We need to update the PMs from the UI-main-thread
                     UI_Context.Send(_ => Profiles.Clear(), null);
@@ -468,18 +468,18 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                 || Program.Curr_ProtocolType == ENum_ProtocolType.UHF_IOL 
                 || Program.Curr_ProtocolType == ENum_ProtocolType.BIS_U_61xx_007) {
 
-                iii += step;
-                ReceiveParameter(() => profileList = Program.Controller.GetProfileList(), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfList);
+                progress += step;
+                ReceiveParameter(() => profileList = Program.Controller.GetProfileList(), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfList);
 
-                iii += step;
-                ReceiveParameter(() => currentProfile = Program.Controller.GetProfile(), Convert.ToInt32(iii), Resources.advTabHFSettingsLblProfile);
+                progress += step;
+                ReceiveParameter(() => currentProfile = Program.Controller.GetProfile(), Convert.ToInt32(progress), Resources.advTabHFSettingsLblProfile);
              
-                iii += step;
-                ReceiveParameter(() => currentModulationType = Program.Controller.GetModulationType(), Convert.ToInt32(iii), Resources.advOptErrorModulationTypeTxt);
+                progress += step;
+                ReceiveParameter(() => currentModulationType = Program.Controller.GetModulationType(), Convert.ToInt32(progress), Resources.advOptErrorModulationTypeTxt);
       
-                iii += step;
+                progress += step;
                 int preamble_type = 0;
-                ReceiveParameter(() => preamble_type = Program.Controller.GetPreambleType(), Convert.ToInt32(iii), Resources.advOptErrorModulationTypeTxt);
+                ReceiveParameter(() => preamble_type = Program.Controller.GetPreambleType(), Convert.ToInt32(progress), Resources.advOptErrorModulationTypeTxt);
 
                     // We need to update the PMs from the UI-main-thread
                     UI_Context.Send(_ => Profiles.Clear(), null);
