@@ -490,7 +490,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
         /// </summary>
         private string ValidateDevname(string tmp_str)
         {
-            string return_str = tmp_str;
+            string original_str = tmp_str;
 
             //remove invalid char
             for (int tmp_count = tmp_str.Length - 1; tmp_count >= 0; tmp_count--)
@@ -506,10 +506,10 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
 
             }
 
-            if (return_str != tmp_str)
+            if (original_str != tmp_str)
             {
                 string status_str = "Invalid Device Name:";
-                status_str = status_str + "\n\r original: \"" + return_str + "\"";
+                status_str = status_str + "\n\r original: \"" + original_str + "\"";
                 status_str = status_str + "\n\r fixed:     \"" + tmp_str + "\"";
                 EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs(status_str, StatusMessageTypeEnum.Failure));
             }
@@ -518,8 +518,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 EventAggregator_obj.GetEvent<StatusChangeEvent>().Publish(new StatusChangeEventArgs("", StatusMessageTypeEnum.Success));
             }
 
-            return_str = tmp_str;
-            return return_str;
+            return tmp_str;
         }
 
 #endregion
