@@ -58,8 +58,7 @@ namespace Elnovex.Uhf.Driver.Parameters.Normal
             {
                 // Reassigning the same array instance parses it again, so edits made in place are
                 // picked up.
-                if (!Object.Equals(_paramBytes_ba, value))
-                    _paramBytes_ba = value;
+                _paramBytes_ba = value;
                 // No length check is done here: an array shorter than 25 bytes makes GetString or
                 // the index of byte 24 throw after the array has already been stored.
                 if (_paramBytes_ba != null)
