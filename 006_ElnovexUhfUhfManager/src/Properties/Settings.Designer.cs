@@ -27,6 +27,15 @@ namespace Elnovex.Uhf.UhfManager.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("service")]
+        public string ServicePassword {
+            get {
+                return ((string)(this["ServicePassword"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("ETSI")]
         public global::Elnovex.Uhf.Driver.Parameters.Normal.ENum_ComStandards DefaultComStandard {
             get {

@@ -16,7 +16,8 @@ namespace SyriLin
     /// </summary>
     public class PasswordWnd : Form
     {
-        private const string PassWord_str = "service";
+        // The maintenance password is an application setting (the exe's config), not a constant of the code.
+        private readonly string PassWord_str = global::Elnovex.Uhf.UhfManager.Properties.Settings.Default.ServicePassword;
         IConfigurationService ConfigurationService_obj = null;
 
         private System.ComponentModel.IContainer components = null;
