@@ -69,6 +69,24 @@ namespace Elnovex.Tests.Iol
         }
 
         [Fact]
+        public void OpenWithoutAMasterLeavesTheControllerClosed()
+        {
+            using (T_IOL_Controller c = new T_IOL_Controller())
+            {
+                Connect(c);
+                Assert.False(c.IsOpened);
+            }
+        }
+
+        [Fact]
+        public void PortConfigCarriesTheVendorAndDeviceId()
+        {
+            var cmd = new Elnovex.IOL_Driver.Communication.CMD.T_CMD_SetPortConfig(2) { VendorID = 0x0123, DeviceID = 0x0A0B0C };
+            cmd.Create_Packet();
+            Assert.Equal(Hex("01230A0B0C"), cmd.BytesToSend.Skip(13).Take(5));
+        }
+
+        [Fact]
         public void OpenRefusesMasterHeldByPlc()
         {
             using (Master("plc"))
@@ -149,7 +167,9 @@ namespace Elnovex.Tests.Iol
                 X_UHF_Exception x = Fails(() => c.SelectTag(true, Hex("300000000000000000000000")));
                 Assert.Equal(ENum_UHF_IOL_ErrType.JOB_ERR, x.ErrType);
                 Assert.Equal(1u, x.ErrorCode);
-                Assert.True(c.SelectTag(true, Hex(Epc2)));
+                byte[] id = Hex(Epc2);
+                Assert.True(c.SelectTag(true, id));
+                Assert.True(c.SelectTag(true, id));   // the caller's ID keeps its order for the next select
                 Assert.Equal(Hex(Epc2), c.GetTagList(12, true, 10, E_UHF_SubSetType.Selected).Single().ID_bytes);
                 Assert.True(c.UnselectTag());
                 Assert.Empty(c.GetTagList(12, true, 10, E_UHF_SubSetType.Selected));
@@ -174,7 +194,9 @@ namespace Elnovex.Tests.Iol
             using (T_IOL_Controller c = Open())
             {
                 c.SelectTag(true, Hex(Epc1));
-                Assert.True(c.Write_EPC(Hex("111122223333444455556666")));
+                byte[] epc = Hex("111122223333444455556666");
+                Assert.True(c.Write_EPC(epc));
+                Assert.Equal(Hex("111122223333444455556666"), epc);
                 Assert.Equal(Hex("111122223333444455556666"), c.Read_EPC());
             }
         }

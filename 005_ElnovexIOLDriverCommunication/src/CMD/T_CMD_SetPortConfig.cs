@@ -320,8 +320,13 @@ namespace Elnovex.IOL_Driver.Communication.CMD
             _bytesToSend[10] = FunctionID_ba[0];
             _bytesToSend[11] = FunctionID_ba[1];
             _bytesToSend[12] = InspectionLevel;
+            _bytesToSend[13] = VendorID_ba[0];
+            _bytesToSend[14] = VendorID_ba[1];
+            _bytesToSend[15] = DeviceID_ba[0];
+            _bytesToSend[16] = DeviceID_ba[1];
+            _bytesToSend[17] = DeviceID_ba[2];
 
-            // Bytes 13 to 33 are left zero.
+            // Bytes 18 to 33, the serial number, are left zero.
             _bytesToSend[34] = (byte)NumOfConfInBytes;
             _bytesToSend[35] = (byte)NumOfConfOutBytes;
 

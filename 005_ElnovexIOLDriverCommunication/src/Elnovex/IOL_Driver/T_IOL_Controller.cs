@@ -164,9 +164,9 @@ namespace Elnovex.IOL_Driver
             // Waits 250 ms after opening before the first query.
             Thread.Sleep(250);
 
-            // If GetMasterInfo returns null, for example because Open returned false, this line
-            // throws NullReferenceException.
-            if (this.GetMasterInfo().Masterinfo_obj.IS_MCS_PLC_CONNECTED)
+            // GetMasterInfo returns null when Open returned false; the failed connection is then
+            // left to IsOpened.
+            if (this.GetMasterInfo()?.Masterinfo_obj.IS_MCS_PLC_CONNECTED == true)
             {
                 // The connection stays open when this is thrown, and IsOpened stays true.
                 throw new Communication.X_UHF_Exception(ENum_UHF_IOL_ErrType.PLC_CONNECTION, "PLC connection is alive! Please restart IO-Link Master without PLC connection!");
@@ -523,11 +523,12 @@ namespace Elnovex.IOL_Driver
 
             Reset_Job();
 
-            // This reverses the caller's array in place, so after the call the caller holds the
-            // bytes in reversed order. The trace below also logs the reversed order.
+            // A reversed copy is sent, so the caller's array keeps its order. The trace below logs
+            // the reversed order.
+            tagid_ba = (byte[])tagid_ba.Clone();
             Array.Reverse(tagid_ba);
 
-            // The length is taken from the array, so a null tagid_ba throws here.
+            // The length is taken from the array; a null tagid_ba has already thrown at the copy.
             selectstate_b =  BIS_App_obj.SelectTag(isepc, tagid_ba, (UInt16)tagid_ba.Length);
 
 
@@ -739,7 +740,8 @@ namespace Elnovex.IOL_Driver
 
             Reset_Job();
 
-            // This reverses the caller's array in place, as SelectTag does.
+            // A reversed copy is sent, as SelectTag does.
+            tagid_ba = (byte[])tagid_ba.Clone();
             Array.Reverse(tagid_ba);
 
             Elnovex.IOL_Driver.Communication.E_ResultCode com_result = this.BIS_App_obj.Write_EPC(tagid_ba);
