@@ -416,12 +416,11 @@ namespace Elnovex.Uhf.Driver
             {
                 byte[] tempValue = ReadParameter_IOL(82, 1, -1);
                 System.Array.Reverse(tempValue);
-                // Unlike the other protocols, the IO-Link value is not scaled, so callers get
-                // centicelsius: 2350 means 23.5 degrees.
-                temperature = (double)BitConverter.ToInt16(tempValue, 0); // integer indcates centicelsius
+                // The IO-Link head gives centicelsius, scaled to degrees as the legacy reply is:
+                // 2350 means 23.5 degrees.
+                temperature = (double)BitConverter.ToInt16(tempValue, 0) / 100.0; // integer indcates centicelsius
             }
 
-            //### here we return centicelsius for IOL
             Tracer.TraceMessDateTime(TraceEventType.Stop, "Controller", "GetTemp", "");
             return temperature;
         }

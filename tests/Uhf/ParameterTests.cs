@@ -63,17 +63,19 @@ namespace Elnovex.Tests.Uhf
             Assert.Equal(2, C.Scan(true, false, false, false).Count);
         }
 
-        // over IO-Link the head takes the profile number high byte first, as GetProfile reads it back
+        // over IO-Link the head takes the profile number high byte first, as GetProfile reads it back; it gives the
+        // temperature in centicelsius, which GetTemp turns into degrees as over the other interfaces
         [Fact]
-        public void ProfileSetOverIoLinkIsReadBack()
+        public void ProfileAndTemperatureOverIoLink()
         {
-            using (var master = new IolMasterStub.IolMaster(new[] { "param 85 0 0001", "param 132 1 00000000", "port 0" }))
+            using (var master = new IolMasterStub.IolMaster(new[] { "param 85 0 0001", "param 132 1 00000000", "param 82 1 092E", "port 0" }))
             {
                 master.Start();
                 C = new Controller(new IPEndPoint(IPAddress.Loopback, 1999), new IPEndPoint(IPAddress.Loopback, 2000), 0);
                 C.Open();
                 C.SetProfile(0x30C02);
                 Assert.Equal(0x30C02, C.GetProfile());
+                Assert.Equal(23.5, C.GetTemp());
                 C.Dispose();
                 C = null;
             }

@@ -20,5 +20,13 @@ namespace Elnovex.Tests.Uhf
             Assert.Equal(new[] { 2.5, -1.25 }, new[] { c.CableLoss, c.AntennaGain });
             Assert.Throws<ArgumentOutOfRangeException>(() => C.GetParameterById(0x1234));
         }
+
+        // line noise: a start octet whose length octet is below a data frame's is dropped, not thrown out of Receive
+        [Fact]
+        public void FrameAssemblerDropsAStartOctetWithAShortLength()
+        {
+            Type assembler = typeof(Elnovex.Uhf.Driver.Controller).Assembly.GetType("Elnovex.Uhf.Driver.Communication.FrameAssembler");
+            assembler.GetMethod("Receive").Invoke(Activator.CreateInstance(assembler, true), new object[] { new byte[] { 0x5A, 0x02, 0x50, 0, 0, 0 } });
+        }
     }
 }

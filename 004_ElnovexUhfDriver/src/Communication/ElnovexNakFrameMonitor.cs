@@ -73,8 +73,10 @@ namespace Elnovex.Uhf.Driver.Communication
 
             if (this.PreviousChannel != null)
             {
-                // Only the current chunk is forwarded, not the accumulated buffer.
-                ret_Rec = this.PreviousChannel.Receive(data);
+                // Only the current chunk is forwarded, not the accumulated buffer. A 007 NAK byte
+                // still waiting for its second byte is not forwarded: that byte raises the NAK above.
+                if (!(Controller.Is007_Protocol && NAKbuffer[0] == Constants.NAK))
+                    ret_Rec = this.PreviousChannel.Receive(data);
 
                 // The buffer is kept while it starts with 0x15, so a partial NAK can still be
                 // completed.

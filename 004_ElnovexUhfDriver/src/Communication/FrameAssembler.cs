@@ -143,11 +143,11 @@ namespace Elnovex.Uhf.Driver.Communication
           // copy complete frame into a separated array
           byte[] frame = new byte[frameLength + 1];
           Array.Copy(this.frameBuffer, 0, frame, 0, frameLength + 1);
-          // The frame is removed from the buffer before validation, so a frame with a bad checksum
-          // is dropped rather than rescanned.
+          // The frame is removed from the buffer before validation, so a frame with a bad checksum,
+          // or one shorter than a data frame, is dropped rather than rescanned.
           this.ShiftFrameBuffer(frameLength + 1);
 
-          if (this.ValidateDataFrame(frame))
+          if (frame.Length >= 6 && this.ValidateDataFrame(frame))
           {
             this.ReceiveFrame(frame);
             return;

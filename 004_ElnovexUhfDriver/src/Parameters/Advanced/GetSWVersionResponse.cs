@@ -6,8 +6,8 @@ namespace Elnovex.Uhf.Driver.Parameters.Advanced
 	internal class GetSWVersionResponse : ReaderModuleResponse
 	{
 		/// <summary>
-		/// Response ids are the request id plus 32768 (0x8000). This one answers request 41, which
-		/// is not defined among these messages.
+		/// Response ids are the request id plus 32768 (0x8000). This one answers request 41,
+		/// ReaderModuleMessage.GetSWVersion.
 		/// </summary>
 		public override int CommandId
 		{
