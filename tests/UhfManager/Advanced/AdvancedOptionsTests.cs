@@ -38,6 +38,12 @@ namespace Elnovex.Tests.UhfManager.Advanced
             Assert.Equal(150m, again.CarrierFollowUpTime);
             Assert.Equal(new[] { 4, 7, 13 }, again.EtsiChannelPresentationModels[0].GetAvailableChannels());
             Assert.True(again.IsMode1Selected);
+
+            again.SelectedCommunicationStandardIndex = 11;   // Singapore, the last standard Send maps
+            Assert.Null(Send(again).Error);
+            var third = Resolve<RFSettingsPresentationModel>();
+            Assert.Null(Receive(third).Error);
+            Assert.Equal(11, third.SelectedCommunicationStandardIndex);
         }
     
         [Fact]
@@ -97,6 +103,19 @@ namespace Elnovex.Tests.UhfManager.Advanced
             Assert.NotEmpty(again["ObservedTimeout"]);
             Assert.NotEmpty(again["MaxAirCommErrors"]);
             Assert.Empty(again["ObservedThreshold"] ?? "");
+        }
+
+        // a BIS U-61xx takes the block sizes (for an admin); a size that is no number ends the send under its own name
+        [Fact]
+        public void ABlockSizeThatIsNoNumberEndsTheSendUnderItsName()
+        {
+            Connect(U61xxParams.Concat(new[] { U61xx }).ToArray());
+            Set("CurrentLoginLevel", Elnovex.Uhf.Driver.Communication.LoginLevelEnum.admin);
+            var model = Resolve<AirInterfacePresentationModel>();
+            model.MaxBlockWrite = "x";
+            var result = Send(model);
+            Assert.IsType<FormatException>(result.Error);
+            Assert.Equal("SetMaxBlockWrite", result.ParameterName);
         }
 
         [Fact]
@@ -183,6 +202,11 @@ namespace Elnovex.Tests.UhfManager.Advanced
             Assert.Equal("CPU-3", model.CpuModule);
             Assert.Equal("PA-2", model.PAModule);
             Assert.Equal("main version is 1. common version is 2. custom version is 0. build is 42.", model.FirmwareVersion);   // module 41
+
+            model.SystemTime = time.AddDays(-1);   // an earlier time is written as well
+            Assert.Null(Send(model).Error);
+            Assert.Null(Receive(model).Error);
+            Assert.Equal(time.AddDays(-1), model.SystemTime);
         }
     }
 }

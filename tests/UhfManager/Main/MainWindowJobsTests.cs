@@ -412,7 +412,8 @@ namespace Elnovex.Tests.UhfManager.Main
         public void IoLinkConnectionOverUdpScansAndReadsTheHeadsTag()
         {
             using (var master = new IolMasterStub.IolMaster(Tags.Take(1).Concat(new[] { "param 85 0 0001", "param 19 0 \"BIS U-401-001-IOL\"",
-                "param 23 0 \"1.02\"", "param 134 1 00", "param 132 3 01", "param 132 4 04", "port 0" })))
+                "param 23 0 \"1.02\"", "param 134 1 00", "param 132 3 01", "param 132 4 04", "port 0",
+                "param 132 15 0A", "param 132 16 05", "param 132 10 05", "param 132 2 04", "param 132 11 0000000F" })))
             {
                 master.Start();
                 Config.InterfaceSettings.Type = InterfaceTypeEnum.UdpIp;
@@ -429,6 +430,10 @@ namespace Elnovex.Tests.UhfManager.Main
                 rw.Read();
                 WaitFor(() => Status.Any(s => s.StartsWith("Read")) && rw.RW_Data_FieldContent.Count == 4);
                 Assert.Equal(Hex("00010203"), rw.RW_Data_FieldContent.GetBytes());
+
+                // the Options window's device settings: the head's auto scan time 10 (s) is kept as 10000 ms
+                Assert.Null(Receive(Resolve<Elnovex.Uhf.UhfManager.Forms.Options.DeviceSettingsPresentationModel>()).Error);
+                Assert.Equal(10000, Config.UhfManagerSettings.Parameters.DeviceSettings.AutoScanTime);
                 Resolve<IControllerFactory>().Disconnect();
             }
         }

@@ -346,16 +346,15 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                     "SetUseBlockWrite");
 
                 i += iLen;
-                // Convert.ToInt32 on a string returns 0 for null and throws on non-numeric text.
+                // Convert.ToInt32 on a string returns 0 for null and throws on non-numeric text,
+                // inside the block size's own step, so the failure names that parameter.
                 // MaxBlockWrite and MaxBlockRead are not checked by Validate.
-                gn = Convert.ToInt32(this.MaxBlockWrite);
-                SendParameter(() => Program.Controller.SetMaxBlockWrite(gn),
+                SendParameter(() => Program.Controller.SetMaxBlockWrite(Convert.ToInt32(this.MaxBlockWrite)),
                     Convert.ToInt32(i),
                     "SetMaxBlockWrite");
 
                 i += iLen;
-                gn = Convert.ToInt32(this.MaxBlockRead);
-                SendParameter(() => Program.Controller.SetMaxBlockRead(gn),
+                SendParameter(() => Program.Controller.SetMaxBlockRead(Convert.ToInt32(this.MaxBlockRead)),
                     Convert.ToInt32(i),
                     "SetMaxBlockRead");
 
@@ -385,14 +384,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                         "SetUseBlockWrite");
 
                     i += iLen;
-                    gn = Convert.ToInt32(this.MaxBlockWrite);
-                    SendParameter(() => Program.Controller.SetMaxBlockWrite(gn),
+                    SendParameter(() => Program.Controller.SetMaxBlockWrite(Convert.ToInt32(this.MaxBlockWrite)),
                         Convert.ToInt32(i),
                         "SetMaxBlockWrite");
 
                     i += iLen;
-                    gn = Convert.ToInt32(this.MaxBlockRead);
-                    SendParameter(() => Program.Controller.SetMaxBlockRead(gn),
+                    SendParameter(() => Program.Controller.SetMaxBlockRead(Convert.ToInt32(this.MaxBlockRead)),
                         Convert.ToInt32(i),
                         "SetMaxBlockRead");
                 }
@@ -418,14 +415,12 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                     "SetUseBlockWrite");
 
                 i += iLen;
-                gn = Convert.ToInt32(this.MaxBlockWrite);
-                SendParameter(() => Program.Controller.SetMaxBlockWrite(gn),
+                SendParameter(() => Program.Controller.SetMaxBlockWrite(Convert.ToInt32(this.MaxBlockWrite)),
                     Convert.ToInt32(i),
                     "SetMaxBlockWrite");
 
                 i += iLen;
-                gn = Convert.ToInt32(this.MaxBlockRead);
-                SendParameter(() => Program.Controller.SetMaxBlockRead(gn),
+                SendParameter(() => Program.Controller.SetMaxBlockRead(Convert.ToInt32(this.MaxBlockRead)),
                     Convert.ToInt32(i),
                     "SetMaxBlockRead");
 

@@ -448,7 +448,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
                     // The device enum value doubles as the index into CommunicationStandards. This
                     // only holds while that list and the enum keep the same order.
                     int commstandard_val = (int)currentCommStandard;
-                    if ( currentCommStandard >= CommunicationsStandardEnum.Singapore)   
+                    if ( currentCommStandard > CommunicationsStandardEnum.Singapore)   
                     {
                         Program.TraceMessDateTime(TraceEventType.Warning, new string[] { "RFSettingsPresentationModel", "Receive", "", "throw - 2InvalidOperationException()" });
                         throw new InvalidOperationException();

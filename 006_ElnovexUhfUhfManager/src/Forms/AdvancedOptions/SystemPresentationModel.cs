@@ -82,15 +82,15 @@ namespace Elnovex.Uhf.UhfManager.Forms.AdvancedOptions
 
 		/// <summary>
 		/// The clock is written only for the UHF_Legacy protocol, and only when the edited
-		/// SystemTime is less than one second behind the clock last read. The send-completed event
-		/// is raised in every case.
+		/// SystemTime differs by one second or more from the clock last read. The send-completed
+		/// event is raised in every case.
 		/// </summary>
 		protected override void Send()
 		{
 			Program.TraceMessDateTime(TraceEventType.Start, "SystemPresentationModel", "Send", "");
 
 			if ((Program.Curr_ProtocolType == ENum_ProtocolType.UHF_Legacy)
-				&& (originalSystemTime.Subtract(SystemTime) < System.TimeSpan.FromSeconds(1.0)))
+				&& (originalSystemTime.Subtract(SystemTime).Duration() >= System.TimeSpan.FromSeconds(1.0)))
 			{
 				SendParameter(() => Program.Controller.SetTime(SystemTime), 100, Resources.advTabParameterLblSystemTime);
 			}

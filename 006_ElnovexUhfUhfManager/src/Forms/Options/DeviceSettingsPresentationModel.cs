@@ -917,9 +917,9 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 {
                     tmp_i = Program.Controller.ReadAutoScanTime();
                     tmp_dec = Convert.ToDecimal(tmp_i * factor_db);
-                    // The stored milliseconds use 500 per raw unit whatever the factor is.
-                    // Example: raw 4 stores 2000 ms.
-                    tmp_ms_i = 500 * tmp_i;
+                    // The stored milliseconds are the seconds shown, as Send stores them.
+                    // Example: raw 3 with the factor 0.5 stores 1500 ms.
+                    tmp_ms_i = Convert.ToInt32(tmp_dec * 1000M);
                     ConfigurationService_obj.UhfManagerSettings.Parameters.DeviceSettings.AutoScanTime = tmp_ms_i;
                     UI_Context.Send(new SendOrPostCallback((object state) =>
                     {
@@ -1114,7 +1114,7 @@ namespace Elnovex.Uhf.UhfManager.Forms.Options
                 {
                     tmp_i = Program.Controller.ReadAutoScanTime();
                     tmp_dec = Convert.ToDecimal(tmp_i * factor_db);
-                    tmp_ms_i = 500 * tmp_i;
+                    tmp_ms_i = Convert.ToInt32(tmp_dec * 1000M);
                     ConfigurationService_obj.UhfManagerSettings.Parameters.DeviceSettings.AutoScanTime = tmp_ms_i;
                     UI_Context.Send(new SendOrPostCallback((object state) =>
                     {
