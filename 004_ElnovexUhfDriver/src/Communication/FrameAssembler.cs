@@ -147,7 +147,7 @@ namespace Elnovex.Uhf.Driver.Communication
           // or one shorter than a data frame, is dropped rather than rescanned.
           this.ShiftFrameBuffer(frameLength + 1);
 
-          if (frame.Length >= 6 && this.ValidateDataFrame(frame))
+          if (this.ValidateDataFrame(frame))
           {
             this.ReceiveFrame(frame);
             return;
@@ -178,12 +178,13 @@ namespace Elnovex.Uhf.Driver.Communication
         throw new ArgumentNullException("frame");
       }
 
-      // Smallest data frame: SOF, length, control, remaining-frames octet and two CRC octets.
+      // Smallest data frame: SOF, length, control, remaining-frames octet and two CRC octets. A
+      // shorter one (line noise after a start octet) is not valid.
       if (frame.Length < 6)
       {
-        var txt = "throw ArgumentException()";
+        var txt = "frame.Length less than 6";
         Tracer.TraceMessDateTime(TraceEventType.Warning, "FrameAssembler", "ValidateDataFrame", MethodBase.GetCurrentMethod().ToString(), txt);
-        throw new ArgumentException("frame.Length less than 6");
+        return false;
       }
 
       // data frames have the control octet 0x50 at the third position
